@@ -1,0 +1,354 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+using LANDANEX.Framework.BLL;
+using LANDANEX.Framework.DTO;
+using LANDANEX.Framework.UI.CustomControl;
+using LANDANEX.Framework.UI.ReportForm;
+using LANDANEX.Framework.Utility;
+using LANDANEX.Framework.Common.Consts;
+using LANDANEX.Framework.Exceptions;
+using LANDANEX.Framework.Exceptions.ExceptionLogging;
+using LANDANEX.PT.Model;
+using LANDANEX.PT.BLL;
+using LANDANEX.PT.UIControl;
+using LANDANEX.Messages;
+using LANDANEX.SF.Common;
+using LANDANEX.SF.UI.CA.Consts;
+using LANDANEX.SF.Model.AD;
+using LANDANEX.SF.Model.PV;
+using LANDANEX.SF.BLL;
+using LANDANEX.SF.BLL.CM;
+using LANDANEX.SF.BLL.BS;
+using LANDANEX.SF.BLL.PV;
+using LANDANEX.SF.BLL.PV.Factory;
+using LANDANEX.SF.BLL.PY;
+using LANDANEX.SF.BLL.PY.Factory;
+using LANDANEX.SF.BLL.CA;
+using LANDANEX.SF.BLL.SFDT;
+using LANDANEX.SF.BLL.Elements;
+using LANDANEX.SF.UI.CM;
+using LANDANEX.SF.UI.CA;
+using LANDANEX.PT.UI.CustomForms;
+
+
+namespace LANDANEX.SF.UI.BasicForm
+{
+    /// <summary>
+    /// 凭证类模块主窗体类
+    /// </summary>
+    public class RPVoucherRootForm : RPRootForm
+    {
+        #region 窗体设计器生成的代码
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components;
+        /// <summary>
+        /// 图标列表
+        /// </summary>
+        public ImageList ilToolbar;
+        /// <summary>
+        /// 窗体底部状态栏
+        /// </summary>
+        public Infragistics.Win.UltraWinStatusBar.UltraStatusBar sbState;
+        /// <summary>
+        /// 窗体Logo区
+        /// </summary>
+        public Panel pnlLogo;
+        /// <summary>
+        /// 数据区客户面板
+        /// </summary>
+        public Panel pnlDataRange;
+        /// <summary>
+        /// 查询条件状态面板
+        /// </summary>
+        public Panel pnlQueryStateType;
+        /// <summary>
+        /// 单选按钮-已完成
+        /// </summary>
+        public RadioButton optDoneVoucher;
+        /// <summary>
+        /// 单选按钮-未完成
+        /// </summary>
+        public RadioButton optUndoVoucher;
+        /// <summary>
+        /// 单选组合框
+        /// </summary>
+        public Infragistics.Win.Misc.UltraExpandableGroupBox gbFunction;
+        /// <summary>
+        /// Group面板
+        /// </summary>
+        public Infragistics.Win.Misc.UltraExpandableGroupBoxPanel ultraExpandableGroupBoxPanel1;
+        /// <summary>
+        /// 当前所属单位logo区小窗口
+        /// </summary>
+        public PictureBox picLogo;
+        /// <summary>
+        /// 窗体查询条件区的统一布局控件
+        /// </summary>
+        public TableLayoutPanel tlpQuery;
+        /// <summary>
+        /// 释放所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            // components can be null when the designer created nothing that needs disposing. Base
+            // disposal still runs either way.
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RPVoucherRootForm));
+            Infragistics.Win.UltraWinStatusBar.UltraStatusPanel stDataEditState = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
+            this.ilToolbar = new System.Windows.Forms.ImageList(this.components);
+            this.pnlDataRange = new System.Windows.Forms.Panel();
+            this.pnlQueryStateType = new System.Windows.Forms.Panel();
+            this.optDoneVoucher = new System.Windows.Forms.RadioButton();
+            this.optUndoVoucher = new System.Windows.Forms.RadioButton();
+            this.gbFunction = new Infragistics.Win.Misc.UltraExpandableGroupBox();
+            this.ultraExpandableGroupBoxPanel1 = new Infragistics.Win.Misc.UltraExpandableGroupBoxPanel();
+            this.sbState = new Infragistics.Win.UltraWinStatusBar.UltraStatusBar();
+            this.pnlLogo = new System.Windows.Forms.Panel();
+            this.picLogo = new System.Windows.Forms.PictureBox();
+            this.tlpQuery = new System.Windows.Forms.TableLayoutPanel();
+            this.pnlDataRange.SuspendLayout();
+            this.pnlQueryStateType.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gbFunction)).BeginInit();
+            this.gbFunction.SuspendLayout();
+            this.ultraExpandableGroupBoxPanel1.SuspendLayout();
+            this.pnlLogo.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.picLogo)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // ilToolbar
+            // 
+            this.ilToolbar.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilToolbar.ImageStream")));
+            this.ilToolbar.TransparentColor = System.Drawing.Color.Transparent;
+            this.ilToolbar.Images.SetKeyName(0, "zoom_out_16.ico");
+            this.ilToolbar.Images.SetKeyName(1, "ADD_16.ICO");
+            this.ilToolbar.Images.SetKeyName(2, "ADMIN_16.ICO");
+            this.ilToolbar.Images.SetKeyName(3, "applications_16.ico");
+            this.ilToolbar.Images.SetKeyName(4, "arrow_back_16.ico");
+            this.ilToolbar.Images.SetKeyName(5, "arrow_down_16.ico");
+            this.ilToolbar.Images.SetKeyName(6, "arrow_forward_16.ico");
+            this.ilToolbar.Images.SetKeyName(7, "arrow_up_16.ico");
+            this.ilToolbar.Images.SetKeyName(8, "calendar_16.ico");
+            this.ilToolbar.Images.SetKeyName(9, "cancel_16.ico");
+            this.ilToolbar.Images.SetKeyName(10, "CHAT_16.ICO");
+            this.ilToolbar.Images.SetKeyName(11, "CLOSE_16.ICO");
+            this.ilToolbar.Images.SetKeyName(12, "computer_16.ico");
+            this.ilToolbar.Images.SetKeyName(13, "confirm_16.ico");
+            this.ilToolbar.Images.SetKeyName(14, "contacts_16.ico");
+            this.ilToolbar.Images.SetKeyName(15, "control_forward_16.ico");
+            this.ilToolbar.Images.SetKeyName(16, "control_pause_16.ico");
+            this.ilToolbar.Images.SetKeyName(17, "control_play_16.ico");
+            this.ilToolbar.Images.SetKeyName(18, "control_reverse_16.ico");
+            this.ilToolbar.Images.SetKeyName(19, "control_skip_bw_16.ico");
+            this.ilToolbar.Images.SetKeyName(20, "control_skip_fw_16.ico");
+            this.ilToolbar.Images.SetKeyName(21, "control_stop_16.ico");
+            this.ilToolbar.Images.SetKeyName(22, "COPY_16.ICO");
+            this.ilToolbar.Images.SetKeyName(23, "CUT_16.ICO");
+            this.ilToolbar.Images.SetKeyName(24, "delete_16.ico");
+            this.ilToolbar.Images.SetKeyName(25, "disc_media_16.ico");
+            this.ilToolbar.Images.SetKeyName(26, "documents_16.ico");
+            this.ilToolbar.Images.SetKeyName(27, "EDIT_16.ICO");
+            this.ilToolbar.Images.SetKeyName(28, "export_16.ico");
+            this.ilToolbar.Images.SetKeyName(29, "favorites_16.ico");
+            this.ilToolbar.Images.SetKeyName(30, "favorites_add_16.ico");
+            this.ilToolbar.Images.SetKeyName(31, "finance_16.ico");
+            this.ilToolbar.Images.SetKeyName(32, "folder_closed_16.ico");
+            this.ilToolbar.Images.SetKeyName(33, "folder_open_16.ico");
+            this.ilToolbar.Images.SetKeyName(34, "GO_16.ICO");
+            this.ilToolbar.Images.SetKeyName(35, "GROUP_16.ICO");
+            this.ilToolbar.Images.SetKeyName(36, "hard_disk_16.ico");
+            this.ilToolbar.Images.SetKeyName(37, "HELP_16.ICO");
+            this.ilToolbar.Images.SetKeyName(38, "history_16.ico");
+            this.ilToolbar.Images.SetKeyName(39, "HOME_16.ICO");
+            this.ilToolbar.Images.SetKeyName(40, "import_16.ico");
+            this.ilToolbar.Images.SetKeyName(41, "INFO_16.ICO");
+            this.ilToolbar.Images.SetKeyName(42, "MAIL_16.ICO");
+            this.ilToolbar.Images.SetKeyName(43, "MOVIE_16.ICO");
+            this.ilToolbar.Images.SetKeyName(44, "MUSIC_16.ICO");
+            this.ilToolbar.Images.SetKeyName(45, "network_16.ico");
+            this.ilToolbar.Images.SetKeyName(46, "NOTES_16.ICO");
+            this.ilToolbar.Images.SetKeyName(47, "PASTE_16.ICO");
+            this.ilToolbar.Images.SetKeyName(48, "pictures_16.ico");
+            this.ilToolbar.Images.SetKeyName(49, "PRINT_16.ICO");
+            this.ilToolbar.Images.SetKeyName(50, "PrintView_16.ICO");
+            this.ilToolbar.Images.SetKeyName(51, "REDO_16.ICO");
+            this.ilToolbar.Images.SetKeyName(52, "refresh_16.ico");
+            this.ilToolbar.Images.SetKeyName(53, "report_16.ico");
+            this.ilToolbar.Images.SetKeyName(54, "SAVE_16.ICO");
+            this.ilToolbar.Images.SetKeyName(55, "SaveAsExcel_16.ico");
+            this.ilToolbar.Images.SetKeyName(56, "search_16.ico");
+            this.ilToolbar.Images.SetKeyName(57, "security_lock_16.ico");
+            this.ilToolbar.Images.SetKeyName(58, "security_unlock_16.ico");
+            this.ilToolbar.Images.SetKeyName(59, "shopping_cart_16.ico");
+            this.ilToolbar.Images.SetKeyName(60, "STOP_16.ICO");
+            this.ilToolbar.Images.SetKeyName(61, "TRASH_16.ICO");
+            this.ilToolbar.Images.SetKeyName(62, "UNDO_16.ICO");
+            this.ilToolbar.Images.SetKeyName(63, "USER_16.ICO");
+            this.ilToolbar.Images.SetKeyName(64, "WEB_16.ICO");
+            this.ilToolbar.Images.SetKeyName(65, "zoom_in_16.ico");
+            // 
+            // pnlDataRange
+            // 
+            this.pnlDataRange.Controls.Add(this.pnlQueryStateType);
+            this.pnlDataRange.Controls.Add(this.gbFunction);
+            this.pnlDataRange.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlDataRange.Location = new System.Drawing.Point(0, 44);
+            this.pnlDataRange.Name = "pnlDataRange";
+            this.pnlDataRange.Size = new System.Drawing.Size(1016, 665);
+            this.pnlDataRange.TabIndex = 6;
+            // 
+            // pnlQueryStateType
+            // 
+            this.pnlQueryStateType.Controls.Add(this.optDoneVoucher);
+            this.pnlQueryStateType.Controls.Add(this.optUndoVoucher);
+            this.pnlQueryStateType.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlQueryStateType.Location = new System.Drawing.Point(0, 112);
+            this.pnlQueryStateType.Name = "pnlQueryStateType";
+            this.pnlQueryStateType.Size = new System.Drawing.Size(1016, 26);
+            this.pnlQueryStateType.TabIndex = 7;
+            // 
+            // optDoneVoucher
+            // 
+            this.optDoneVoucher.AutoSize = true;
+            this.optDoneVoucher.Location = new System.Drawing.Point(168, 6);
+            this.optDoneVoucher.Name = "optDoneVoucher";
+            this.optDoneVoucher.Size = new System.Drawing.Size(14, 13);
+            this.optDoneVoucher.TabIndex = 0;
+            this.optDoneVoucher.TabStop = true;
+            this.optDoneVoucher.UseVisualStyleBackColor = true;
+            // 
+            // optUndoVoucher
+            // 
+            this.optUndoVoucher.AutoSize = true;
+            this.optUndoVoucher.Location = new System.Drawing.Point(12, 6);
+            this.optUndoVoucher.Name = "optUndoVoucher";
+            this.optUndoVoucher.Size = new System.Drawing.Size(14, 13);
+            this.optUndoVoucher.TabIndex = 0;
+            this.optUndoVoucher.TabStop = true;
+            this.optUndoVoucher.UseVisualStyleBackColor = true;
+            // 
+            // gbFunction
+            // 
+            this.gbFunction.Controls.Add(this.ultraExpandableGroupBoxPanel1);
+            this.gbFunction.Dock = System.Windows.Forms.DockStyle.Top;
+            this.gbFunction.ExpandedSize = new System.Drawing.Size(1016, 112);
+            this.gbFunction.Location = new System.Drawing.Point(0, 0);
+            this.gbFunction.Name = "gbFunction";
+            this.gbFunction.Size = new System.Drawing.Size(1016, 112);
+            this.gbFunction.SupportThemes = false;
+            this.gbFunction.TabIndex = 9;
+            this.gbFunction.Text = " 条件选择 ";
+            this.gbFunction.ViewStyle = Infragistics.Win.Misc.GroupBoxViewStyle.Office2003;
+            // 
+            // ultraExpandableGroupBoxPanel1
+            // 
+            this.ultraExpandableGroupBoxPanel1.Controls.Add(this.tlpQuery);
+            this.ultraExpandableGroupBoxPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ultraExpandableGroupBoxPanel1.Location = new System.Drawing.Point(2, 20);
+            this.ultraExpandableGroupBoxPanel1.Name = "ultraExpandableGroupBoxPanel1";
+            this.ultraExpandableGroupBoxPanel1.Size = new System.Drawing.Size(1012, 90);
+            this.ultraExpandableGroupBoxPanel1.TabIndex = 0;
+            // 
+            // sbState
+            // 
+            this.sbState.Location = new System.Drawing.Point(0, 709);
+            this.sbState.Name = "sbState";
+            stDataEditState.Key = "stDataEditState";
+            stDataEditState.ToolTipText = "操作状态";
+            stDataEditState.Width = 150;
+            this.sbState.Panels.AddRange(new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel[] {
+            stDataEditState});
+            this.sbState.Size = new System.Drawing.Size(1016, 25);
+            this.sbState.TabIndex = 1;
+            // 
+            // pnlLogo
+            // 
+            this.pnlLogo.Controls.Add(this.picLogo);
+            this.pnlLogo.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlLogo.Location = new System.Drawing.Point(0, 0);
+            this.pnlLogo.Name = "pnlLogo";
+            this.pnlLogo.Size = new System.Drawing.Size(1016, 44);
+            this.pnlLogo.TabIndex = 7;
+            // 
+            // picLogo
+            // 
+            this.picLogo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.picLogo.Image = ((System.Drawing.Image)(resources.GetObject("picLogo.Image")));
+            this.picLogo.Location = new System.Drawing.Point(0, 0);
+            this.picLogo.Name = "picLogo";
+            this.picLogo.Size = new System.Drawing.Size(1016, 44);
+            this.picLogo.TabIndex = 2;
+            this.picLogo.TabStop = false;
+            // 
+            // tlpQuery
+            // 
+            this.tlpQuery.BackColor = System.Drawing.Color.Transparent;
+            this.tlpQuery.CellBorderStyle = System.Windows.Forms.TableLayoutPanelCellBorderStyle.Single;
+            this.tlpQuery.ColumnCount = 4;
+            this.tlpQuery.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 250F));
+            this.tlpQuery.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 250F));
+            this.tlpQuery.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 250F));
+            this.tlpQuery.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 282F));
+            this.tlpQuery.Dock = System.Windows.Forms.DockStyle.Top;
+            this.tlpQuery.Location = new System.Drawing.Point(0, 0);
+            this.tlpQuery.Name = "tlpQuery";
+            this.tlpQuery.RowCount = 3;
+            this.tlpQuery.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+            this.tlpQuery.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+            this.tlpQuery.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+            this.tlpQuery.Size = new System.Drawing.Size(1012, 91);
+            this.tlpQuery.TabIndex = 8;
+            // 
+            // RPVoucherRootForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1016, 734);
+            this.Controls.Add(this.pnlDataRange);
+            this.Controls.Add(this.sbState);
+            this.Controls.Add(this.pnlLogo);
+            this.Name = "RPVoucherRootForm";
+            this.pnlDataRange.ResumeLayout(false);
+            this.pnlQueryStateType.ResumeLayout(false);
+            this.pnlQueryStateType.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gbFunction)).EndInit();
+            this.gbFunction.ResumeLayout(false);
+            this.ultraExpandableGroupBoxPanel1.ResumeLayout(false);
+            this.pnlLogo.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.picLogo)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// Fixed layout in a 1016×734 client area: the 44-px logo strip on top, the 25-px status
+        /// bar at the bottom, and the data area filling the remaining 665 px. Inside the data area,
+        /// the 112-px condition group sits on top with the 26-px done/undone option strip below it.
+        /// The data panel is added to Controls first so that its Fill docking takes only the space
+        /// left by the Top and bottom controls.
+        /// </summary>
+        public RPVoucherRootForm()
+        {
+            // 该调用是 Windows 窗体\MDI 窗体设计器所必需的。
+            InitializeComponent();
+        } 
+
+        #endregion
+    }
+}

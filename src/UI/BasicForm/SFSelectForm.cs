@@ -1,0 +1,17 @@
+using LANDANEX.SF.DC.Basic;
+using System.Windows.Forms;
+
+namespace LANDANEX.SF.UI.BasicForm
+{
+    public partial class SFSelectForm : SFRootForm
+    { 
+        /// <summary>
+        /// Base for selection dialogs; the base constructor runs before derived
+        /// InitializeComponent.
+        /// </summary>
+        public SFSelectForm()
+        {
+            InitializeComponent();
+        }
+    }
+}
