@@ -1,6 +1,4 @@
 using System;
-using Perception.UserVariables;
-using Perception.Interfaces;
 
 namespace sf
 {
