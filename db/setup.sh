@@ -16,7 +16,7 @@ if ! client -e 'SELECT 1' >/dev/null 2>&1; then
     mariadb-install-db --user="$(id -un)" --datadir="$data" --auth-root-authentication-method=normal >"$data/install.log" 2>&1
   fi
   mariadbd --user="$(id -un)" --datadir="$data" --socket="$sock" --pid-file="$data/mysqld.pid" \
-    --bind-address=127.0.0.1 --port="$port" --skip-name-resolve --sql-mode=ORACLE \
+    --bind-address=127.0.0.1 --port="$port" --skip-name-resolve --sql-mode=ORACLE --lower-case-table-names=1 \
     --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci \
     --log-error="$data/error.log" >/dev/null 2>&1 &
   for _ in $(seq 1 60); do
