@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using Raltetec.Tools.DAC;
 using DDTek.Oracle;
-using LANDANEX.Framework.Config;
 using LANDANEX.SF.MODEL.SFBill;
 
 namespace LANDANEX.SF.DAL

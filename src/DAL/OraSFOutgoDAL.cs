@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using Raltetec.Tools.DAC;
 using DDTek.Oracle;
-using LANDANEX.Framework.BLL;
 using LANDANEX.SF.MODEL.SFBill;
 
 namespace LANDANEX.SF.DAL

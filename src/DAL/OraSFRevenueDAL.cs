@@ -5,7 +5,6 @@ using DDTek.Oracle;
 using LANDANEX.Framework.DTO;
 using Raltetec.Tools;
 using Raltetec.Tools.DAC;
-using Raltetec.Tools.Multilingual;
 using LANDANEX.SF.MODEL.SFBill;
 
 namespace LANDANEX.SF.DAL

@@ -1,14 +1,7 @@
 using System;
 using System.Data;
-using Jalmezo.DAC;
-using Jalmezo.Utils;
 using Raltetec.Tools.DAC;
 using DDTek.Oracle;
-using LANDANEX.VO;
-using LANDANEX.VO.SF;
-using LANDANEX.DC;
-using LANDANEX.DAC;
-using Jalmezo.VO;
 
 namespace LANDANEX.SF.DAL.TargetPayInfo
 {
