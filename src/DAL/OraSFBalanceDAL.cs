@@ -219,6 +219,7 @@ namespace LANDANEX.SF.DAL
         private SFBalanceModel GetSFBalanceModel(DataRow dr)
         {
             SFBalanceModel model = new SFBalanceModel();                  
+            model.BALANCEID = GetIntFieldValue(dr, "BALANCEID");
             model.BILLID = GetIntFieldValue(dr, "BILLID");                
             model.SFITEMTYPE = GetIntFieldValue(dr, "SFITEMTYPE");        
             model.CCID = GetIntFieldValue(dr, "CCID");                    

@@ -178,6 +178,7 @@ namespace LANDANEX.SF.DAL
         private SFOutgoModel GetSFOutgoModel(DataRow dr)
         {
             SFOutgoModel dto = new SFOutgoModel();
+            dto.OUTGOID = base.GetIntFieldValue(dr, "OUTGOID");
             dto.BILLID = base.GetIntFieldValue(dr, "BILLID");
             dto.SFITEMTYPE = base.GetIntFieldValue(dr, "SFITEMTYPE");
             dto.CCID = base.GetIntFieldValue(dr, "CCID");
