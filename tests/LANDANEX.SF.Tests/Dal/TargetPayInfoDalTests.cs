@@ -1,4 +1,6 @@
 using System.Data;
+using DDTek.Oracle;
+using Raltetec.Tools.DAC;
 using LANDANEX.SF.DAL.TargetPayInfo;
 using Xunit;
 
@@ -7,9 +9,11 @@ namespace LANDANEX.SF.Tests.Dal
     /// <summary>SFTargetPayInfoDAL: a payment line written, read, rewritten, deleted; a rolled-back insert.</summary>
     public class TargetPayInfoDalTests
     {
-        private static DataRow Row(SFTargetPayInfoDAL dal, int itemId)
+        private static DataRow Row(int itemId)
         {
-            DataTable t = dal.SelectDataBySQL("SELECT * FROM T_SFREALPAYCRED WHERE ITEMID = " + itemId);
+            DACParameters p = new DACParameters();
+            p.Add(new OracleParameter("@ITEMID", OracleDbType.Number) { Value = itemId });
+            DataTable t = DBAccess.ExecuteDataTable(CommandType.Text, "SELECT * FROM T_SFREALPAYCRED WHERE ITEMID = ?", p, "T_SFREALPAYCRED");
             return t.Rows.Count == 0 ? null : t.Rows[0];
         }
 
@@ -39,7 +43,7 @@ namespace LANDANEX.SF.Tests.Dal
                 "payPerson", "2024-01-02", 7, "2024-01-03 10:11:12");
             try
             {
-                AssertRow(Row(dal, itemId), outgoId, ccid, 101.25m, "digest", "reciName", "reciAccount", "reciBankName", "settleType",
+                AssertRow(Row(itemId), outgoId, ccid, 101.25m, "digest", "reciName", "reciAccount", "reciBankName", "settleType",
                     "payPerson", "2024-01-02", 7, "2024-01-03 10:11:12");
                 Assert.Equal(1, dal.ExistCount(outgoId, ccid, 101.25m, "digest", "reciName", "reciAccount", "reciBankName", "settleType",
                     "payPerson", "2024-01-02", 7));
@@ -48,7 +52,7 @@ namespace LANDANEX.SF.Tests.Dal
                 // Update leaves OUTGOID, CCID and INSERTDATE as they were.
                 dal.Update(itemId, outgoId + 1, ccid + 1, 202.5m, "digest2", "reciName2", "reciAccount2", "reciBankName2", "settleType2",
                     "payPerson2", "2024-02-03", 8);
-                AssertRow(Row(dal, itemId), outgoId, ccid, 202.5m, "digest2", "reciName2", "reciAccount2", "reciBankName2", "settleType2",
+                AssertRow(Row(itemId), outgoId, ccid, 202.5m, "digest2", "reciName2", "reciAccount2", "reciBankName2", "settleType2",
                     "payPerson2", "2024-02-03", 8, "2024-01-03 10:11:12");
                 Assert.False(string.IsNullOrEmpty(dal.GetCurDateEx()));
             }
@@ -56,7 +60,7 @@ namespace LANDANEX.SF.Tests.Dal
             {
                 dal.Delete(itemId, ccid);
             }
-            Assert.Null(Row(dal, itemId));
+            Assert.Null(Row(itemId));
             Assert.Equal(0m, dal.GetSumAmt(outgoId));
         }
 
@@ -70,13 +74,13 @@ namespace LANDANEX.SF.Tests.Dal
             try
             {
                 itemId = dal.Insert(outgoId, ccid, 5m, "d", "n", "a", "b", "s", "p", "2024-01-02", 7, "2024-01-03");
-                Assert.NotNull(Row(dal, itemId));
+                Assert.NotNull(Row(itemId));
             }
             finally
             {
                 dal.RollbackTranction();
             }
-            Assert.Null(Row(dal, itemId));
+            Assert.Null(Row(itemId));
             Assert.Equal(0, dal.ExistCount(outgoId, ccid, 5m, "d", "n", "a", "b", "s", "p", "2024-01-02", 7));
         }
     }
