@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using Raltetec.Tools.DAC;
 using DDTek.Oracle;
-using LANDANEX.Framework.Config;
 using LANDANEX.SF.MODEL.SFBill;
 
 namespace LANDANEX.SF.DAL
@@ -220,6 +219,7 @@ namespace LANDANEX.SF.DAL
         private SFBalanceModel GetSFBalanceModel(DataRow dr)
         {
             SFBalanceModel model = new SFBalanceModel();                  
+            model.BALANCEID = GetIntFieldValue(dr, "BALANCEID");
             model.BILLID = GetIntFieldValue(dr, "BILLID");                
             model.SFITEMTYPE = GetIntFieldValue(dr, "SFITEMTYPE");        
             model.CCID = GetIntFieldValue(dr, "CCID");                    
