@@ -1,5 +1,4 @@
 using System;
-using LANDANEX.PT.Vo;
 using System.Data;
 
 namespace LANDANEX.SF.BLL

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LANDANEX.Framework.DTO;
-using LANDANEX.SF.DTO;
 using LANDANEX.SF.DAL;
 using LANDANEX.SF.MODEL;
 using LANDANEX.PT.UIControl;
@@ -83,7 +82,7 @@ namespace LANDANEX.SF.BLL
 
                 // The voucher number comes from the first row's account, so every row is saved
                 // under that account's number.
-                string strSFACCOUNT = dtos[0].SFACCOUNT;
+                int strSFACCOUNT = dtos[0].SFACCOUNT;
                 string strMainVoucherNo = this.GetSFRevenueMainVoucherNo(strSFACCOUNT);
 
                 // 添加新业务ID
@@ -137,7 +136,7 @@ namespace LANDANEX.SF.BLL
             {
                 int id = this.dao.SelectNewId();
 
-                string strSFACCOUNT = dtos.SFACCOUNT;
+                int strSFACCOUNT = dtos.SFACCOUNT;
                 string strMainVoucherNo = this.GetSFRevenueMainVoucherNo(strSFACCOUNT);
 
                 // 添加新业务ID

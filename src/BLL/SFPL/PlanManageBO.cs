@@ -2,18 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using LANDANEX.Framework.BLL;
 using LANDANEX.PT.UIControl;
 using LANDANEX.PT.RULE.VchSerialRule;
 
-using LANDANEX.SF.BLL.Digest;
-using LANDANEX.SF.Common.Consts;
 using LANDANEX.SF.DAL;
-using LANDANEX.SF.DAL.Consts;
 using LANDANEX.SF.DAL.SFPL;
-using LANDANEX.SF.DAL.SQLQuery;
 using LANDANEX.SF.Model.PL;
-using LANDANEX.SF.Model.SF;
 
 namespace LANDANEX.SF.BLL.SFPL
 {
