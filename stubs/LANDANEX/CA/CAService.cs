@@ -63,13 +63,14 @@ namespace LANDANEX.CA
             return ids.Length == 0 ? "(" + column + " IS NULL)" : "(" + column + " IN (" + ids + "))";
         }
 
-        /// <summary>Whether the user may see the item through the menu (true when the menu limits nothing on the element).</summary>
-        internal bool Allows(int userId, int menuId, string elementCode, int itemId)
+        /// <summary>The items the user may see through the menu (all when the menu limits nothing on the element).</summary>
+        internal List<LANDANEX.DC.ElementItem> Visible(List<LANDANEX.DC.ElementItem> items, int userId, int menuId, string elementCode)
         {
             if (!FindAllElementCodesOfDataRightFieldInOneMenu(menuId).Contains(elementCode))
-                return true;
+                return items;
             string right = FindDataRight(userId, menuId, elementCode);
-            return right == AllItems || Array.IndexOf(right.Split(';'), itemId.ToString()) >= 0;
+            string[] ids = right.Split(';');
+            return items.FindAll(item => right == AllItems || Array.IndexOf(ids, item.ElementItemID.ToString()) >= 0);
         }
     }
 }

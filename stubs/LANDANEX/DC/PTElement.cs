@@ -67,8 +67,7 @@ namespace LANDANEX.PT.DC
 
         private static List<ElementItem> Visible(List<ElementItem> items, string elementCode, int userId, int menuId)
         {
-            CAService ca = new CAService();
-            return items.FindAll(item => ca.Allows(userId, menuId, elementCode, item.ElementItemID));
+            return new CAService().Visible(items, userId, menuId, elementCode);
         }
     }
 }

@@ -1,0 +1,181 @@
+-- The rows the module's jobs need on a fresh database: a user, element items, table and voucher
+-- definitions, workflows and serial-number rules. Loaded by db/setup.sh after the platform tables
+-- (stubs/LANDANEX/platform.sql) and the module's schema (db/sf.sql). Later issues add their own
+-- sections (menus, buttons, data rights, print schemes, the superior's address) at the end.
+
+-- =============================================================================================
+-- Users
+-- =============================================================================================
+INSERT INTO T_CAUSER (USERID, USERCODE, NAME) VALUES (1, 'admin', '系统管理员');
+
+-- =============================================================================================
+-- Tables (DC): the module's voucher tables, the budget-target balances and the element tables
+-- =============================================================================================
+INSERT INTO T_DICTABLE (TABLEID, TABLECODE, TABLENAME, KEYCOLUMN, CODECOLUMN, NAMECOLUMN) VALUES
+  (1, 'T_SFREVENUE',         '专户收入单',     'REVENUEID', 'BILLNO', 'DIGEST'),
+  (2, 'T_SFOUTGO',           '专户支出单',     'OUTGOID',   'BILLNO', 'DIGEST'),
+  (3, 'T_SFBALANCE',         '专户收支余单',   'BALANCEID', 'BILLNO', 'DIGEST'),
+  (4, 'T_SFPAYVOUCHER',      '专户付款凭证',   'SFPAYID',   'SFPAYNO', 'DIGEST'),
+  (5, 'T_SFPAYDETAIL',       '专户付款凭证明细', 'SFPAYITEMID', 'SFPAYITEMID', 'DIGEST'),
+  (6, 'T_SFADJUSTPLVOUCHER', '指标转入专户单', 'PLANID',    'PLANNO', 'DIGEST'),
+  (7, 'T_MABALANCE',         '专户指标',       'CTRLID',    'CCID',   'CCID'),
+  (11, 'T_DICSFACCOUNTITEM', '专户账套',       'ITEMID', 'ITEMCODE', 'ITEMNAME'),
+  (12, 'T_DICENUMITEM',      '枚举项',         'ITEMID', 'ITEMCODE', 'ITEMNAME');
+
+-- The element columns of the bill tables (the ones the data rights and element lookups use).
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
+  (101, 1, 'BILLNO',      '单据编号', 'S', '', '',            0, 1),
+  (102, 1, 'SFACCOUNT',   '专户账套', 'N', '', 'SFACCOUNT',   1, 2),
+  (103, 1, 'BILLGENTYPE', '生成方式', 'N', '', 'BILLGENTYPE', 1, 3),
+  (104, 1, 'BUSSIDATE',   '业务日期', 'S', '####-##-##', '',  0, 4),
+  (105, 1, 'AMT',         '金额',     'N', '', '',            0, 5),
+  (106, 1, 'DIGEST',      '摘要',     'S', '', '',            0, 6),
+  (201, 2, 'BILLNO',      '单据编号', 'S', '', '',            0, 1),
+  (202, 2, 'SFACCOUNT',   '专户账套', 'N', '', 'SFACCOUNT',   1, 2),
+  (203, 2, 'BUSSIDATE',   '业务日期', 'S', '####-##-##', '',  0, 3),
+  (204, 2, 'AMT',         '金额',     'N', '', '',            0, 4),
+  (205, 2, 'DIGEST',      '摘要',     'S', '', '',            0, 5),
+  (301, 3, 'BILLNO',      '单据编号', 'S', '', '',            0, 1),
+  (302, 3, 'SFACCOUNT',   '专户账套', 'N', '', 'SFACCOUNT',   1, 2),
+  (303, 3, 'BUSSIDATE',   '业务日期', 'S', '####-##-##', '',  0, 3),
+  (304, 3, 'AMT',         '金额',     'N', '', '',            0, 4),
+  (305, 3, 'DIGEST',      '摘要',     'S', '', '',            0, 5),
+  (401, 4, 'SFPAYNO',     '凭证编号', 'S', '', '',            0, 1),
+  (402, 4, 'SFACCOUNT',   '专户账套', 'N', '', 'SFACCOUNT',   1, 2),
+  (403, 4, 'AMT',         '金额',     'N', '', '',            0, 3),
+  (501, 5, 'CCID',        '指标',     'N', '', '',            0, 1),
+  (502, 5, 'AMT',         '金额',     'N', '', '',            0, 2),
+  (601, 6, 'PLANNO',      '计划编号', 'S', '', '',            0, 1),
+  (602, 6, 'CCID',        '指标',     'N', '', '',            0, 2),
+  (603, 6, 'AMT',         '计划数',   'N', '', '',            0, 3),
+  (701, 7, 'CCID',        '指标',     'N', '', '',            0, 1),
+  (702, 7, 'PHRASECODE',  '阶段',     'N', '', '',            0, 2),
+  (703, 7, 'ORIGINALBAL', '指标数',   'N', '', '',            0, 3),
+  (704, 7, 'CURBAL',      '可用数',   'N', '', '',            0, 4),
+  (1101, 11, 'ITEMCODE',  '编码',     'S', '', '',            0, 1),
+  (1102, 11, 'ITEMNAME',  '名称',     'S', '', '',            0, 2);
+
+-- =============================================================================================
+-- Elements and their items
+-- =============================================================================================
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES
+  ('SFACCOUNT',   '专户账套', 11),
+  ('BILLGENTYPE', '生成方式', 12),
+  ('PRINTFLAG',   '打印标志', 12);
+
+-- An account set's bill numbers start with the first character of its name (市收…, 县付…).
+INSERT INTO T_DICSFACCOUNTITEM (ITEMID, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (1, '01', '市级财政专户', 1),
+  (2, '02', '县级财政专户', 1);
+
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (1, 'BILLGENTYPE', '0', '手工录入', 1),
+  (2, 'BILLGENTYPE', '1', 'Excel导入', 1),
+  (3, 'BILLGENTYPE', '2', '上级下载', 1),
+  (11, 'PRINTFLAG',  '1', '已打印', 1),
+  (12, 'PRINTFLAG',  '2', '补打', 1);
+
+-- =============================================================================================
+-- Vouchers (VM): revenue 030905, outgo, balance, pay voucher, plan voucher, the outgo lines the
+-- pay info records against (070204) and the budget-target source voucher 737
+-- =============================================================================================
+INSERT INTO T_VMVOUCHERDEFINE (VOUCHERID, VOUCHERCODE, VOUCHERNAME, VOUCHERCAPTION, VOUCHERMAINTABLE, VOUCHERDETAILTABLE, VOUCHERSTYLE) VALUES
+  (101, '030905', '专户收入单',     '财政专户收入单',     1, 0, 0),
+  (102, '030906', '专户支出单',     '财政专户支出单',     2, 2, 0),
+  (103, '030907', '专户收支余单',   '财政专户收支余单',   3, 3, 0),
+  (104, '030908', '专户付款凭证',   '财政专户付款凭证',   4, 5, 1),
+  (105, '030909', '指标转入专户单', '指标转入专户单',     6, 6, 0),
+  (106, '070204', '专户支出信息',   '补充专户支出信息',   2, 0, 0),
+  (737, '0737',   '专户指标',       '专户指标',           7, 0, 0);
+
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (101, 101, 1, 0, 0, 120, 1, 0, 0),
+  (101, 102, 2, 1, 3, 120, 0, 1, 0),
+  (101, 103, 3, 1, 2, 80,  1, 0, 0),
+  (101, 104, 4, 3, 0, 90,  0, 1, 0),
+  (101, 105, 5, 0, 0, 100, 0, 1, 0),
+  (101, 106, 6, 0, 0, 200, 0, 0, 0),
+  (102, 201, 1, 0, 0, 120, 1, 0, 0),
+  (102, 202, 2, 1, 3, 120, 0, 1, 0),
+  (102, 203, 3, 3, 0, 90,  0, 1, 0),
+  (102, 205, 4, 0, 0, 200, 0, 0, 0),
+  (103, 301, 1, 0, 0, 120, 1, 0, 0),
+  (103, 302, 2, 1, 3, 120, 0, 1, 0),
+  (103, 303, 3, 3, 0, 90,  0, 1, 0),
+  (103, 305, 4, 0, 0, 200, 0, 0, 0),
+  (104, 401, 1, 0, 0, 120, 1, 0, 0),
+  (104, 402, 2, 1, 3, 120, 0, 1, 0),
+  (104, 403, 3, 0, 0, 100, 1, 0, 0),
+  (105, 601, 1, 0, 0, 120, 1, 0, 0),
+  (105, 602, 2, 0, 0, 80,  1, 0, 0),
+  (105, 603, 3, 0, 0, 100, 0, 1, 0),
+  (106, 201, 1, 0, 0, 120, 1, 0, 0),
+  (106, 204, 2, 0, 0, 100, 1, 0, 0),
+  (737, 701, 1, 0, 0, 80,  1, 0, 0),
+  (737, 703, 2, 0, 0, 100, 1, 0, 0),
+  (737, 704, 3, 0, 0, 100, 1, 0, 0);
+
+INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTSTYLE, SHOWSTYLE, ISREADONLY) VALUES
+  (102, 204, 1, 'AMT',  0, 0, 0),
+  (103, 304, 1, 'AMT',  0, 0, 0),
+  (104, 501, 1, 'CCID', 0, 0, 1),
+  (104, 502, 2, 'AMT',  0, 0, 0);
+
+INSERT INTO T_VMVOUCHERMAINSELECT (VOUCHERID, COLUMNID, ORDERNO) VALUES
+  (737, 701, 1);
+
+-- Revenue bills are made from budget targets (737) and from plan vouchers (030909).
+INSERT INTO T_MCSTEPDESC (ITEMID, FROMVOUCHERID, TOVOUCHERID, TOVOUCHERNAME) VALUES
+  (60, 737, 101, '专户收入单'),
+  (61, 105, 101, '专户收入单');
+
+-- =============================================================================================
+-- Workflows (WF): one per voucher, statuses 0 录入, 1 已审核, 2 已终审; -1 = not in the workflow.
+-- Each posts to phrase code 60, the special-account target balances.
+-- =============================================================================================
+INSERT INTO T_WFDESC (WFDESCID, NAME, PHRASECODE) VALUES
+  (1, '专户收入单流程', 60),
+  (2, '专户支出单流程', 60),
+  (3, '专户收支余单流程', 60),
+  (4, '专户付款凭证流程', 60),
+  (5, '指标转入专户单流程', 60);
+
+INSERT INTO T_WFSTATUS (WFDESCID, STATUS, NAME)
+  SELECT w.WFDESCID, s.STATUS, s.NAME FROM T_WFDESC w,
+    (SELECT 0 AS STATUS, '待审核' AS NAME FROM DUAL UNION ALL
+     SELECT 1, '已审核' FROM DUAL UNION ALL
+     SELECT 2, '已终审' FROM DUAL) s;
+
+-- Actions n1..n7 of workflow n: add, modify, delete, check, uncheck, final, unfinal.
+INSERT INTO T_WFACTIONDESC (ACTIONDESCID, WFDESCID, NAME, STARTSTATUS, ENDSTATUS, TYPE, FINISH, ACCTTYPE, KEEPACCT, CTRLLEVEL)
+  SELECT w.WFDESCID * 10 + a.NO, w.WFDESCID, a.NAME, a.STARTSTATUS, a.ENDSTATUS, a.TYPE, a.FINISH, 0, a.KEEPACCT, a.CTRLLEVEL FROM T_WFDESC w,
+    (SELECT 1 AS NO, '新增' AS NAME, -1 AS STARTSTATUS, 0 AS ENDSTATUS, 2 AS TYPE, 0 AS FINISH, 0 AS KEEPACCT, 0 AS CTRLLEVEL FROM DUAL UNION ALL
+     SELECT 2, '修改',     0,  0, 2, 0, 0, 0 FROM DUAL UNION ALL
+     SELECT 3, '删除',     0, -1, 2, 0, 0, 0 FROM DUAL UNION ALL
+     SELECT 4, '审核',     0,  1, 0, 0, 0, 0 FROM DUAL UNION ALL
+     SELECT 5, '取消审核', 1,  0, 0, 0, 0, 0 FROM DUAL UNION ALL
+     SELECT 6, '终审',     1,  2, 0, 1, 1, 1 FROM DUAL UNION ALL
+     SELECT 7, '取消终审', 2,  1, 0, 0, 1, 0 FROM DUAL) a;
+
+-- Final approval may not overdraw the target balances.
+INSERT INTO T_WFACTIONCTRL (ACTIONDESCID, PHRASECODE)
+  SELECT WFDESCID * 10 + 6, 60 FROM T_WFDESC;
+
+-- Pay vouchers sum finished outgo bills.
+INSERT INTO T_WFPRE (WFDESCID, PREWFDESCID) VALUES (4, 2);
+
+-- =============================================================================================
+-- Serial-number rules read by voucher kind (getVchSerialNo): pay vouchers (4) and plans (1).
+-- The bills' rules (X收/X付/X余[年月]XXXX号) are built by the module itself from the account name.
+-- =============================================================================================
+INSERT INTO T_PTVCHSERIALRULE (VCHKIND, TABLENAME, COLUMNNAME, RULETEXT) VALUES
+  (4, 'T_SFPAYVOUCHER',  'SFPAYNO', 'ZF[年月]XXXX'),
+  (1, 'T_PMPLANVOUCHER', 'PLANNO',  'JH[年月]XXXX');
+
+-- =============================================================================================
+-- Menus, buttons and data rights (T_WFMENU, T_CABUTTON, T_CAMENUBUTTON, T_CADATARIGHT): later issues.
+-- =============================================================================================
+
+-- =============================================================================================
+-- The superior's server address (T_BCLOCALADDRESS) and print schemes: later issues.
+-- =============================================================================================
