@@ -4,11 +4,9 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using LANDANEX.Framework.DTO;
-using LANDANEX.Framework.UI.ExFunction;
 using LANDANEX.Framework.UI.BussinessBaseForm;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.CA;
-using LANDANEX.Framework.UI.BussinessBaseControl;
 using LANDANEX.Common;
 
 #endregion

@@ -2,9 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using FarPoint.Win.Spread;
-using UtilityLib;
 using LANDANEX.PT.FpSpeadControl;
-using LANDANEX.SF.Common;
 namespace LANDANEX.SF.UI.BasicForm
 {
     /// <summary>

@@ -2,35 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using LANDANEX.Framework.BLL;
 using LANDANEX.Framework.DTO;
-using LANDANEX.Framework.UI.CustomControl;
-using LANDANEX.Framework.UI.ReportForm;
-using LANDANEX.Framework.Utility;
-using LANDANEX.Framework.Common.Consts;
-using LANDANEX.Framework.Exceptions;
-using LANDANEX.Framework.Exceptions.ExceptionLogging;
 using LANDANEX.PT.Model;
 using LANDANEX.PT.BLL;
 using LANDANEX.PT.UIControl;
-using LANDANEX.Messages;
-using LANDANEX.SF.Common;
-using LANDANEX.SF.UI.CA.Consts;
-using LANDANEX.SF.Model.AD;
-using LANDANEX.SF.Model.PV;
 using LANDANEX.SF.BLL;
-using LANDANEX.SF.BLL.CM;
-using LANDANEX.SF.BLL.BS;
-using LANDANEX.SF.BLL.PV;
-using LANDANEX.SF.BLL.PV.Factory;
-using LANDANEX.SF.BLL.PY;
-using LANDANEX.SF.BLL.PY.Factory;
-using LANDANEX.SF.BLL.CA;
-using LANDANEX.SF.BLL.SFDT;
-using LANDANEX.SF.BLL.Elements;
-using LANDANEX.SF.UI.CM;
-using LANDANEX.SF.UI.CA;
-using LANDANEX.PT.UI.CustomForms;
 
 
 namespace LANDANEX.SF.UI.BasicForm

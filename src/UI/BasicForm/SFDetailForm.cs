@@ -4,16 +4,12 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
-using Infragistics.Win.UltraWinGrid;
 using LANDANEX.PT.FpSpeadControl;
 using FarPoint.Win.Spread;
 using LANDANEX.PT.UIControl;
 using Infragistics.Win.UltraWinToolbars;
-using LANDANEX.Framework.Exception;
-using LANDANEX.PT.Publics;
 using Infragistics.Win.Misc;
 using LANDANEX.WF.Model;
-using LANDANEX.SF.Publics;
 namespace LANDANEX.SF.UI.BasicForm
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using LANDANEX.SF.UIService;
 
 namespace LANDANEX.SF.UI.BasicForm
 {

@@ -1,4 +1,3 @@
-using LANDANEX.SF.DC.Basic;
 using System.Windows.Forms;
 
 namespace LANDANEX.SF.UI.BasicForm

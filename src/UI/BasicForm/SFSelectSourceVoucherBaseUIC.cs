@@ -2,22 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using LANDANEX.Framework.UI.BussinessBaseForm;
-using LANDANEX.PT.AssistantService;
-using LANDANEX.PT.BusinessService;
-using LANDANEX.PT.BusinessService.ProxyFactory;
-using LANDANEX.PT.BusinessService.ProxyWrapper;
-using LANDANEX.PT.Config;
 using LANDANEX.PT.DataChoose;
 using LANDANEX.PT.FpSpeadControl;
 using LANDANEX.PT.UIControl;
-using LANDANEX.SF.AssistantService;
 using LANDANEX.SF.UI.BasicUIC;
 using Infragistics.Win.UltraWinTree;
 using FarPoint.Win.Spread;
 using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
 using System.Collections;
-using LANDANEX.PT.BusinessService.Interface;
 
 
 

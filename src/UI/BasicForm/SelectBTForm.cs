@@ -1,9 +1,7 @@
 using System.Windows.Forms; 
 using Infragistics.Win.UltraWinToolbars;
-using LANDANEX.SF.DC.Basic;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using UtilityLib;
 
 namespace LANDANEX.SF.UI.BasicForm
 {

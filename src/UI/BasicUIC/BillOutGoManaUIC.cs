@@ -8,7 +8,6 @@ using FarPoint.Win.Spread.CellType;
 using Infragistics.Win.UltraWinEditors;
 
 using LANDANEX.Common;
-using LANDANEX.Common.Utility;
 using LANDANEX.Framework;
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Table;

@@ -6,7 +6,6 @@ using LANDANEX.SF.UI.BasicForm;
 using LANDANEX.SF.BLL;
 using LANDANEX.SF.BLL.SFRP;
 using LANDANEX.PT.UIControl;
-using LANDANEX.PT.BLL.PTWF;
 
 namespace LANDANEX.SF.UI.BasicUIC
 {

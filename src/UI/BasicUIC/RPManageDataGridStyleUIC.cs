@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using LANDANEX.PT.FpSpeadControl;
-using LANDANEX.PT.FpSpeadControl.UI;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 

@@ -9,18 +9,14 @@ using System.Drawing;
 using LANDANEX.PT.UI;
 using Infragistics.Win.UltraWinToolbars;
 using LANDANEX.PT.FpSpeadControl;
-using LANDANEX.SF.Entity.SFRP;
 using LANDANEX.Framework.ApplicationContext;
 using System.Windows.Forms;
 using LANDANEX.SF.BLL.SFRP;
 using LANDANEX.SF.BLL;
-using LANDANEX.DC.Entity;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using Infragistics.Win.UltraWinEditors;
 using FarPoint.Win.Spread;
 using FarPoint.Win;
-using LANDANEX.SF.Entity;
-using Infragistics.Shared;
 using Infragistics.Win;
 namespace LANDANEX.SF.UI.BasicUIC
 {

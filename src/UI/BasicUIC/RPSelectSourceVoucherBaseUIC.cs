@@ -6,7 +6,6 @@ using FarPoint.Win.Spread.CellType;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.SF.UI.BasicForm;
 using LANDANEX.WF.Model;
-using Raltetec.Tools.UtilityLib.Utility;
 using LANDANEX.SF.Model;
 
 namespace LANDANEX.SF.UI.BasicUIC

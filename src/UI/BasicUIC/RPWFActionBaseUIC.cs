@@ -4,11 +4,7 @@ using LANDANEX.Framework;
 using LANDANEX.PT.UIControl;
 using FarPoint.Win.Spread;
 using LANDANEX.SF.BLL;
-using LANDANEX.SF.DataAccess.Domain.RP;
 using LANDANEX.SF.UI.BasicForm;
-using Raltetec.Tools.UtilityLib.CALServices;
-using LANDANEX.SF.DataAccess;
-using LANDANEX.SF.DataAccess.Domain;
 
 namespace LANDANEX.SF.UI.BasicUIC
 {

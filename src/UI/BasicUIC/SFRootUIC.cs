@@ -2,21 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using LANDANEX.Framework.ApplicationContext;
-using LANDANEX.Framework.BusinessEntity;
 using LANDANEX.Framework.UI.BussinessBaseForm;
-using LANDANEX.PT.AssistantService;
-using LANDANEX.PT.BusinessService;
-using LANDANEX.PT.BusinessService.ProxyFactory;
-using LANDANEX.PT.BusinessService.ProxyWrapper;
-using LANDANEX.PT.Config;
 using LANDANEX.PT.FpSpeadControl;
 using LANDANEX.PT.UIControl;
-using LANDANEX.SF.AssistantService;
 using LANDANEX.SF.UI.BasicForm;
 using Infragistics.Win.UltraWinTree;
 using FarPoint.Win.Spread;
 using System.Windows.Forms;
-using LANDANEX.PT.BusinessService.Interface;
 using Raltetec.Tools.UtilityLib;
 
 

@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using LANDANEX.Framework.DTO;
 using LANDANEX.Framework.UI.BussinessBaseForm;
-using LANDANEX.Framework.UI.GFDataService;
-using LANDANEX.Framework.UI.WinFormUtils;
-using LANDANEX.SF.UI.BasicDialog;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using Infragistics.Win.UltraWinToolbars;
 
