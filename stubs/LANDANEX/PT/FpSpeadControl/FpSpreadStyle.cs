@@ -414,13 +414,13 @@ namespace LANDANEX.PT.FpSpeadControl
             return true;
         }
 
-        /// <summary>The CCID in the row's CCID column of the grid (the column given, when no CCID column).</summary>
-        public string GetCCID(FpSpread grid, int row, int level)
+        /// <summary>The CCID in the row's CCID column of the grid (0 when it has none or it is empty).</summary>
+        public CCIDValue GetCCID(FpSpread grid, int row, int level)
         {
             int col = FindColumn(grid, "CCID");
-            if (col < 0)
-                return "";
-            return grid.ActiveSheet.Cells[row, col].Text;
+            string text = col < 0 ? "" : grid.ActiveSheet.Cells[row, col].Text;
+            decimal value;
+            return new CCIDValue(decimal.TryParse(text, out value) ? (int)value : 0);
         }
 
         #endregion
