@@ -3,6 +3,24 @@
 -- MariaDB in sql_mode=ORACLE; loaded by db/setup.sh before db/sf.sql and db/seed.sql.
 
 -- ---------------------------------------------------------------------------------------------
+-- The platform's menu: each row opens one form of the module (FORMCLASS, the full class name)
+-- with its voucher definition (BILLTYPEID → MainBillTypeID), function id and Para1..Para4.
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE T_PTMENU (
+  MENUID           NUMBER(9) NOT NULL,
+  MENUCODE         VARCHAR2(50) NOT NULL,
+  MENUNAME         VARCHAR2(100),
+  FORMCLASS        VARCHAR2(200) NOT NULL,
+  BILLTYPEID       NUMBER(9),
+  ACFUNCTIONID     NUMBER(9),
+  PARA1            VARCHAR2(200),
+  PARA2            VARCHAR2(1000),
+  PARA3            VARCHAR2(200),
+  PARA4            VARCHAR2(1000),
+  CONSTRAINT PK_PTMENU PRIMARY KEY (MENUID)
+);
+
+-- ---------------------------------------------------------------------------------------------
 -- CA: users, buttons granted to a menu or function, data rights
 -- ---------------------------------------------------------------------------------------------
 CREATE TABLE T_CAUSER (
