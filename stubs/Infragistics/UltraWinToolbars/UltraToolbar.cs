@@ -124,6 +124,7 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             ToolItems ti = new ToolItems();
             ti.Item = tool.CreateItem();
+            ti.Item.Name = tool.Key;
             ti.Separator = new ToolStripSeparator();
             if (tool is ButtonTool)
             {

@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using LANDANEX.Framework.UI.BussinessBaseForm;
+
+namespace LANDANEX.SF.Tests
+{
+    /// <summary>
+    /// Drives the module's screens as a user would: opens a menu's form as the start does, clicks
+    /// toolbar buttons, and answers the message boxes and dialogs that open meanwhile.
+    /// </summary>
+    public static class UiDriver
+    {
+        /// <summary>The text of each modal window answered, captions and labels, newest last.</summary>
+        public static readonly List<string> Answered = new List<string>();
+
+        /// <summary>Logs the seeded user in and opens the form of the menu, as `start.sh CODE` does.</summary>
+        public static BaseForm Open(string menuCode)
+        {
+            global::SF.Start.Program.Login("admin", "2026");
+            BaseForm form = global::SF.Start.Program.OpenMenu(menuCode);
+            if (form == null)
+                throw new ArgumentException("No menu " + menuCode);
+            Run(() => { form.Show(); Pump(); });
+            return form;
+        }
+
+        /// <summary>
+        /// Runs the action on this (the UI) thread; each modal window that opens meanwhile is handed
+        /// to answer, which may fill it in, and is closed with the result answer gives.
+        /// </summary>
+        public static void Run(Action action, Func<Form, DialogResult> answer)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            bool busy = false;
+            timer.Tick += delegate
+            {
+                if (busy)
+                    return;
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (modal == null)
+                    return;
+                busy = true;
+                try
+                {
+                    Answered.Add(TextOf(modal));
+                    DialogResult result = answer(modal);
+                    if (!modal.IsDisposed && modal.Visible)
+                        modal.DialogResult = result;
+                }
+                finally
+                {
+                    busy = false;
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>Runs the action, answering every modal window with the same result.</summary>
+        public static void Run(Action action, DialogResult result = DialogResult.OK)
+        {
+            Run(action, f => result);
+        }
+
+        /// <summary>Clicks the toolbar button with this key on the form, answering dialogs with result.</summary>
+        public static void Click(Form form, string key, DialogResult result = DialogResult.OK)
+        {
+            ToolStripItem item = Find<ToolStrip>(form).SelectMany(s => s.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Name == key);
+            if (item == null)
+                throw new ArgumentException("No toolbar button " + key + " on " + form.Name);
+            Run(() => { item.PerformClick(); Pump(); }, result);
+        }
+
+        /// <summary>The form's controls of type T, depth first.</summary>
+        public static IEnumerable<T> Find<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T)
+                    yield return (T)c;
+                foreach (T t in Find<T>(c))
+                    yield return t;
+            }
+        }
+
+        /// <summary>The caption, the message of a message box, and every label and button text of a window.</summary>
+        public static string TextOf(Form form)
+        {
+            // Mono's message box draws its message itself and keeps it in a private field.
+            System.Reflection.FieldInfo message = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            string text = message == null ? "" : message.GetValue(form) as string;
+            return form.Text + "|" + text + "|" + string.Join("|", Find<Control>(form).Where(c => c is Label || c is TextBoxBase || c is ButtonBase).Select(c => c.Text));
+        }
+
+        /// <summary>Lets the message loop run what is queued (Load handlers, BeginInvoke calls).</summary>
+        public static void Pump()
+        {
+            for (int i = 0; i < 5; i++)
+                Application.DoEvents();
+        }
+    }
+}
