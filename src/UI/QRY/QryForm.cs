@@ -18,6 +18,7 @@ using LANDANEX.VM.Model;
 using Infragistics.Win.UltraWinToolbars;
 using FarPoint.Win.Spread;
 using FarPoint.Excel;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 namespace LANDANEX.SF.UI.QRY
 {
     public class QryForm : LANDANEX.SF.UI.BasicForm.SFSingleVoucherForm
