@@ -179,3 +179,59 @@ INSERT INTO T_PTVCHSERIALRULE (VCHKIND, TABLENAME, COLUMNNAME, RULETEXT) VALUES
 -- =============================================================================================
 -- The superior's server address (T_BCLOCALADDRESS) and print schemes: later issues.
 -- =============================================================================================
+
+-- =============================================================================================
+-- Issue 7: the first screen opens from its menu: the list query of the revenue bills (J12)
+-- =============================================================================================
+-- The menu element: a screen's title names its menu (DCService.GetSingleElementItem("MENU", MenuID)).
+INSERT INTO T_DICTABLE (TABLEID, TABLECODE, TABLENAME, KEYCOLUMN, CODECOLUMN, NAMECOLUMN) VALUES
+  (7001, 'T_PTMENU', '菜单', 'MENUID', 'MENUCODE', 'MENUNAME');
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES
+  ('MENU', '菜单', 7001);
+
+-- The key column of the account sets, so that a bill's SFACCOUNT shows as its account set's
+-- [code]name in the grids.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
+  (7001, 11, 'ITEMID', '标识', 'N', '9', '', 0, 0);
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 7001 WHERE COLUMNID = 102;
+
+-- The revenue bill's keys, hidden columns of its grid: a screen reads a row's bill by BILLID.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
+  (7002, 1, 'BILLID',    '单据ID',   'N', '9', '', 0, 7),
+  (7003, 1, 'REVENUEID', '收入单ID', 'N', '9', '', 0, 8);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (101, 7002, 7, 0, 0, 0, 1, 0, 0),
+  (101, 7003, 8, 0, 0, 0, 1, 0, 0);
+
+-- REVQRY: the revenue bills' list query (QryForm on the revenue voucher 101).
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
+  (7001, 'REVQRY', '专户收入单查询', 'LANDANEX.SF.UI.QRY.QryForm', 101, NULL, NULL, NULL, NULL, NULL);
+
+-- Its buttons, keyed as QryForm's ToolClick reads them.
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (7001, '查询',      '查询', 'search_16.ico',      NULL),
+  (7002, 'SaveExcel', '另存', 'SaveAsExcel_16.ico', NULL),
+  (7003, '帮助',      '帮助', 'HELP_16.ICO',        NULL),
+  (7004, '关闭',      '关闭', 'CLOSE_16.ICO',       NULL);
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (7001, NULL, 7001, 1),
+  (7001, NULL, 7002, 2),
+  (7001, NULL, 7003, 3),
+  (7001, NULL, 7004, 4);
+
+-- The seeded user sees the bills of the two seeded account sets through REVQRY.
+INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID) VALUES
+  (1, 7001, 'SFACCOUNT', 1),
+  (1, 7001, 'SFACCOUNT', 2);
+
+-- Three revenue bills (one line each) waiting for their check, numbered in past months so the
+-- serial numbers drawn now don't meet them.
+INSERT INTO T_SFREVENUE (REVENUEID, BILLID, BILLSEQ, VOUCHERID, SFACCOUNT, BILLNO, BILLGENTYPE, BUSSIDATE, AMT, DIGEST,
+                         MAKEDATE, MAKEPER, BILLSTATUS, BDGYEAR) VALUES
+  (7001, 7001, 7001, 101, 1, '市收2026100001号', 0, '2026-10-12', 1200.00, '国有资源有偿使用收入', '2026-10-12', '系统管理员', 0, '2026'),
+  (7002, 7002, 7002, 101, 1, '市收2026110001号', 0, '2026-11-03', 350.50,  '罚没收入',             '2026-11-03', '系统管理员', 0, '2026'),
+  (7003, 7003, 7003, 101, 2, '县收2026110001号', 0, '2026-11-03', 80.00,   '行政事业性收费收入',   '2026-11-03', '系统管理员', 0, '2026');
+INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UPDATEDATE) VALUES
+  (7001, 1, 0, 1, 1, '2026-10-12 09:00:00', '2026-10-12 09:00:00'),
+  (7002, 1, 0, 1, 1, '2026-11-03 09:00:00', '2026-11-03 09:00:00'),
+  (7003, 1, 0, 1, 1, '2026-11-03 09:30:00', '2026-11-03 09:30:00');
