@@ -75,10 +75,27 @@ namespace LANDANEX.SF.Tests
         /// <summary>Clicks the toolbar button with this key on the form, answering dialogs with result.</summary>
         public static void Click(Form form, string key, DialogResult result = DialogResult.OK)
         {
+            Click(form, key, f => result);
+        }
+
+        /// <summary>Clicks the toolbar button with this key on the form; each dialog is handed to answer.</summary>
+        public static void Click(Form form, string key, Func<Form, DialogResult> answer)
+        {
             ToolStripItem item = Find<ToolStrip>(form).SelectMany(s => s.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Name == key);
             if (item == null)
                 throw new ArgumentException("No toolbar button " + key + " on " + form.Name);
-            Run(() => { item.PerformClick(); Pump(); }, result);
+            Run(() => { item.PerformClick(); Pump(); }, answer);
+        }
+
+        /// <summary>Answers an open or save file dialog: types the path as its file name and presses its OK button.</summary>
+        public static DialogResult AnswerFileDialog(Form dialog, string path)
+        {
+            ComboBox name = Find<ComboBox>(dialog).FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
+            if (name == null || dialog.AcceptButton == null)
+                throw new ArgumentException("Not a file dialog: " + TextOf(dialog));
+            name.Text = path;
+            dialog.AcceptButton.PerformClick();
+            return DialogResult.OK;
         }
 
         /// <summary>The form's controls of type T, depth first.</summary>
