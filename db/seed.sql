@@ -235,3 +235,90 @@ INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UP
   (7001, 1, 0, 1, 1, '2026-10-12 09:00:00', '2026-10-12 09:00:00'),
   (7002, 1, 0, 1, 1, '2026-11-03 09:00:00', '2026-11-03 09:00:00'),
   (7003, 1, 0, 1, 1, '2026-11-03 09:30:00', '2026-11-03 09:30:00');
+
+-- =============================================================================================
+-- Issue 13: the summary query (J13): the sums of the revenue, outgo and balance bills by account
+-- =============================================================================================
+-- The elements the summary groups and splits by, kept in the shared enum table: the item type of
+-- a bill (SFITEMTYPE), the in-type of a revenue bill (SFINTYPE, codes 0101..0105) and the out-type
+-- of an outgo bill (SFOUTTYPE, codes 0201..0205); V_SFBILL splits the amounts by these codes.
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES
+  ('SFITEMTYPE', '专户项目类型', 12),
+  ('SFINTYPE',   '专户收入类型', 12),
+  ('SFOUTTYPE',  '专户支出类型', 12);
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (13001, 'SFITEMTYPE', '01',   '行政事业性收费', 1),
+  (13002, 'SFITEMTYPE', '02',   '政府性基金',     1),
+  (13003, 'SFITEMTYPE', '03',   '其他非税收入',   1),
+  (13011, 'SFINTYPE',   '0101', '缴入收入',       1),
+  (13012, 'SFINTYPE',   '0102', '上级拨入',       1),
+  (13013, 'SFINTYPE',   '0103', '利息收入',       1),
+  (13014, 'SFINTYPE',   '0104', '内转收入',       1),
+  (13015, 'SFINTYPE',   '0105', '其他收入',       1),
+  (13021, 'SFOUTTYPE',  '0201', '拨付支出',       1),
+  (13022, 'SFOUTTYPE',  '0202', '上缴上级',       1),
+  (13023, 'SFOUTTYPE',  '0203', '利息支出',       1),
+  (13024, 'SFOUTTYPE',  '0204', '内转支出',       1),
+  (13025, 'SFOUTTYPE',  '0205', '其他支出',       1);
+
+-- The view as a table (DC): its group columns, its amounts, and CCID, the column the generated
+-- query sorts on and QrySumForm takes the sort off again. An item of the enum table shows by ITEMID.
+INSERT INTO T_DICTABLE (TABLEID, TABLECODE, TABLENAME, KEYCOLUMN, CODECOLUMN, NAMECOLUMN) VALUES
+  (13001, 'V_SFBILL', '专户收支汇总', 'BILLID', 'BILLNO', 'BILLNO');
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (13020, 12,    'ITEMID',     '标识',           'N', '9', '',           NULL,  0, 0),
+  (13001, 13001, 'E09',        '扩展要素09',     'N', '9', '',           NULL,  0, 1),
+  (13002, 13001, 'SFACCOUNT',  '专户账套',       'N', '',  'SFACCOUNT',  7001,  1, 2),
+  (13003, 13001, 'SFITEMTYPE', '专户项目类型',   'N', '',  'SFITEMTYPE', 13020, 1, 3),
+  (13004, 13001, 'INAMT',      '收入合计',       'N', '',  '',           NULL,  0, 4),
+  (13005, 13001, 'IN0101AMT',  '缴入收入',       'N', '',  '',           NULL,  0, 5),
+  (13006, 13001, 'IN0102AMT',  '上级拨入',       'N', '',  '',           NULL,  0, 6),
+  (13007, 13001, 'IN0103AMT',  '利息收入',       'N', '',  '',           NULL,  0, 7),
+  (13008, 13001, 'IN0104AMT',  '内转收入',       'N', '',  '',           NULL,  0, 8),
+  (13009, 13001, 'IN0105AMT',  '其他收入',       'N', '',  '',           NULL,  0, 9),
+  (13010, 13001, 'OUTAMT',     '支出合计',       'N', '',  '',           NULL,  0, 10),
+  (13011, 13001, 'OUT0201AMT', '拨付支出',       'N', '',  '',           NULL,  0, 11),
+  (13012, 13001, 'OUT0202AMT', '上缴上级',       'N', '',  '',           NULL,  0, 12),
+  (13013, 13001, 'OUT0203AMT', '利息支出',       'N', '',  '',           NULL,  0, 13),
+  (13014, 13001, 'OUT0204AMT', '内转支出',       'N', '',  '',           NULL,  0, 14),
+  (13015, 13001, 'OUT0205AMT', '其他支出',       'N', '',  '',           NULL,  0, 15),
+  (13016, 13001, 'USAMT',      '收支余',         'N', '',  '',           NULL,  0, 16),
+  (13017, 13001, 'JYAMT',      '结余',           'N', '',  '',           NULL,  0, 17),
+  (13018, 13001, 'CCID',       '指标',           'N', '9', '',           NULL,  0, 18);
+
+-- The summary "voucher": its main table is V_SFBILL; the grid shows the group columns and the sums
+-- in the order of the summing sub-select; account and item type are the filter's pickers.
+INSERT INTO T_VMVOUCHERDEFINE (VOUCHERID, VOUCHERCODE, VOUCHERNAME, VOUCHERCAPTION, VOUCHERMAINTABLE, VOUCHERDETAILTABLE, VOUCHERSTYLE) VALUES
+  (13001, '030910', '专户收支汇总', '财政专户收支汇总', 13001, 0, 0);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (13001, 13001, 1,  0, 0, 70,  1, 0, 0),
+  (13001, 13002, 2,  1, 3, 130, 1, 0, 0),
+  (13001, 13003, 3,  1, 3, 130, 1, 0, 0),
+  (13001, 13004, 4,  0, 0, 100, 1, 0, 0),
+  (13001, 13005, 5,  0, 0, 90,  1, 0, 0),
+  (13001, 13006, 6,  0, 0, 90,  1, 0, 0),
+  (13001, 13007, 7,  0, 0, 90,  1, 0, 0),
+  (13001, 13008, 8,  0, 0, 90,  1, 0, 0),
+  (13001, 13009, 9,  0, 0, 90,  1, 0, 0),
+  (13001, 13010, 10, 0, 0, 100, 1, 0, 0),
+  (13001, 13011, 11, 0, 0, 90,  1, 0, 0),
+  (13001, 13012, 12, 0, 0, 90,  1, 0, 0),
+  (13001, 13013, 13, 0, 0, 90,  1, 0, 0),
+  (13001, 13014, 14, 0, 0, 90,  1, 0, 0),
+  (13001, 13015, 15, 0, 0, 90,  1, 0, 0),
+  (13001, 13016, 16, 0, 0, 100, 1, 0, 0),
+  (13001, 13017, 17, 0, 0, 100, 1, 0, 0);
+
+-- SUMQRY: the summary query (QrySumForm on the summary voucher), with the query buttons of issue 7.
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
+  (13001, 'SUMQRY', '专户收支汇总查询', 'LANDANEX.SF.UI.QRY.QrySumForm', 13001, NULL, NULL, NULL, NULL, NULL);
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (13001, NULL, 7001, 1),
+  (13001, NULL, 7002, 2),
+  (13001, NULL, 7003, 3),
+  (13001, NULL, 7004, 4);
+
+-- The seeded user sums the bills of the two seeded account sets.
+INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID) VALUES
+  (1, 13001, 'SFACCOUNT', 1),
+  (1, 13001, 'SFACCOUNT', 2);
