@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
 # Starts a private MariaDB on 127.0.0.1 (its own datadir, port SF_DB_PORT, default 3306) in
 # sql_mode=ORACLE, creates database `sf` (utf8mb4) and loads the platform tables, the module's
-# schema and the seed rows. Idempotent: a running server is reused, and the .sql files are loaded
-# only when the database is new, or every time with SF_DB_RESET=1.
+# schema and the seed rows, and database `sf_super` (the superior's, stubs/Verification/sf_super.sql).
+# Idempotent: a running server is reused, and the .sql files are loaded only when the database is
+# new, or every time with SF_DB_RESET=1.
 set -euo pipefail
 here=$(cd "$(dirname "$0")/.." && pwd)
 port=${SF_DB_PORT:-3306}
@@ -39,4 +40,5 @@ load() { # database, then the .sql files that exist
 }
 client -e "CREATE USER IF NOT EXISTS 'sf'@'%' IDENTIFIED BY 'sf'; GRANT ALL ON *.* TO 'sf'@'%';"
 load sf "$here/stubs/LANDANEX/platform.sql" "$here/db/sf.sql" "$here/db/seed.sql"
-echo "MariaDB ready on 127.0.0.1:$port (database sf)"
+load sf_super "$here/stubs/Verification/sf_super.sql"
+echo "MariaDB ready on 127.0.0.1:$port (databases sf, sf_super)"
