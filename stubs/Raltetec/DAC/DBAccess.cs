@@ -4,6 +4,7 @@
 using System;
 using System.Configuration;
 using System.Data;
+using System.Text.RegularExpressions;
 using MySqlConnector;
 using Raltetec.Tools.DAC.DACException;
 
@@ -13,6 +14,12 @@ namespace Raltetec.Tools.DAC
     {
         private static MySqlConnection txConnection;
         private static MySqlTransaction transaction;
+
+        /// <summary>
+        /// Oracle's outer-join marker in a comma join, `FROM a x, b y WHERE x.c = y.d(+) AND ...`,
+        /// which MariaDB lacks: read as Oracle reads it, `FROM a x LEFT JOIN b y ON x.c = y.d WHERE ...`.
+        /// </summary>
+        private static readonly Regex OuterJoin = new Regex(@"FROM\s+(\S+\s+\w+)\s*,\s*(\S+\s+(\w+))\s+WHERE\s+([\w.]+\s*=\s*\3\.\w+)\(\+\)(\s+AND\b)?", RegexOptions.IgnoreCase);
 
         public static string ConnectionString
         {
@@ -77,7 +84,7 @@ namespace Raltetec.Tools.DAC
             MySqlConnection conn = transaction != null ? txConnection : Open();
             try
             {
-                using (MySqlCommand cmd = new MySqlCommand(sql, conn, transaction))
+                using (MySqlCommand cmd = new MySqlCommand(OuterJoin.Replace(sql, "FROM $1 LEFT JOIN $2 ON $4 WHERE 1=1$5"), conn, transaction))
                 {
                     if (parameters != null)
                     {
