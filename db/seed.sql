@@ -322,3 +322,28 @@ INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
 INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID) VALUES
   (1, 13001, 'SFACCOUNT', 1),
   (1, 13001, 'SFACCOUNT', 2);
+
+-- =============================================================================================
+-- Issue 15: receiving the superior's data (J3) through the stand-in remoting server
+-- =============================================================================================
+-- The superior's server (stubs/Verification/Host, port from its App.config) on this machine.
+INSERT INTO T_BCLOCALADDRESS (ADDRESSTYPE, SERVERADDRESS, PORT) VALUES ('SUPER', '127.0.0.1', 9015);
+
+-- This unit's area, by the schema name (empty: no schema prefix): the download asks the superior
+-- for the vouchers of area 99010100 (the code's first eight digits).
+INSERT INTO T_DMDATAMANAGERINFO (DBNAME, XZQHBM, XZQHMC) VALUES ('', '990101000', '本级');
+
+-- Two revenue item types for the superior's subsidies, each with its special-account item (by the
+-- same id, level 2 under the account sets): the superior knows item 04 and not item 05.
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (15001, 'SFITEMTYPE', '04', '上级专项补助', 1),
+  (15002, 'SFITEMTYPE', '05', '上级其他补助', 1);
+INSERT INTO T_DICSFACCOUNTITEM (ITEMID, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (15001, '04', '上级专项补助', 2),
+  (15002, '05', '上级其他补助', 2);
+
+-- 上级补助 on the revenue entry menu: BillRevenueActionUIC.ReceiveSuperUI under the add action.
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (15001, 'ReceiveSuperUI', '上级补助', '16_EdtExport.png', 11);
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (8001, NULL, 15001, 14);
