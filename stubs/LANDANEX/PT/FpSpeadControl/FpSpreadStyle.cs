@@ -353,11 +353,28 @@ namespace LANDANEX.PT.FpSpeadControl
                 sheet.Rows[row].Tag = DetailRowState.Added;
         }
 
-        /// <summary>Fills a new row's must-input element columns with the first item the user may use (main 1, detail 2).</summary>
+        /// <summary>
+        /// Fills a new row (main 1, detail 2): a main row first takes the values filled in the query
+        /// panel laid out by SetGroupVoucherDataGrid; then its must-input element columns still
+        /// empty get the first item the user may use.
+        /// </summary>
         public void SetDefaultValue(int level, int row)
         {
             FpSpread grid = level == 2 ? detailVoucher : mainVoucher;
             SheetView sheet = grid.ActiveSheet;
+            if (level != 2 && panelFields != null)
+            {
+                int index = 0;
+                foreach (KeyValuePair<int, ColumnInfo> field in panelFields)
+                {
+                    Cell value = panelGrid.ActiveSheet.Cells[index / panelGroupCount, (index % panelGroupCount) * 2 + 1];
+                    index++;
+                    if (value.Text == "")
+                        continue;
+                    sheet.Cells[row, field.Key].Text = value.Text;
+                    sheet.Cells[row, field.Key].Tag = value.Tag;
+                }
+            }
             for (int col = 1; col < sheet.ColumnCount; col++)
             {
                 ColumnInfo info = sheet.ColumnHeader.Cells[0, col].Tag as ColumnInfo;
@@ -559,6 +576,9 @@ namespace LANDANEX.PT.FpSpeadControl
         public void SetGroupVoucherDataGrid(FpSpread mainGrid, FpSpread groupGrid, int groupCount, bool copyValues, int curRow, SortedList<int, ColumnInfo> fields)
         {
             LayOutGroupGrid(groupGrid, groupCount, new List<ColumnInfo>(fields.Values));
+            panelGrid = groupGrid;
+            panelGroupCount = Math.Max(groupCount, 1);
+            panelFields = fields;
             if (!copyValues || curRow < 0)
                 return;
             int index = 0;
@@ -570,6 +590,11 @@ namespace LANDANEX.PT.FpSpeadControl
                 index++;
             }
         }
+
+        // The query panel SetGroupVoucherDataGrid laid out last, whose values new main rows take.
+        private FpSpread panelGrid;
+        private int panelGroupCount;
+        private SortedList<int, ColumnInfo> panelFields;
 
         /// <summary>Lays out the selection columns of the voucher (VM main-select) in the panel grid, for the user to fill in.</summary>
         public void SetGroupVoucherDataGridForQueryDomain(int sourceVoucherId, FpSpread groupGrid, int groupCount, bool readOnly, int userId, int menuId)
