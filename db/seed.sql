@@ -235,3 +235,118 @@ INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UP
   (7001, 1, 0, 1, 1, '2026-10-12 09:00:00', '2026-10-12 09:00:00'),
   (7002, 1, 0, 1, 1, '2026-11-03 09:00:00', '2026-11-03 09:00:00'),
   (7003, 1, 0, 1, 1, '2026-11-03 09:30:00', '2026-11-03 09:30:00');
+
+-- =============================================================================================
+-- Issue 9: outgo bills (J4) with budget-target picking (J5). Ids 9000-9999.
+-- Menus OUT (entry), OUTCHK (audit), OUTFIN (final approval), OUTQRY (query) on the outgo
+-- voucher 102 (030906) and its workflow 2 (actions 21 add .. 27 revoke final approval).
+-- =============================================================================================
+-- The outgo bill's account set shows as [code]name through the account sets' key column.
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 7001 WHERE COLUMNID = 202;
+
+-- The receiving accounts (element SFRECEIVEACCOUNT), picked in a line's account cell: the
+-- account's name, number, bank and bank number fill the line.
+INSERT INTO T_DICTABLE (TABLEID, TABLECODE, TABLENAME, KEYCOLUMN, CODECOLUMN, NAMECOLUMN) VALUES
+  (9001, 'T_DICBANKACCOUNT', '收款账户', 'ITEMID', 'ITEMCODE', 'ITEMNAME');
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES
+  ('SFRECEIVEACCOUNT', '收款账户', 9001);
+INSERT INTO T_DICBANKACCOUNT (ITEMID, ITEMCODE, ITEMNAME, LEVELNO, ACCOUNTNAME, ACCOUNTCODE, BANKNAME, BANKNO) VALUES
+  (9001, '0001', '市第一中学',   1, '市第一中学',   '6222000011112222', '工商银行市分行营业部', '102100000011'),
+  (9002, '0002', '市人民医院',   1, '市人民医院',   '6217000033334444', '建设银行市分行',       '105100000022'),
+  (9003, '0003', '县农业技术站', 1, '县农业技术站', '6228000055556666', '农业银行县支行',       '103100000033');
+
+-- The outgo bill's columns the screens look up (GetFieldVColNo) and the line's receiving account.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (9001, 2, 'BILLID',        '单据ID',     'N', '9', '',                 NULL, 0, 6),
+  (9002, 2, 'OUTGOID',       '明细ID',     'N', '9', '',                 NULL, 0, 7),
+  (9003, 2, 'CCID',          '指标',       'N', '9', '',                 NULL, 0, 8),
+  (9004, 2, 'MAKEPER',       '制单人',     'S', '',  '',                 NULL, 0, 9),
+  (9005, 2, 'RECIACCOUNTID', '收款账户',   'N', '',  'SFRECEIVEACCOUNT', 9020, 0, 10),
+  (9006, 2, 'RECINAME',      '收款人',     'S', '',  '',                 NULL, 0, 11),
+  (9007, 2, 'RECIACCOUNT',   '收款账号',   'S', '',  '',                 NULL, 0, 12),
+  (9008, 2, 'RECIBANKNAME',  '收款银行',   'S', '',  '',                 NULL, 0, 13),
+  (9009, 2, 'RECIBANKNO',    '收款行号',   'S', '',  '',                 NULL, 0, 14),
+  (9020, 9001, 'ITEMID',     '标识',       'N', '9', '',                 NULL, 0, 0);
+
+-- Main grid: number, account set, date, digest, then the maker and the (hidden) bill id.
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (102, 9004, 5, 0, 0, 80, 1, 0, 0),
+  (102, 9001, 6, 0, 0, 0,  1, 0, 0);
+-- Detail grid: the target (from the picking), the amount, the receiving account (picked in the
+-- 收款账号 or 收款人 cell, the rest filled from it), the line id last.
+INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTSTYLE, SHOWSTYLE, ISREADONLY) VALUES
+  (102, 9003, 0, 'CCID',          0, 0, 1),
+  (102, 9007, 2, 'RECIACCOUNT',   0, 0, 0),
+  (102, 9006, 3, 'RECINAME',      0, 0, 0),
+  (102, 9008, 4, 'RECIBANKNAME',  0, 0, 1),
+  (102, 9009, 5, 'RECIBANKNO',    0, 0, 1),
+  (102, 9005, 6, 'RECIACCOUNTID', 0, 3, 1),
+  (102, 9002, 7, 'OUTGOID',       0, 0, 1);
+
+-- The budget targets (737) carry their account set: the select-source window requires it as a
+-- condition and filters the targets by it and by the user's data rights.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (9010, 7, 'SFACCOUNT', '专户账套', 'N', '', 'SFACCOUNT', 7001, 1, 5);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (737, 9010, 0, 2, 3, 120, 1, 1, 0);
+INSERT INTO T_VMVOUCHERMAINSELECT (VOUCHERID, COLUMNID, ORDERNO) VALUES
+  (737, 9010, 0);
+
+-- Four targets at phrase 60: three of the city's account set (one used up), one of the county's.
+INSERT INTO T_MABALANCE (CTRLID, CCID, PHRASECODE, ORIGINALBAL, ENDBAL, CURBAL, SFACCOUNT) VALUES
+  (9001, 9001, 60, 5000.00, 0.00,    5000.00, 1),
+  (9002, 9002, 60, 2000.00, 500.00,  1500.00, 1),
+  (9003, 9003, 60, 1000.00, 1000.00, 0.00,    1),
+  (9004, 9004, 60, 800.00,  0.00,    800.00,  2);
+
+-- The menus.
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
+  (9001, 'OUT',    '专户支出单录入', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoActionUIC', 'CHECK', NULL, NULL),
+  (9002, 'OUTCHK', '专户支出单审核', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoActionUIC', 'CHECK', NULL, NULL),
+  (9003, 'OUTFIN', '专户支出单终审', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoActionUIC', 'CHECK', NULL, NULL),
+  (9004, 'OUTQRY', '专户支出单查询', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoQueryUIC',  'CHECK', NULL, NULL);
+
+-- Each menu's workflow and the action it performs (the list it shows: every bill for the entry,
+-- those waiting for / done by the check or the final approval; the query chooses).
+INSERT INTO T_WFMENU (MENUID, WFDESCID, ACTIONDESCID) VALUES
+  (9001, 2, 21),
+  (9002, 2, 24),
+  (9003, 2, 26),
+  (9004, 2, NULL);
+
+-- The buttons: workflow actions keyed by act, the others by the controller's method.
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (9001, 'Add',                 '新增',     '16_EdtAddRow.png',   21),
+  (9002, 'Modi',                '修改',     '16_EditModify.PNG',  22),
+  (9003, 'Del',                 '删除',     '16_Edtdel.png',      23),
+  (9004, 'Check',               '审核',     'confirm_16.ico',     24),
+  (9005, 'UnCheck',             '取消审核', 'REDO_16.ICO',        25),
+  (9006, 'Down',                '终审',     'confirm_16.ico',     26),
+  (9007, 'UnDown',              '取消终审', 'REDO_16.ICO',        27),
+  (9010, 'SaveBill',            '保存',     '16_EdtSave.png',     NULL),
+  (9011, 'Cancel',              '取消',     '16_EdtUndo.png',     NULL),
+  (9012, 'QueryBill',           '查询',     '16_EdtFind.png',     NULL),
+  (9013, 'SelectSourceVoucher', '选择指标', '16_EdtImport.png',   NULL),
+  (9014, 'AddDetailRow',        '加行',     'Insert.ico',         NULL),
+  (9015, 'AddSourceVoucher',    '复制加行', '16_EdtAddRow.png',   NULL),
+  (9016, 'DelDetailRow',        '删行',     'Delete.ico',         NULL),
+  (9017, 'GetBillHistory',      '历史',     '16_EdtTrace.png',    NULL),
+  (9018, 'SelectAllBill',       '全选',     '16_EdtAddRow.png',   NULL),
+  (9019, 'UnSelectAllBill',     '全清',     '16_EdtZero.png',     NULL),
+  (9020, 'SaveExcelFile',       '导出',     '16_SysExport.PNG',   NULL),
+  (9021, 'CloseForm',           '关闭',     '16_SysCloseWin.png', NULL);
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (9001, NULL, 9012, 1), (9001, NULL, 9001, 2), (9001, NULL, 9002, 3), (9001, NULL, 9003, 4),
+  (9001, NULL, 9010, 5), (9001, NULL, 9011, 6), (9001, NULL, 9013, 7), (9001, NULL, 9014, 8),
+  (9001, NULL, 9015, 9), (9001, NULL, 9016, 10), (9001, NULL, 9017, 11), (9001, NULL, 9020, 12),
+  (9001, NULL, 9021, 13),
+  (9002, NULL, 9012, 1), (9002, NULL, 9004, 2), (9002, NULL, 9005, 3), (9002, NULL, 9018, 4),
+  (9002, NULL, 9019, 5), (9002, NULL, 9017, 6), (9002, NULL, 9020, 7), (9002, NULL, 9021, 8),
+  (9003, NULL, 9012, 1), (9003, NULL, 9006, 2), (9003, NULL, 9007, 3), (9003, NULL, 9018, 4),
+  (9003, NULL, 9019, 5), (9003, NULL, 9017, 6), (9003, NULL, 9020, 7), (9003, NULL, 9021, 8),
+  (9004, NULL, 9012, 1), (9004, NULL, 9017, 2), (9004, NULL, 9020, 3), (9004, NULL, 9021, 4);
+
+-- The seeded user works on both account sets through every menu of this section.
+INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID)
+  SELECT 1, m.MENUID, 'SFACCOUNT', a.ITEMID FROM T_PTMENU m, T_DICSFACCOUNTITEM a
+  WHERE m.MENUID BETWEEN 9001 AND 9004 AND a.ITEMID IN (1, 2);

@@ -13,10 +13,6 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.SF.UI.BasicUIC;
 using LANDANEX.SF.UI.BasicForm;
 
-using LANDANEX.SF.DC.TableEntityClass;
-using VM=Raltetec.VouchMaking.VouchMakeComponents;
-using LANDANEX.SF.UI.HelpButtons;
-using LANDANEX.SF.PT;
 
 namespace LANDANEX.SF.UI.BILL
 {

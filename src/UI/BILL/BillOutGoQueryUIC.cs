@@ -3,9 +3,6 @@ using System.Data;
 using System.Text;
 using LANDANEX.Framework;
 using LANDANEX.Framework.ApplicationContext;
-using LANDANEX.Framework.DefineObject;
-using LANDANEX.Framework.Exception;
-using LANDANEX.Framework.UIFactory;
 using LANDANEX.PT.BLL;
 using LANDANEX.SF.BLL;
 

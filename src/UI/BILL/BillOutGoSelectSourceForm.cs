@@ -12,18 +12,14 @@ using LANDANEX.SF.UI.BasicForm;
 
 using LANDANEX.CA;
 using LANDANEX.PT;
-using LANDANEX.PT.CodingRule;
 using LANDANEX.WF;
 using LANDANEX.MA;
 using LANDANEX.Framework.ApplicationContext;
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Table;
-using LANDANEX.DC.Model.Value;
 using LANDANEX.Framework;
 using LANDANEX.VM;
 using LANDANEX.VM.Model;
-using LANDANEX.Persistent.PersistentService;
-using LANDANEX.LogMgr;
 using LANDANEX.PT.FpSpeadControl;
 
 namespace LANDANEX.SF.UI.BILL

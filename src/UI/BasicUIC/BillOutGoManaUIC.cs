@@ -20,6 +20,7 @@ using LANDANEX.PT.DC;
 using LANDANEX.PT.UI;
 using LANDANEX.PT.UIControl;
 using LANDANEX.PT.FpSpeadControl;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.SF.UI.BasicUIC
 {

@@ -541,6 +541,9 @@ namespace LANDANEX.PT.FpSpeadControl
             if (info == null && col > 0)
                 info = grid.ActiveSheet.Cells[row, col - 1].Tag as ColumnInfo;
             ElementItem item = tag as ElementItem;
+            // A text column that a picked item filled (a receiving account's number or name) holds its text.
+            if (item != null && info != null && info.DicColumn != null && string.IsNullOrEmpty(info.DicColumn.SourceElement) && info.DicColumn.DataType != "N")
+                return grid.ActiveSheet.Cells[row, col].Text;
             if (item != null)
                 return info != null && info.DicColumn != null && info.DicColumn.CodeFormat == "####" ? item.ElementItemCode : item.ElementItemID.ToString();
             if (tag != null && tag != DBNull.Value && info != null && info.DicColumn != null && !string.IsNullOrEmpty(info.DicColumn.SourceElement))
