@@ -179,3 +179,124 @@ INSERT INTO T_PTVCHSERIALRULE (VCHKIND, TABLENAME, COLUMNNAME, RULETEXT) VALUES
 -- =============================================================================================
 -- The superior's server address (T_BCLOCALADDRESS) and print schemes: later issues.
 -- =============================================================================================
+
+-- =============================================================================================
+-- Issue 8: revenue bills (J1) and their import from Excel (J2)
+-- Menus REV (entry), REVCHK (audit), REVFIN (final approval), REVQRY (query) on the revenue
+-- voucher 101 (030905) and its workflow 1 (actions 11 add .. 17 revoke final approval).
+-- =============================================================================================
+-- Elements the revenue screens read; each is added unless another section has it already.
+-- MENU: a menu's name by its id (the screen's title); ELEMENT10: the revenue kinds the screen
+-- lists (0201 entered, 0203 from targets, 0204 superior's, 0205 last year's balance, 0206 this
+-- year's revenue; 0202 is the plan vouchers' internal transfer); ISMERGE: whether a line joins the
+-- target of equal lines; SFITEMTYPE: the revenue item type (cleared when the account changes).
+INSERT INTO T_DICTABLE (TABLEID, TABLECODE, TABLENAME, KEYCOLUMN, CODECOLUMN, NAMECOLUMN) VALUES
+  (8001, 'T_PTMENU',         '菜单',       'MENUID', 'MENUCODE', 'MENUNAME'),
+  (8002, 'T_DICEXTENSION10', '扩展要素10', 'ITEMID', 'ITEMCODE', 'ITEMNAME');
+
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID)
+  SELECT e.ELEMENTCODE, e.ELEMENTNAME, e.TABLEID FROM
+    (SELECT 'MENU' AS ELEMENTCODE, '菜单' AS ELEMENTNAME, 8001 AS TABLEID FROM DUAL UNION ALL
+     SELECT 'ELEMENT10', '收入类别', 8002 FROM DUAL UNION ALL
+     SELECT 'ISMERGE', '是否合并', 12 FROM DUAL UNION ALL
+     SELECT 'SFITEMTYPE', '收入项目类型', 12 FROM DUAL) e
+  WHERE NOT EXISTS (SELECT 1 FROM T_DICELEMENT d WHERE d.ELEMENTCODE = e.ELEMENTCODE);
+
+INSERT INTO T_DICEXTENSION10 (ITEMID, ITEMCODE, ITEMNAME, LEVELNO)
+  SELECT i.ITEMID, i.ITEMCODE, i.ITEMNAME, 1 FROM
+    (SELECT 8001 AS ITEMID, '0201' AS ITEMCODE, '专户收入' AS ITEMNAME FROM DUAL UNION ALL
+     SELECT 8002, '0202', '指标转入收入' FROM DUAL UNION ALL
+     SELECT 8003, '0203', '收入指标归集' FROM DUAL UNION ALL
+     SELECT 8004, '0204', '上级补助收入' FROM DUAL UNION ALL
+     SELECT 8005, '0205', '上年结余' FROM DUAL UNION ALL
+     SELECT 8006, '0206', '本年收入' FROM DUAL) i
+  WHERE NOT EXISTS (SELECT 1 FROM T_DICEXTENSION10 x WHERE x.ITEMCODE = i.ITEMCODE);
+
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (8001, 'ISMERGE',    '0',  '不合并',       1),
+  (8002, 'ISMERGE',    '1',  '合并',         1),
+  (8011, 'SFITEMTYPE', '01', '财政专户收入', 1),
+  (8012, 'SFITEMTYPE', '02', '其他收入',     1);
+
+-- The item tables' key columns, which the element columns of a bill point at (SOURCECOLUMNID):
+-- the grids and the Excel export show an element column's item through them.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
+  (8011, 11,   'ITEMID', '编号', 'N', '9', '', 0, 0),
+  (8012, 12,   'ITEMID', '编号', 'N', '9', '', 0, 0),
+  (8013, 8002, 'ITEMID', '编号', 'N', '9', '', 0, 0);
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 8011 WHERE COLUMNID = 102;
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 8012 WHERE COLUMNID = 103;
+
+-- The revenue bill's columns the screen's code looks up (GetFieldVColNo): the keys, the target,
+-- the revenue kind, the merge flag and the item type.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (8001, 1, 'BILLID',     '单据ID',   'N', '9', '',           NULL, 0, 7),
+  (8002, 1, 'REVENUEID',  '收入ID',   'N', '9', '',           NULL, 0, 8),
+  (8003, 1, 'CCID',       '指标',     'N', '9', '',           NULL, 0, 9),
+  (8004, 1, 'E10',        '收入类别', 'N', '',  'ELEMENT10',  8013, 1, 10),
+  (8005, 1, 'ISMERGE',    '是否合并', 'N', '',  'ISMERGE',    8012, 1, 11),
+  (8006, 1, 'SFITEMTYPE', '项目类型', 'N', '',  'SFITEMTYPE', 8012, 1, 12);
+
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (101, 8004, 7,  1, 2, 100, 1, 0, 0),
+  (101, 8001, 8,  0, 0, 0,   1, 0, 0),
+  (101, 8002, 9,  0, 0, 0,   1, 0, 0),
+  (101, 8003, 10, 0, 0, 0,   1, 0, 0),
+  (101, 8005, 11, 1, 2, 0,   1, 0, 0),
+  (101, 8006, 12, 1, 3, 0,   1, 0, 0);
+
+-- The menus: the form, the voucher, the controller (Para1) and the tick column (Para2 CHECK).
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2) VALUES
+  (8001, 'REV',    '收入单录入', 'LANDANEX.SF.UI.BILL.BillRevenueForm', 101, NULL, 'BillRevenueActionUIC', 'NEW'),
+  (8002, 'REVCHK', '收入单审核', 'LANDANEX.SF.UI.BILL.BillRevenueForm', 101, NULL, 'BillRevenueActionUIC', 'CHECK'),
+  (8003, 'REVFIN', '收入单终审', 'LANDANEX.SF.UI.BILL.BillRevenueForm', 101, NULL, 'BillRevenueActionUIC', 'CHECK'),
+  (8004, 'REVQRY', '收入单查询', 'LANDANEX.SF.UI.BILL.BillRevenueForm', 101, NULL, 'BillRevenueQueryUIC',  'CHECK');
+
+-- Each menu works on workflow 1; the entry menu performs the add (every bill is listed), the audit
+-- and final menus list the bills waiting for / done by their action; the query menu picks its own.
+INSERT INTO T_WFMENU (MENUID, WFDESCID, ACTIONDESCID) VALUES
+  (8001, 1, 11),
+  (8002, 1, 14),
+  (8003, 1, 16),
+  (8004, 1, NULL);
+
+-- Buttons: the workflow ones carry their action (the import opens lines for the add action and
+-- they are saved by it); the others name the controller's method.
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (8001, 'Add',             '新增',     '16_EdtAddRow.png',       11),
+  (8002, 'Modi',            '修改',     '16_EditModify.PNG',      12),
+  (8003, 'Del',             '删除',     '16_Edtdel.png',          13),
+  (8004, 'SaveBill',        '保存',     '16_EdtSave.png',         NULL),
+  (8005, 'Cancel',          '取消',     'REDO_16.ICO',            NULL),
+  (8006, 'ImpExcelUI',      '导入',     '16_EdtExport.png',       11),
+  (8007, 'QueryBill',       '查询',     '16_EdtFind.png',         NULL),
+  (8008, 'GetBillHistory',  '历史',     '16_EdtTrace.png',        NULL),
+  (8009, 'SaveExcelFile',   '导出',     'SaveAsExcel_16.ico',     NULL),
+  (8010, 'SaveModelFile',   '模板',     '16_EdtExport.png',       NULL),
+  (8011, 'Preview',         '预览',     '16_SysPrintPreview.png', NULL),
+  (8012, 'Print',           '打印',     '16_SysPrint.png',        NULL),
+  (8013, 'CloseForm',       '关闭',     '16_SysCloseWin.png',     NULL),
+  (8014, 'Check',           '审核',     'confirm_16.ico',         14),
+  (8015, 'UnCheck',         '取消审核', 'REDO_16.ICO',            15),
+  (8016, 'Down',            '终审',     'control_play_16.ico',    16),
+  (8017, 'UnDown',          '取消终审', 'control_pause_16.ico',   17),
+  (8018, 'SelectAllBill',   '全选',     'Insert.ico',             NULL),
+  (8019, 'UnSelectAllBill', '全清',     'Delete.ico',             NULL);
+
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (8001, NULL, 8001, 1), (8001, NULL, 8002, 2), (8001, NULL, 8003, 3), (8001, NULL, 8004, 4),
+  (8001, NULL, 8005, 5), (8001, NULL, 8006, 6), (8001, NULL, 8007, 7), (8001, NULL, 8008, 8),
+  (8001, NULL, 8009, 9), (8001, NULL, 8010, 10), (8001, NULL, 8011, 11), (8001, NULL, 8012, 12),
+  (8001, NULL, 8013, 13),
+  (8002, NULL, 8014, 1), (8002, NULL, 8015, 2), (8002, NULL, 8007, 3), (8002, NULL, 8018, 4),
+  (8002, NULL, 8019, 5), (8002, NULL, 8008, 6), (8002, NULL, 8009, 7), (8002, NULL, 8011, 8),
+  (8002, NULL, 8012, 9), (8002, NULL, 8013, 10),
+  (8003, NULL, 8016, 1), (8003, NULL, 8017, 2), (8003, NULL, 8007, 3), (8003, NULL, 8018, 4),
+  (8003, NULL, 8019, 5), (8003, NULL, 8008, 6), (8003, NULL, 8009, 7), (8003, NULL, 8011, 8),
+  (8003, NULL, 8012, 9), (8003, NULL, 8013, 10),
+  (8004, NULL, 8007, 1), (8004, NULL, 8018, 2), (8004, NULL, 8019, 3), (8004, NULL, 8008, 4),
+  (8004, NULL, 8009, 5), (8004, NULL, 8011, 6), (8004, NULL, 8012, 7), (8004, NULL, 8013, 8);
+
+-- The user may work on every account set through the revenue menus.
+INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID) VALUES
+  (1, 8001, 'SFACCOUNT', 0), (1, 8002, 'SFACCOUNT', 0), (1, 8003, 'SFACCOUNT', 0), (1, 8004, 'SFACCOUNT', 0);

@@ -5,7 +5,9 @@
 // the workflow action cycle of a button on it: Pre<Act>UI(WFActionDesc), then (at once, or when the
 // screen saves a row it marked with the action's id in column 0) <Act>BO(BOInvokeResult), the
 // workflow step, the posting, and <Act>UI(WFActionDesc). <Act> is the key of the button that
-// carries the action (Add, Modi, Del, Check, UnCheck, Down, UnDown, ...).
+// carries the action (Add, Modi, Del, Check, UnCheck, Down, UnDown, ...). A button keyed by a
+// controller method that takes the action itself (ImpExcelUI) runs it, and its rows are saved
+// through the cycle of the button with the same action.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -109,7 +111,7 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
                 tool.SharedProps.DisplayStyle = ToolDisplayStyle.ImageAndText;
                 int image = ImageIndex(manager, Convert.ToString(row["IMAGEKEY"]));
                 if (image >= 0)
-                    tool.SharedProps.AppearancesSmall.Appearance.Image = image;
+                    tool.SharedProps.AppearancesSmall.Appearance = new Infragistics.Win.Appearance { Image = image };
                 try
                 {
                     manager.Tools.AddRange(new ToolBase[] { tool });
@@ -192,6 +194,13 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
                 throw new InvalidOperationException("没有找到动作定义：" + actionId);
             string preName = "Pre" + act + "UI";
             object controller = FindController(preName, typeof(WFActionDesc));
+            if (controller == null && FindController(act, typeof(WFActionDesc)) != null)
+            {
+                // A button keyed by a controller method that takes the action (ImpExcelUI, ...)
+                // only opens rows for it; they go through the action's cycle when saved.
+                Call(FindController(act, typeof(WFActionDesc)), act, actionDesc);
+                return;
+            }
             if (controller == null)
                 throw new InvalidOperationException("窗体的界面控制器没有“" + preName + "”方法。");
             if (!Convert.ToBoolean(Call(controller, preName, actionDesc)))
@@ -304,7 +313,7 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
         {
             foreach (KeyValuePair<string, int> button in buttonActions)
             {
-                if (button.Value == actionId)
+                if (button.Value == actionId && FindController(button.Key, typeof(WFActionDesc)) == null)
                     return button.Key;
             }
             ICAService ca = CAServiceFactory.GetCAService();
