@@ -300,3 +300,8 @@ INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
 -- The user may work on every account set through the revenue menus.
 INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID) VALUES
   (1, 8001, 'SFACCOUNT', 0), (1, 8002, 'SFACCOUNT', 0), (1, 8003, 'SFACCOUNT', 0), (1, 8004, 'SFACCOUNT', 0);
+
+-- The revenue voucher's merge definition ('00', its default): lines marked to merge share the
+-- target of the lines with the same account set and revenue kind.
+INSERT INTO T_VMMERGEDEFINE (MERGEID, MERGECODE, VOUCHERID) VALUES (8001, '00', 101);
+INSERT INTO T_VMMERGEPOLICY (VOUCHERID, MERGEID, COLUMNID) VALUES (101, 8001, 102), (101, 8001, 8004);

@@ -1,14 +1,10 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using UtilityLib;
 using LANDANEX.PT.FpSpeadControl;
-using LANDANEX.SF.Common;
 using LANDANEX.WF;
-using LANDANEX.DC.Filter;
 using LANDANEX.VM.Model;
 using LANDANEX.VM;
-using LANDANEX.DC.Constant;
 using LANDANEX.DC;
 using FarPoint.Win.Spread;
 using Infragistics.Win.Misc;

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Table;
-using LANDANEX.Framework.DataAccess;
-using LANDANEX.Framework.Data;
 using LANDANEX.Framework.UI.BussinessBaseForm;
 using LANDANEX.PT.UIControl;
 using LANDANEX.VM.Model;

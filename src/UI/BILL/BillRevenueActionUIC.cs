@@ -17,23 +17,20 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.Framework.DTO;
 using LANDANEX.Framework.UI.BussinessBaseForm;
 using LANDANEX.Framework.ApplicationContext;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Table;
 using LANDANEX.WF.Model;
-using LANDANEX.WF.Service;
 using LANDANEX.VM;
 using LANDANEX.VM.Model;
 using LANDANEX.PT.Report.FastReportNet;
 using LANDANEX.PT.BLL.MC;
 using LANDANEX.PT.Model.MC;
-using LANDANEX.PT.BLL.PB;
 
 using LANDANEX.PT.FpSpeadControl;
 using LANDANEX.PT.UI.MCForm;
 
-using LANDANEX.SF.UI.BasicFunction;
-using LANDANEX.SF.DAC.SFBill;
 using LANDANEX.SF.BLL;
 using LANDANEX.SF.MODEL.SFBill;
 

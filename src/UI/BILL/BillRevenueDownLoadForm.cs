@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Collections;
 
 using LANDANEX.Framework;
-using LANDANEX.Framework.Insite;
 using Raltetec.Tools.UtilityLib;
 
 using Infragistics.Win.UltraWinToolbars;
@@ -20,25 +19,20 @@ using LANDANEX.VM;
 
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Table;
-using LANDANEX.DC.BLL;
 
 using LANDANEX.PT;
 using LANDANEX.PT.FpSpeadControl;
 
-using LANDANEX.BC.ExportAndImportData;
-using LANDANEX.BC.ExportAndImportData.ReadAndWrite;
 
 using FarPoint.Excel;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 
 
-using LANDANEX.SF.Common;
 using LANDANEX.SF.UI.BasicForm;
 
 using LANDANEX.BC.BLL;
 using LANDANEX.BC.Model;
-using LANDANEX.BC.DAO;
 
 using VerificationObject;
 using VerificationException;

@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
 using LANDANEX.PT.UIControl;
-using LANDANEX.Framework.UIFactory;
 using LANDANEX.PT.FpSpeadControl;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.Framework;
 using LANDANEX.SF.UI.BasicUIC;
 using LANDANEX.Framework.ApplicationContext;
-using LANDANEX.PT.DAL;
-using LANDANEX.Framework.Persistence;
 using LANDANEX.PT.BLL;
 using Infragistics.Win.UltraWinToolbars;
 using LANDANEX.SF.DAL;

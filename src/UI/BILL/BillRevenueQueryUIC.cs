@@ -5,7 +5,7 @@ using System.Data;
 using LANDANEX.SF.BLL;
 using LANDANEX.SF.UI.BasicUIC;
 using LANDANEX.Framework;
-using LANDANEX.SF.DataAccess;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.SF.UI.BILL
 {

@@ -338,12 +338,16 @@ namespace LANDANEX.PT.FpSpeadControl
                 grid.ActiveSheet.Cells[row, col].Locked = true;
         }
 
-        /// <summary>Opens a new row of the main (1) or detail (2) grid for input: its columns editable unless the VM makes them read-only.</summary>
+        /// <summary>
+        /// Opens a new row of the main (1) or detail (2) grid for input: its columns editable unless
+        /// the VM makes them read-only, its row header "*" (the mark of a row being edited).
+        /// </summary>
         public void SetRowNewState(int level, int row)
         {
             FpSpread grid = level == 2 ? detailVoucher : mainVoucher;
             SheetView sheet = grid.ActiveSheet;
             sheet.Rows[row].Locked = false;
+            sheet.RowHeader.Cells[row, 0].Text = "*";
             for (int col = 1; col < sheet.ColumnCount; col++)
             {
                 ColumnInfo info = sheet.ColumnHeader.Cells[0, col].Tag as ColumnInfo;
