@@ -17,7 +17,8 @@ CREATE TABLE T_PTMENU (
   PARA2            VARCHAR2(1000),
   PARA3            VARCHAR2(200),
   PARA4            VARCHAR2(1000),
-  CONSTRAINT PK_PTMENU PRIMARY KEY (MENUID)
+  CONSTRAINT PK_PTMENU PRIMARY KEY (MENUID),
+  CONSTRAINT UK_PTMENU UNIQUE (MENUCODE)
 );
 
 -- ---------------------------------------------------------------------------------------------

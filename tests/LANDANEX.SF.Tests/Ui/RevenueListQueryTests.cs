@@ -13,7 +13,7 @@ using Xunit;
 
 namespace LANDANEX.SF.Tests.Ui
 {
-    /// <summary>J12: the revenue bills' list query (menu REVQRY) as the start opens it.</summary>
+    /// <summary>J12: the revenue bills' list query (menu REVLIST) as the start opens it.</summary>
     public class RevenueListQueryTests
     {
         /// <summary>The numbers of the bills in the grid (the sum row left out), sorted.</summary>
@@ -30,7 +30,7 @@ namespace LANDANEX.SF.Tests.Ui
             return nos;
         }
 
-        /// <summary>The numbers of the revenue bills the seeded user may see through REVQRY (accounts 1 and 2), on that date when one is given.</summary>
+        /// <summary>The numbers of the revenue bills the seeded user may see through REVLIST (accounts 1 and 2), on that date when one is given.</summary>
         private static List<string> VisibleBillNos(string date)
         {
             DACParameters values = new DACParameters();
@@ -49,7 +49,7 @@ namespace LANDANEX.SF.Tests.Ui
         [Fact]
         public void QueryShowsTheBillsTheUserMaySeeByTheFilterAndSavesThemAsExcel()
         {
-            QryForm form = Assert.IsType<QryForm>(UiDriver.Open("REVQRY"));
+            QryForm form = Assert.IsType<QryForm>(UiDriver.Open("REVLIST"));
             try
             {
                 Assert.Equal("专户收入单-专户收入单查询", form.Text);
