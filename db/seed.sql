@@ -299,9 +299,10 @@ INSERT INTO T_MABALANCE (CTRLID, CCID, PHRASECODE, ORIGINALBAL, ENDBAL, CURBAL, 
   (9003, 9003, 60, 1000.00, 1000.00, 0.00,    1),
   (9004, 9004, 60, 800.00,  0.00,    800.00,  2);
 
--- The menus.
+-- The menus: the entry keeps its rows' pending action in column 0 (NEW), the others tick rows
+-- there (CHECK).
 INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
-  (9001, 'OUT',    '专户支出单录入', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoActionUIC', 'CHECK', NULL, NULL),
+  (9001, 'OUT',    '专户支出单录入', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoActionUIC', 'NEW',   NULL, NULL),
   (9002, 'OUTCHK', '专户支出单审核', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoActionUIC', 'CHECK', NULL, NULL),
   (9003, 'OUTFIN', '专户支出单终审', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoActionUIC', 'CHECK', NULL, NULL),
   (9004, 'OUTQRY', '专户支出单查询', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoQueryUIC',  'CHECK', NULL, NULL);

@@ -34,11 +34,13 @@ namespace LANDANEX.SF.Tests
         {
             Timer timer = new Timer { Interval = 50 };
             bool busy = false;
+            // A dialog already open (the one whose button the action presses) is not one that opens meanwhile.
+            List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList();
             timer.Tick += delegate
             {
                 if (busy)
                     return;
-                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !open.Contains(f));
                 if (modal == null)
                     return;
                 busy = true;

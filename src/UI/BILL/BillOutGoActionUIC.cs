@@ -161,7 +161,7 @@ namespace LANDANEX.SF.UI.BILL
         delegate void AddSourceDataDelegate();
 
         /// <summary>
-        /// 设置新增的主单行的默认值：主单各列默认值、制单人、业务日期，光标落在付款账套
+        /// 设置新增的主单行的默认值：主单各列默认值、制单人，光标落在付款账套
         /// </summary>
         protected void PreSetValueForAdd()
         {
@@ -174,11 +174,6 @@ namespace LANDANEX.SF.UI.BILL
                 if (colIndex != -1)
                 {
                     this.FPMainVoucher.ActiveSheet.Cells[currForm.CurRow, colIndex].Text = LANDANEX.Framework.ApplicationContext.BusinessParameters.UserName;
-                }
-                colIndex = this.CurrFpSpreadStyle.GetFieldVColNo(1, "BUSSIDATE");
-                if (colIndex != -1)
-                {
-                    this.FPMainVoucher.ActiveSheet.Cells[currForm.CurRow, colIndex].Text = DateTime.Now.ToString("yyyy-MM-dd");
                 }
                 colIndex = this.CurrFpSpreadStyle.GetFieldVColNo(1, "SFACCOUNT");
                 if (colIndex != -1)

@@ -353,7 +353,10 @@ namespace LANDANEX.PT.FpSpeadControl
                 sheet.Rows[row].Tag = DetailRowState.Added;
         }
 
-        /// <summary>Fills a new row's must-input element columns with the first item the user may use (main 1, detail 2).</summary>
+        /// <summary>
+        /// Fills a new row's must-input element columns with the first item the user may use, and its
+        /// empty must-input date columns with the login date (main 1, detail 2).
+        /// </summary>
         public void SetDefaultValue(int level, int row)
         {
             FpSpread grid = level == 2 ? detailVoucher : mainVoucher;
@@ -361,9 +364,13 @@ namespace LANDANEX.PT.FpSpeadControl
             for (int col = 1; col < sheet.ColumnCount; col++)
             {
                 ColumnInfo info = sheet.ColumnHeader.Cells[0, col].Tag as ColumnInfo;
-                if (info == null || info.DicColumn == null || string.IsNullOrEmpty(info.DicColumn.SourceElement) || info.VmMainShow == null)
+                if (info == null || info.DicColumn == null || info.VmMainShow == null)
                     continue;
                 if (info.VmMainShow.COMPUTETYPE != 0 || info.VmMainShow.IsMustInput != 1 || sheet.Cells[row, col].Tag != null)
+                    continue;
+                if (info.DicColumn.CodeFormat == "####-##-##" && sheet.Cells[row, col].Text.Length == 0)
+                    sheet.Cells[row, col].Text = BusinessParameters.UserLoginTime.ToString("yyyy-MM-dd");
+                if (string.IsNullOrEmpty(info.DicColumn.SourceElement))
                     continue;
                 List<ElementItem> items = PTElement.GetElementItemsByLevel(info.DicColumn.SourceElement, info.DicColumn.UseLevel, BusinessParameters.UserID, menuId);
                 if (items.Count > 0)
