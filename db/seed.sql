@@ -235,3 +235,134 @@ INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UP
   (7001, 1, 0, 1, 1, '2026-10-12 09:00:00', '2026-10-12 09:00:00'),
   (7002, 1, 0, 1, 1, '2026-11-03 09:00:00', '2026-11-03 09:00:00'),
   (7003, 1, 0, 1, 1, '2026-11-03 09:30:00', '2026-11-03 09:30:00');
+
+-- =============================================================================================
+-- Issue 10: balance bills (J6) and pay info (J7). Ids 10000-10999.
+-- Menus BAL (entry), BALCHK (audit), BALFIN (final approval), BALQRY (query) on the balance
+-- voucher 103 (030907) and its workflow 3 (actions 31 add .. 37 revoke final approval);
+-- PAYINFO: the pay info of the outgo lines (voucher 106, 070204).
+-- =============================================================================================
+-- The balance bill's columns the screens look up (GetFieldVColNo): the keys, the target, the
+-- maker; its account set shows as [code]name through the account sets' key column.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (10001, 3, 'BILLID',    '单据ID', 'N', '9', '', NULL, 0, 6),
+  (10002, 3, 'BALANCEID', '明细ID', 'N', '9', '', NULL, 0, 7),
+  (10003, 3, 'CCID',      '指标',   'N', '9', '', NULL, 0, 8),
+  (10004, 3, 'MAKEPER',   '制单人', 'S', '',  '', NULL, 0, 9);
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 7001 WHERE COLUMNID = 302;
+
+-- Main grid: number, account set, date, digest, then the maker and the (hidden) bill id.
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (103, 10004, 5, 0, 0, 80, 1, 0, 0),
+  (103, 10001, 6, 0, 0, 0,  1, 0, 0);
+-- Detail grid: the amount carried (entered), the target and its available balance (CURBAL is no
+-- column of the table: the screen fills it from the ledger), the line and bill ids.
+INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTSTYLE, SHOWSTYLE, ISREADONLY) VALUES
+  (103, 10003, 2, 'CCID',      0, 0, 1),
+  (103, -1,    3, 'CURBAL',    0, 0, 1),
+  (103, 10002, 4, 'BALANCEID', 0, 0, 1),
+  (103, 10001, 5, 'BILLID',    0, 0, 1);
+
+-- The budget targets (737) carry their account set: the select-source window requires it as a
+-- condition and filters the targets by it and by the user's data rights.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (10005, 7, 'SFACCOUNT', '专户账套', 'N', '', 'SFACCOUNT', 7001, 1, 5);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (737, 10005, 0, 2, 3, 120, 1, 1, 0);
+INSERT INTO T_VMVOUCHERMAINSELECT (VOUCHERID, COLUMNID, ORDERNO) VALUES
+  (737, 10005, 0);
+
+-- Three targets with available balances at phrase 60: two of the city's account set, one of the county's.
+INSERT INTO T_MABALANCE (CTRLID, CCID, PHRASECODE, ORIGINALBAL, ENDBAL, CURBAL, SFACCOUNT) VALUES
+  (10001, 10001, 60, 5000.00, 1000.00, 4000.00, 1),
+  (10002, 10002, 60, 2000.00, 0.00,    2000.00, 1),
+  (10003, 10003, 60, 800.00,  300.00,  500.00,  2);
+
+-- The outgo lines the pay info records against (070204 on T_SFOUTGO): number, amount, account
+-- set, digest, target, line and bill ids.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (10020, 2, 'OUTGOID', '支出明细ID', 'N', '9', '', NULL, 0, 6),
+  (10021, 2, 'CCID',    '指标',       'N', '9', '', NULL, 0, 7),
+  (10022, 2, 'BILLID',  '单据ID',     'N', '9', '', NULL, 0, 8);
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 7001 WHERE COLUMNID = 202;
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (106, 202,   3, 1, 3, 120, 1, 0, 0),
+  (106, 205,   4, 0, 0, 200, 1, 0, 0),
+  (106, 10021, 5, 0, 0, 80,  1, 0, 0),
+  (106, 10020, 6, 0, 0, 80,  1, 0, 0),
+  (106, 10022, 7, 0, 0, 0,   1, 0, 0);
+
+-- The menus.
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
+  (10001, 'BAL',     '收支余单录入',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceActionUIC', 'CHECK', NULL, NULL),
+  (10002, 'BALCHK',  '收支余单审核',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceActionUIC', 'CHECK', NULL, NULL),
+  (10003, 'BALFIN',  '收支余单终审',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceActionUIC', 'CHECK', NULL, NULL),
+  (10004, 'BALQRY',  '收支余单查询',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceQueryUIC',  'CHECK', NULL, NULL),
+  (10005, 'PAYINFO', '补充专户支出信息', 'LANDANEX.SF.UI.PayInfo.PayInfoForm',    106, NULL, NULL, NULL, NULL, NULL);
+
+-- Each balance menu's workflow and the action it performs (the list it shows: all bills for the
+-- entry, those waiting for / done by the check or the final approval; the query chooses).
+INSERT INTO T_WFMENU (MENUID, WFDESCID, ACTIONDESCID) VALUES
+  (10001, 3, 31),
+  (10002, 3, 34),
+  (10003, 3, 36),
+  (10004, 3, NULL);
+
+-- The buttons: workflow actions keyed by act, the others by the controller's method.
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (10001, 'Add',                 '新增',     '16_EdtAddRow.png',      31),
+  (10002, 'Modi',                '修改',     '16_EditModify.PNG',     32),
+  (10003, 'Del',                 '删除',     '16_Edtdel.png',         33),
+  (10004, 'Check',               '审核',     'confirm_16.ico',        34),
+  (10005, 'UnCheck',             '取消审核', 'REDO_16.ICO',           35),
+  (10006, 'Down',                '终审',     'confirm_16.ico',        36),
+  (10007, 'UnDown',              '取消终审', 'REDO_16.ICO',           37),
+  (10010, 'SaveBill',            '保存',     '16_EdtSave.png',        NULL),
+  (10011, 'Cancel',              '取消',     '16_EdtUndo.png',        NULL),
+  (10012, 'QueryBill',           '查询',     '16_EdtFind.png',        NULL),
+  (10013, 'SelectSourceVoucher', '选择指标', '16_EdtImport.png',      NULL),
+  (10014, 'AddSourceVoucher',    '复制加行', 'Insert.ico',            NULL),
+  (10015, 'DeleteBudget',        '删行',     'Delete.ico',            NULL),
+  (10016, 'GetBillHistory',      '历史',     '16_EdtTrace.png',       NULL),
+  (10017, 'SelectAllBill',       '全选',     '16_EdtAddRow.png',      NULL),
+  (10018, 'UnSelectAllBill',     '全清',     '16_EdtZero.png',        NULL),
+  (10019, 'SaveExcelFile',       '导出',     '16_SysExport.PNG',      NULL),
+  (10020, 'SavePayInfoUI',       '支出信息', '16_EdtFind.png',        NULL),
+  (10021, 'CloseForm',           '关闭',     '16_SysCloseWin.png',    NULL);
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (10001, NULL, 10012, 1), (10001, NULL, 10001, 2), (10001, NULL, 10002, 3), (10001, NULL, 10003, 4),
+  (10001, NULL, 10010, 5), (10001, NULL, 10011, 6), (10001, NULL, 10013, 7), (10001, NULL, 10014, 8),
+  (10001, NULL, 10015, 9), (10001, NULL, 10016, 10), (10001, NULL, 10019, 11), (10001, NULL, 10020, 12),
+  (10001, NULL, 10021, 13),
+  (10002, NULL, 10012, 1), (10002, NULL, 10004, 2), (10002, NULL, 10005, 3), (10002, NULL, 10017, 4),
+  (10002, NULL, 10018, 5), (10002, NULL, 10016, 6), (10002, NULL, 10019, 7), (10002, NULL, 10020, 8),
+  (10002, NULL, 10021, 9),
+  (10003, NULL, 10012, 1), (10003, NULL, 10006, 2), (10003, NULL, 10007, 3), (10003, NULL, 10017, 4),
+  (10003, NULL, 10018, 5), (10003, NULL, 10016, 6), (10003, NULL, 10019, 7), (10003, NULL, 10020, 8),
+  (10003, NULL, 10021, 9),
+  (10004, NULL, 10012, 1), (10004, NULL, 10016, 2), (10004, NULL, 10019, 3), (10004, NULL, 10020, 4),
+  (10004, NULL, 10021, 5);
+
+-- The seeded user works on both account sets through every menu of this section.
+INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID)
+  SELECT 1, m.MENUID, 'SFACCOUNT', a.ITEMID FROM T_PTMENU m, T_DICSFACCOUNTITEM a
+  WHERE m.MENUID BETWEEN 10001 AND 10005 AND a.ITEMID IN (1, 2);
+
+-- Finished outgo bills with their lines, for the pay info: bill 10001 (two lines, city) and bill
+-- 10002 (one line, county). Numbered in a past month so serial numbers drawn now don't meet them.
+INSERT INTO T_SFOUTGO (OUTGOID, BILLID, BILLSEQ, BILLSEQNO, VOUCHERID, SFACCOUNT, CCID, BILLNO, BILLGENTYPE, BUSSIDATE, AMT, DIGEST,
+                       MAKEDATE, MAKEPER, BILLSTATUS, BDGYEAR) VALUES
+  (10001, 10001, 10001, '10001', 102, 1, 10001, '市付2026100001号', 0, '2026-10-20', 500.00, '设备购置', '2026-10-20', '系统管理员', 2, '2026'),
+  (10002, 10001, 10002, '10002', 102, 1, 10002, '市付2026100001号', 0, '2026-10-20', 300.00, '差旅费',   '2026-10-20', '系统管理员', 2, '2026'),
+  (10003, 10002, 10003, '10003', 102, 2, 10003, '县付2026100001号', 0, '2026-10-21', 120.00, '办公用品', '2026-10-21', '系统管理员', 2, '2026');
+INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UPDATEDATE) VALUES
+  (10001, 2, 2, 1, 1, '2026-10-20 09:00:00', '2026-10-22 09:00:00'),
+  (10002, 2, 2, 1, 1, '2026-10-21 09:00:00', '2026-10-22 09:00:00');
+
+-- A balance bill waiting for its check that changes the payments of outgo bill 10001: it shares
+-- that bill's id, so its pay info (PayInfoForm(BILLID)) lists that bill's outgo lines.
+INSERT INTO T_SFBALANCE (BALANCEID, BILLID, BILLSEQ, BILLSEQNO, VOUCHERID, SFACCOUNT, CCID, BILLNO, BILLGENTYPE, BUSSIDATE, AMT, DIGEST,
+                         MAKEDATE, MAKEPER, BILLSTATUS, BDGYEAR) VALUES
+  (10001, 10001, 10001, '10001', 103, 1, 10001, '市余2026100001号', 0, '2026-10-25', 200.00, '设备购置结余', '2026-10-25', '系统管理员', 0, '2026');
+INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UPDATEDATE) VALUES
+  (10001, 3, 0, 1, 1, '2026-10-25 09:00:00', '2026-10-25 09:00:00');

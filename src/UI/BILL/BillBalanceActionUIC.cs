@@ -11,21 +11,17 @@ using LANDANEX.DC;
 using LANDANEX.VM;
 using LANDANEX.VM.Model;
 using LANDANEX.PT.UIControl;
-using LANDANEX.BLL;
 using LANDANEX.DC.Model.Table;
-using LANDANEX.DC.DataAccessObject.Table;
 using LANDANEX.PT.WFButtonCtrl;
 using LANDANEX.PT.UI;
 using LANDANEX.WF.Model;
 using LANDANEX.SF.MODEL;
 using LANDANEX.SF.MODEL.SFBill;
 using LANDANEX.SF.BLL;
-using LANDANEX.SF.MODEL.Enumerations;
 using LANDANEX.SF.UI.BasicForm;
 using LANDANEX.SF.UI.BasicUIC;
 using LANDANEX.Framework.DTO;
 using LANDANEX.PT.FpSpeadControl;
-using LANDANEX.Framework.SQLDAL;
 using LANDANEX.PT.Report.FastReportNet;
 
 namespace LANDANEX.SF.UI.BILL

@@ -14,7 +14,6 @@ using LANDANEX.SF.BLL;
 using LANDANEX.SF.UI.BasicForm;
 using LANDANEX.WF;
 using LANDANEX.CA;
-using Infragistics.Win.UltraWinMaskedEdit;
 using System.ComponentModel;
 
 namespace LANDANEX.SF.UI.BILL

@@ -6,27 +6,23 @@ using System.IO;
 using System.Diagnostics;
 using System.Data;
 using System.Drawing;
-using LANDANEX.Framework.General;
-using LANDANEX.Framework.Exceptions;
 using LANDANEX.SF.UI.BasicForm;
 using LANDANEX.SF.BLL;
 using LANDANEX.PT.FpSpeadControl;
 using LANDANEX.Framework.DAL;
 using LANDANEX.DC;
-using LANDANEX.DC.Common;
 using LANDANEX.VM;
 using LANDANEX.VM.Model;
 using LANDANEX.CA;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using LANDANEX.Common;
-using LANDANEX.CommonForm;
 using FarPoint.Win.Spread.Model;
 using Infragistics.Win.UltraWinToolbars;
 using LANDANEX.DC.Model.Table;
-using LANDANEX.DC.Model.TableColumn;
 using LANDANEX.SF.DAL.TargetPayInfo;
 using LANDANEX.Framework;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.SF.UI.PayInfo
 {
