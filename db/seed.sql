@@ -292,9 +292,10 @@ INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWS
   (106, 10020, 6, 0, 0, 80,  1, 0, 0),
   (106, 10022, 7, 0, 0, 0,   1, 0, 0);
 
--- The menus.
+-- The menus. The entry menu (Para2 not CHECK) keeps column 0 for the id of the action a row is
+-- being added or modified for; the others tick their rows there.
 INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
-  (10001, 'BAL',     '收支余单录入',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceActionUIC', 'CHECK', NULL, NULL),
+  (10001, 'BAL',     '收支余单录入',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceActionUIC', 'NEW',   NULL, NULL),
   (10002, 'BALCHK',  '收支余单审核',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceActionUIC', 'CHECK', NULL, NULL),
   (10003, 'BALFIN',  '收支余单终审',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceActionUIC', 'CHECK', NULL, NULL),
   (10004, 'BALQRY',  '收支余单查询',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceQueryUIC',  'CHECK', NULL, NULL),

@@ -269,13 +269,14 @@ namespace FarPoint.Win.Spread
         /// <summary>Removes count rows from index; the rows below move up with everything they hold.</summary>
         public void RemoveRows(int row, int count)
         {
-            if (row < 0 || row >= RowList.Count)
-            {
-                throw new ArgumentOutOfRangeException("row");
-            }
+            // Removing no rows is nothing to do, also at row 0 of an empty sheet.
             if (count <= 0)
             {
                 return;
+            }
+            if (row < 0 || row >= RowList.Count)
+            {
+                throw new ArgumentOutOfRangeException("row");
             }
             count = Math.Min(count, RowList.Count - row);
             RowList.RemoveRange(row, count);

@@ -98,6 +98,18 @@ namespace LANDANEX.SF.Tests
             return DialogResult.OK;
         }
 
+        /// <summary>Answers a folder browser dialog: chooses the folder and presses OK.</summary>
+        public static DialogResult AnswerFolderDialog(Form dialog, string path)
+        {
+            // Mono's dialog window keeps the FolderBrowserDialog it shows in a private field.
+            System.Reflection.FieldInfo owner = dialog.GetType().GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            FolderBrowserDialog folder = owner == null ? null : owner.GetValue(dialog) as FolderBrowserDialog;
+            if (folder == null)
+                throw new ArgumentException("Not a folder dialog: " + TextOf(dialog));
+            folder.SelectedPath = path;
+            return DialogResult.OK;
+        }
+
         /// <summary>The form's controls of type T, depth first.</summary>
         public static IEnumerable<T> Find<T>(Control root) where T : Control
         {

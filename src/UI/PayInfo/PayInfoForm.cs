@@ -837,6 +837,8 @@ namespace LANDANEX.SF.UI.PayInfo
                         amtSum = amtSum + Convert.ToDecimal(fpDetailVoucher.ActiveSheet.Cells[j, ColIndex_Amt].Text);
                     }
                 }
+                // The total was summed but never shown: it goes on the detail toolbar's label.
+                ulDetail.Toolbars[0].Tools["payAmtSum"].SharedProps.Caption = "支出明细金额合计：" + amtSum.ToString();
             }
         }
 
