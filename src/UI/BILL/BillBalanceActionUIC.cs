@@ -2044,7 +2044,7 @@ namespace LANDANEX.SF.UI.BILL
                     return true;
                 }
                 int billid = Convert.ToInt32(dataTable.Rows[UtilityNumPub.Zero]["BILLID"]);
-                dataTable = SFBOFactory.GetSFOutGoService().Find(billid);
+                dataTable = SFBillService.Find(billid);
                 // The bill is refused when the stored detail count differs from the number of grid
                 // rows. This keeps the index-based reads below inside drArray.
                 if (dataTable.Rows.Count != FPDetailVoucher.ActiveSheet.RowCount)

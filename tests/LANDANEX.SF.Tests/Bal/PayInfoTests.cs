@@ -160,7 +160,7 @@ namespace LANDANEX.SF.Tests.Bal
             }
             finally
             {
-                form.Close();
+                UiDriver.Run(() => form.Close(), DialogResult.OK);
                 Directory.Delete(dir, true);
             }
         }
