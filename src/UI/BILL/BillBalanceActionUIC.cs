@@ -1522,6 +1522,8 @@ namespace LANDANEX.SF.UI.BILL
                 // The payment info form always uses the voucher type with code "070204", whatever
                 // this screen's own type is.
                 uploadPayInfoForm.MainBillTypeID = this.VMService.GetSingleVoucherDefineByCode("070204").VoucherID;
+                // The form names its menu in its title and reads its data rights by it.
+                uploadPayInfoForm.MenuID = BussnessForm.MenuID;
                 uploadPayInfoForm.ShowDialog(BussnessForm);
             }
             catch (Exception ex)

@@ -135,5 +135,104 @@ namespace LANDANEX.SF.Tests.Bal
                 UiDriver.Run(() => form.Close(), DialogResult.OK);
             }
         }
+
+        /// <summary>Ticks the bill's row in the list and clicks the workflow button, confirming.</summary>
+        private static void Act(BillBalanceForm form, string billNo, string key)
+        {
+            int row = RowOf(form, billNo);
+            Assert.True(row >= 0, billNo + " is not listed");
+            form.fpMainVoucher.ActiveSheet.Cells[row, 0].Value = true;
+            UiDriver.Answered.Clear();
+            UiDriver.Click(form, key);
+            Assert.True(RowOf(form, billNo) == -1, key + ": " + string.Join(" // ", UiDriver.Answered));
+        }
+
+        private static void ShowDone(BillBalanceForm form, bool done)
+        {
+            (done ? form.optDoneVoucher : form.optUndoVoucher).Checked = true;
+            UiDriver.Click(form, "QueryBill");
+        }
+
+        [Fact]
+        public void AuditFinalQueryHistoryAndPayInfoOfASeededBill()
+        {
+            const string billNo = "市余2026100001号";
+            const int billId = 10001;
+            BillBalanceForm check = Assert.IsType<BillBalanceForm>(UiDriver.Open("BALCHK"));
+            try
+            {
+                // Audit and its revoke: the bill moves between the waiting and the done lists.
+                ShowDone(check, false);
+                Act(check, billNo, "Check");
+                Assert.Equal(1, Status(billId));
+                ShowDone(check, true);
+                Act(check, billNo, "UnCheck");
+                Assert.Equal(0, Status(billId));
+                ShowDone(check, false);
+                Act(check, billNo, "Check");
+                Assert.Equal(1, Status(billId));
+            }
+            finally
+            {
+                UiDriver.Run(() => check.Close(), DialogResult.OK);
+            }
+
+            BillBalanceForm final = Assert.IsType<BillBalanceForm>(UiDriver.Open("BALFIN"));
+            try
+            {
+                // Final approval and its revoke.
+                ShowDone(final, false);
+                Act(final, billNo, "Down");
+                Assert.Equal(2, Status(billId));
+                ShowDone(final, true);
+                Act(final, billNo, "UnDown");
+                Assert.Equal(1, Status(billId));
+            }
+            finally
+            {
+                UiDriver.Run(() => final.Close(), DialogResult.OK);
+            }
+
+            BillBalanceForm query = Assert.IsType<BillBalanceForm>(UiDriver.Open("BALQRY"));
+            try
+            {
+                // Query over the bills of the workflow made since October, then the bill's history
+                // and its pay info: the outgo lines of that bill id, in a dialog.
+                query.startdateText.DateTime = new DateTime(2026, 10, 1);
+                UiDriver.Click(query, "QueryBill");
+                int row = RowOf(query, billNo);
+                Assert.True(row >= 0);
+                Assert.Equal(2, query.fpDetailVoucher.ActiveSheet.RowCount);
+                query.fpMainVoucher.ActiveSheet.ActiveRowIndex = row;
+                query.CurRow = row;
+                int steps = 0;
+                UiDriver.Click(query, "GetBillHistory", dialog =>
+                {
+                    steps = UiDriver.Find<ListView>(dialog).Single().Items.Count;
+                    return DialogResult.OK;
+                });
+                Assert.Equal(5, steps);   // check, uncheck, check, final, unfinal
+
+                UiDriver.Answered.Clear();
+                int payRows = -1;
+                string payTitle = null;
+                UiDriver.Click(query, "SavePayInfoUI", dialog =>
+                {
+                    PayInfoForm pay = dialog as PayInfoForm;
+                    if (pay == null)
+                        return DialogResult.OK;
+                    payTitle = pay.Text;
+                    payRows = PayInfoTests.Named<FpSpread>(pay, "fpMainVoucher").ActiveSheet.RowCount;
+                    return DialogResult.Cancel;
+                });
+                Assert.True(payTitle != null, string.Join(" // ", UiDriver.Answered));
+                Assert.Equal("专户支出信息-收支余单查询", payTitle);
+                Assert.Equal(3, payRows);   // outgo lines 10001 and 10002 and the sum row
+            }
+            finally
+            {
+                UiDriver.Run(() => query.Close(), DialogResult.OK);
+            }
+        }
     }
 }

@@ -54,9 +54,32 @@ namespace LANDANEX.PT.UIControl
 
         public FpSpread FPDetailVoucher { get; set; }
 
-        public VmVoucherDefine VoucherDefineInfo { get; set; }
+        private VmVoucherDefine voucherDefineInfo;
+        private DicTable voucherMainTableDefine;
 
-        public DicTable VoucherMainTableDefine { get; set; }
+        /// <summary>The voucher definition the controller works on; unless set, the form's bill type's.</summary>
+        public VmVoucherDefine VoucherDefineInfo
+        {
+            get
+            {
+                if (voucherDefineInfo == null && bussnessForm != null && bussnessForm.MainBillTypeID > 0)
+                    voucherDefineInfo = VMService.GetSingleVoucherDefineByID(bussnessForm.MainBillTypeID);
+                return voucherDefineInfo;
+            }
+            set { voucherDefineInfo = value; }
+        }
+
+        /// <summary>The main table of the voucher; unless set, that of VoucherDefineInfo.</summary>
+        public DicTable VoucherMainTableDefine
+        {
+            get
+            {
+                if (voucherMainTableDefine == null && VoucherDefineInfo != null)
+                    voucherMainTableDefine = DCService.GetSingleTable(VoucherDefineInfo.VoucherMainTable);
+                return voucherMainTableDefine;
+            }
+            set { voucherMainTableDefine = value; }
+        }
 
         public DicTable VoucherDetailTableDefine { get; set; }
 
