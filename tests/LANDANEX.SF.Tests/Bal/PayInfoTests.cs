@@ -164,5 +164,49 @@ namespace LANDANEX.SF.Tests.Bal
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void ImportOfABadlyNamedSheetAndAFailingSaveLeaveNoRows()
+        {
+            PayInfoForm form = Assert.IsType<PayInfoForm>(UiDriver.Open("PAYINFO"));
+            string dir = Path.Combine(Path.GetTempPath(), "payinfo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                int before = Count("SELECT COUNT(*) FROM T_SFREALPAYCRED");
+
+                // A sheet whose name doesn't parse as outgoid-ccid-billno: refused, nothing imported.
+                FpSpread bad = new FpSpread();
+                bad.Sheets.Count = 1;
+                bad.Sheets[0].SheetName = "付款明细";
+                bad.Sheets[0].RowCount = 1;
+                bad.Sheets[0].ColumnCount = 8;
+                bad.Sheets[0].Cells[0, 0].Text = "10";
+                string file = Path.Combine(dir, "bad.xls");
+                bad.SaveExcel(file, FarPoint.Excel.ExcelSaveFlags.DataOnly);
+                UiDriver.Answered.Clear();
+                UiDriver.Click(form, "导入", Answer(file));
+                Assert.Contains(UiDriver.Answered, a => a.Contains("工作表 付款明细 的名称格式错误"));
+                Assert.Equal(before, Count("SELECT COUNT(*) FROM T_SFREALPAYCRED"));
+
+                // A save that fails after its first insert: rolled back, the new row keeps no id.
+                Named<RadioButton>(form, "optQB").Checked = true;
+                UiDriver.Click(form, "查询");
+                SheetView detail = Named<FpSpread>(form, "fpDetailVoucher").ActiveSheet;
+                UiDriver.Click(form, "加行");
+                UiDriver.Click(form, "加行");
+                detail.Cells[0, 0].Text = "10";
+                detail.Cells[1, 0].Text = "20";
+                detail.Cells[1, 10].Text = "x";   // an id that is no number: its update fails
+                Assert.ThrowsAny<Exception>(() => UiDriver.Click(form, "保存"));
+                Assert.Equal(before, Count("SELECT COUNT(*) FROM T_SFREALPAYCRED"));
+                Assert.Equal("", detail.Cells[0, 10].Text);
+            }
+            finally
+            {
+                UiDriver.Run(() => form.Close(), DialogResult.OK);
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
