@@ -235,3 +235,135 @@ INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UP
   (7001, 1, 0, 1, 1, '2026-10-12 09:00:00', '2026-10-12 09:00:00'),
   (7002, 1, 0, 1, 1, '2026-11-03 09:00:00', '2026-11-03 09:00:00'),
   (7003, 1, 0, 1, 1, '2026-11-03 09:30:00', '2026-11-03 09:30:00');
+
+-- =============================================================================================
+-- Issue 12: plan vouchers (J11, 指标转入专户单) with budget-target picking and their linked revenue
+-- bills, from their menus PLAN, PLANCHK, PLANFIN and PLANQRY
+-- =============================================================================================
+-- The key column of the enum items, so that an enum element column shows its item in the grids.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
+  (12001, 12, 'ITEMID', '标识', 'N', '9', '', 0, 0);
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 12001 WHERE COLUMNID = 103;
+
+-- The elements the linked revenue bills carry (the plan screen sets E10 to 0202 and ISMERGE to 1 on
+-- a new row) and the pay type the target picker asks for (item 01).
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES
+  ('ELEMENT10',  '收入来源', 12),
+  ('ISMERGE',    '是否合并', 12),
+  ('PAYTYPE',    '支付方式', 12),
+  ('SFITEMTYPE', '收入项目', 12);
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (12001, 'ELEMENT10',  '0202', '指标转入专户', 1),
+  (12002, 'ISMERGE',    '0',    '不合并',       1),
+  (12003, 'ISMERGE',    '1',    '合并',         1),
+  (12004, 'PAYTYPE',    '01',   '直接支付',     1),
+  (12005, 'PAYTYPE',    '02',   '授权支付',     1),
+  (12006, 'SFITEMTYPE', '01',   '专项收入',     1),
+  (12007, 'SFITEMTYPE', '02',   '其他收入',     1);
+
+-- The revenue bill's columns the plan screen's income grid needs: the CCID it posts under (hidden),
+-- whether it merges, its source (E10) and item type.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (12002, 1, 'CCID',       '指标',     'N', '9', '',           NULL,  0, 9),
+  (12003, 1, 'ISMERGE',    '是否合并', 'N', '9', 'ISMERGE',    12001, 1, 10),
+  (12004, 1, 'E10',        '收入来源', 'N', '9', 'ELEMENT10',  12001, 1, 11),
+  (12005, 1, 'SFITEMTYPE', '收入项目', 'N', '9', 'SFITEMTYPE', 12001, 1, 12);
+-- The plan screen's revenue rows write an element column's item id into an integer field when its
+-- format is 9 (the id format), as the account set and the way the bill was made are.
+UPDATE T_DICTABLECOLUMN SET CODEFORMAT = '9' WHERE COLUMNID IN (102, 103);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (101, 12005, 9,  1, 3, 110, 0, 0, 0),
+  (101, 12003, 10, 1, 2, 70,  0, 1, 0),
+  (101, 12004, 11, 1, 3, 120, 1, 0, 0),
+  (101, 12002, 12, 0, 0, 0,   1, 0, 0);
+
+-- A merged revenue bill shares the CCID of the posted records of its account set (merge '00').
+INSERT INTO T_VMMERGEDEFINE (MERGEID, MERGECODE, VOUCHERID) VALUES (12001, '00', 101);
+INSERT INTO T_VMMERGEPOLICY (VOUCHERID, MERGEID, COLUMNID) VALUES (101, 12001, 102);
+
+-- The plan's keys and digest. Its main grid is one row a plan (number, digest; keys hidden); its
+-- detail grid one row a budget target picked: the target, its balances as they stand now (shown,
+-- not stored) and the amount planned.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
+  (12011, 6, 'PLANID',     '计划ID',   'N', '9', '', 0, 4),
+  (12012, 6, 'BILLID',     '单据ID',   'N', '9', '', 0, 5),
+  (12013, 6, 'BILLSEQ',    '单据序号', 'N', '9', '', 0, 6),
+  (12014, 6, 'FROMCTRLID', '指标号',   'N', '9', '', 0, 7),
+  (12015, 6, 'DIGEST',     '摘要',     'S', '',  '', 0, 8);
+DELETE FROM T_VMVOUCHERMAINSHOW WHERE VOUCHERID = 105 AND COLUMNID IN (602, 603);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (105, 12015, 2, 0, 0, 200, 0, 0, 0),
+  (105, 12011, 3, 0, 0, 0,   1, 0, 0),
+  (105, 12012, 4, 0, 0, 0,   1, 0, 0);
+INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTSTYLE, SHOWSTYLE, ISREADONLY) VALUES
+  (105, 602,   1, 'CCID',        0, 0, 1),
+  (105, 12014, 2, 'FROMCTRLID',  0, 0, 1),
+  (105, -1,    3, 'ORIGINALBAL', 0, 0, 1),
+  (105, -1,    4, 'ENDBAL',      0, 0, 1),
+  (105, -1,    5, 'CURBAL',      0, 0, 1),
+  (105, 603,   6, 'AMT',         0, 0, 0),
+  (105, 12011, 7, 'PLANID',      0, 0, 1),
+  (105, 12012, 8, 'BILLID',      0, 0, 1),
+  (105, 12013, 9, 'BILLSEQ',     0, 0, 1);
+
+-- The targets a plan picks from (Para2): voucher 12001 over the target balances, keyed by CTRLID.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (12021, 7, 'CTRLID',  '指标号',   'N', '9', '',        NULL,  0, 0),
+  (12022, 7, 'ENDBAL',  '已用数',   'N', '',  '',        NULL,  0, 5),
+  (12023, 7, 'PAYTYPE', '支付方式', 'N', '9', 'PAYTYPE', 12001, 1, 6);
+INSERT INTO T_VMVOUCHERDEFINE (VOUCHERID, VOUCHERCODE, VOUCHERNAME, VOUCHERCAPTION, VOUCHERMAINTABLE, VOUCHERDETAILTABLE, VOUCHERSTYLE) VALUES
+  (12001, '0737PL', '转入专户可选指标', '转入专户可选指标', 7, 0, 0);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (12001, 12021, 1, 0, 0, 70,  1, 0, 0),
+  (12001, 701,   2, 0, 0, 70,  1, 0, 0),
+  (12001, 703,   3, 0, 0, 100, 1, 0, 0),
+  (12001, 12022, 4, 0, 0, 100, 1, 0, 0),
+  (12001, 704,   5, 0, 0, 100, 1, 0, 0);
+
+-- Plans spend what finished revenue bills granted (phrase code 60).
+INSERT INTO T_WFPRE (WFDESCID, PREWFDESCID) VALUES (5, 1);
+
+-- Budget targets under phrase code 60: two with money left, one used up (the picker leaves it out
+-- while 有可用金额 is ticked), one paid another way (never offered). CTRLID = CCID.
+INSERT INTO T_MABALANCE (CTRLID, CCID, PHRASECODE, ORIGINALBAL, ENDBAL, CURBAL, PAYTYPE) VALUES
+  (12001, 12001, 60, 50000.00, 0.00,     50000.00, 12004),
+  (12002, 12002, 60, 30000.00, 10000.00, 20000.00, 12004),
+  (12003, 12003, 60, 8000.00,  8000.00,  0.00,     12004),
+  (12004, 12004, 60, 9000.00,  0.00,     9000.00,  12005);
+
+-- The menus: PLAN makes, modifies and deletes plans; PLANCHK (Para1 2) checks and unchecks them;
+-- PLANFIN (Para1 3) gives and revokes the final approval, finalising and un-finalising their revenue
+-- bills; PLANQRY (Para1 4) queries them by status, date and user. Para2: the target voucher; Para3:
+-- the revenue bill voucher (101); Para4: the income grid's menu set # the revenue workflow (1) #
+-- its add, modify and delete actions # check*final # unfinal*uncheck.
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
+  (12001, 'PLAN',    '指标转入专户',     'LANDANEX.SF.UI.SFPL.Forms.SFPLManaForm', 105, NULL, 'SFPLManaWFActionUIC', '12001', '101', '12001#1#11#12#13#14*16#17*15'),
+  (12002, 'PLANCHK', '指标转入专户审核', 'LANDANEX.SF.UI.SFPL.Forms.SFPLManaForm', 105, NULL, '2',                   '12001', '101', '12001#1#11#12#13#14*16#17*15'),
+  (12003, 'PLANFIN', '指标转入专户终审', 'LANDANEX.SF.UI.SFPL.Forms.SFPLManaForm', 105, NULL, '3',                   '12001', '101', '12001#1#11#12#13#14*16#17*15'),
+  (12004, 'PLANQRY', '指标转入专户查询', 'LANDANEX.SF.UI.SFPL.Forms.SFPLManaForm', 105, NULL, '4',                   '12001', '101', '12001#1#11#12#13#14*16#17*15');
+INSERT INTO T_WFMENU (MENUID, WFDESCID, ACTIONDESCID) VALUES
+  (12001, 5, 51),
+  (12002, 5, 54),
+  (12003, 5, 56),
+  (12004, 5, NULL);
+
+-- Their buttons: the workflow's actions by act name, the action controller's methods by name.
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (12001, 'Query',          '查询',     'search_16.ico',  NULL),
+  (12002, 'Add',            '新增',     'ADD_16.ICO',     51),
+  (12003, 'Modi',           '修改',     'EDIT_16.ICO',    52),
+  (12004, 'Del',            '删除',     'delete_16.ico',  53),
+  (12005, 'SaveVoucher',    '保存',     'SAVE_16.ICO',    NULL),
+  (12006, 'Cancel',         '取消',     'cancel_16.ico',  NULL),
+  (12007, 'GetBillHistory', '历史',     'history_16.ico', NULL),
+  (12008, 'Check',          '审核',     'confirm_16.ico', 54),
+  (12009, 'UnCheck',        '取消审核', 'UNDO_16.ICO',    55),
+  (12010, 'Down',           '终审',     'confirm_16.ico', 56),
+  (12011, 'UnDown',         '取消终审', 'UNDO_16.ICO',    57),
+  (12012, 'QueryBill',      '查询',     'search_16.ico',  NULL);
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (12001, NULL, 12001, 1), (12001, NULL, 12002, 2), (12001, NULL, 12003, 3), (12001, NULL, 12004, 4),
+  (12001, NULL, 12005, 5), (12001, NULL, 12006, 6), (12001, NULL, 12007, 7),
+  (12002, NULL, 12001, 1), (12002, NULL, 12008, 2), (12002, NULL, 12009, 3), (12002, NULL, 12007, 4),
+  (12003, NULL, 12001, 1), (12003, NULL, 12010, 2), (12003, NULL, 12011, 3), (12003, NULL, 12007, 4),
+  (12004, NULL, 12012, 1), (12004, NULL, 12007, 2);

@@ -18,6 +18,12 @@ namespace LANDANEX.MA
         MABalanceDTO FindBalanceByCtrlID(int ctrlId);
 
         /// <summary>
+        /// The CCID of a posted, not charged-off record of the phrase code that meets the condition
+        /// (SQL over the record's columns, e.g. "((SFACCOUNT=1))"); -1 when none does.
+        /// </summary>
+        int FindCCIDInRecord(int phraseCode, string condition);
+
+        /// <summary>
         /// Posts the new bills (moving AMT out of FROMCTRLID's balance when ISFROM, into TOCTRLID's
         /// when ISTO) and reverses the charge-off bills. Nothing is posted when keepAcct is 0.
         /// With ctrlLevel above 0 a balance of a phrase code in actionCtrl may not go below 0.

@@ -27,6 +27,14 @@ namespace LANDANEX.MA
             return ReadBalance("CTRLID = ?", ctrlId);
         }
 
+        public int FindCCIDInRecord(int phraseCode, string condition)
+        {
+            DataTable rows = PlatformData.Query("SELECT r.CCID FROM " + PlatformData.T("T_MARECORD") + " r, " + PlatformData.T("T_MAVOUCHER") + " v"
+                + " WHERE r.VCHID = v.VCHID AND r.CHARGEOFF = 0 AND r.CCID > 0 AND r.PHRASECODE = ? AND " + condition
+                + " GROUP BY r.CCID ORDER BY r.CCID", phraseCode);
+            return rows.Rows.Count == 0 ? -1 : PlatformData.Int(rows.Rows[0], "CCID");
+        }
+
         private static MABalanceDTO ReadBalance(string where, params object[] values)
         {
             DataTable rows = PlatformData.Query("SELECT * FROM " + PlatformData.T("T_MABALANCE") + " WHERE " + where, values);

@@ -1,10 +1,7 @@
 using System;
 using LANDANEX.SF.UI.SFPL.UIC;
-using LANDANEX.SF.Services.Request;
 using LANDANEX.SF.UI.BasicForm;
 using LANDANEX.SF.UI;
-using LANDANEX.SF.Common;
-using LANDANEX.SF.Services.Request.CommandFactory;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 
 namespace LANDANEX.SF.UI.SFPL.Forms

@@ -13,7 +13,6 @@ using LANDANEX.Framework.DTO;
 using LANDANEX.MA;
 using LANDANEX.DC;
 using LANDANEX.VM;
-using LANDANEX.DC.Entity;
 using LANDANEX.PT.FpSpeadControl;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 

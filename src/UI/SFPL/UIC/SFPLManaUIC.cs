@@ -14,21 +14,15 @@ using LANDANEX.PT.DC;
 using LANDANEX.PT.FpSpeadControl;
 using LANDANEX.PT.UIControl;
 using LANDANEX.VM.Model;
-using LANDANEX.Framework.Util;
 using LANDANEX.PT;
 using LANDANEX.WF;
 using Infragistics.Win.UltraWinToolbars;
 using LANDANEX.WF.Model;
 using LANDANEX.PT.UI;
-using LANDANEX.SF.UI.Forms.SF;
-using LANDANEX.SF.Model.SF;
-using LANDANEX.MA.Common;
-using LANDANEX.MA.Service;
 using LANDANEX.MA.Model;
 using LANDANEX.SF.UI.SFPL.Forms;
 using LANDANEX.SF.UI.BasicForm;
 using LANDANEX.SF.UI.BasicUIC;
-using LANDANEX.PT.UI.BasicForm;
 using LANDANEX.SF.BLL.SFPL;
 
 namespace LANDANEX.SF.UI.SFPL.UIC

@@ -8,7 +8,6 @@ namespace LANDANEX.SF.UI.SFPL.UIC
     using LANDANEX.PT.Report.FastReportNet;
     using LANDANEX.SF.BLL;
     using LANDANEX.SF.Model.PL;
-    using LANDANEX.SF.Model.RP;
     using LANDANEX.SF.UI.BasicForm;
     using LANDANEX.SF.UI.SFPL.Forms;
     using LANDANEX.DC;
@@ -1036,10 +1035,9 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                 bool success=false;
                 string errMsg="";
                 creator.AddSFRevenue(out success, out errMsg);
-                // This early return sets only the message and leaves Success as CreatePlan set it,
-                // so the caller can see success together with an error text.
                 if (!success)
                 {
+                    boInvokeResult.Success = false;
                     boInvokeResult.ErrMsg = errMsg;
                     return -1;
                 }

@@ -13,22 +13,19 @@ using Infragistics.Win.UltraWinToolbars;
 using LANDANEX;
 using LANDANEX.Framework;
 using LANDANEX.PT;
-using LANDANEX.PT.BC;
-using LANDANEX.PT.VM;
 using LANDANEX.PT.DC;
-using LANDANEX.PT.CA;
 using LANDANEX.DC;
 using LANDANEX.SF.BLL;
 using LANDANEX.SF.BLL.SFPL;
 using LANDANEX.SF.Model.SFPL;
 using LANDANEX.SF.UI.BasicForm;
 using LANDANEX.PT.FpSpeadControl;
-using LANDANEX.PT.WF;
 
 using LANDANEX.Common.Functions;
 using LANDANEX.Common;
 using LANDANEX.MA;
 using LANDANEX.MA.Model;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.SF.UI.SFPL.UIC
 {

@@ -13,20 +13,14 @@ using LANDANEX.PT.UIControl;
 using LANDANEX.Framework;
 using LANDANEX.WF.Model;
 using LANDANEX.DC.Model.Table;
-using LANDANEX.DC.ElementItem;
 using LANDANEX.DC;
-using LANDANEX.WF.BLL;
 using LANDANEX.DC.Model;
-using LANDANEX.DC.Model.Container;
-using LANDANEX.Framework.BLL.VM;
-using LANDANEX.Framework.BLL;
 using LANDANEX.SF.UI.SFPL.Forms;
 using LANDANEX.SF.MODEL.SFBill;
-using LANDANEX.DC.Model.Code;
 using LANDANEX.MA;
 using LANDANEX.VM;
 using LANDANEX.SF.DAL;
-using LANDANEX.MA.BLL;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 #endregion
 
@@ -528,7 +522,7 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                 return -1;
             }
 
-            if (!DoAccount(listNewVoucherDTO, listOldVoucherDTO, ApplicationContext.BusinessParameters.UserID, startActionDesc, ref errMsg))
+            if (!DoAccount(listNewVoucherDTO, listOldVoucherDTO, ApplicationContext.BusinessParameters.UserID, startActionDesc, out errMsg))
             {
                 return -1;
             }
@@ -563,7 +557,7 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                 errMsg = "处理第" + (rowIndex + 1).ToString() + "行收入的流程结转操作(删除动作)时出现错误！错误信息：" + bex.Message;
                 return -1;
             }
-            if (!DoAccount(listNewVoucherDTO, listOldVoucherDTO, LANDANEX.Framework.ApplicationContext.BusinessParameters.UserID, deleteActionDesc, ref errMsg))
+            if (!DoAccount(listNewVoucherDTO, listOldVoucherDTO, LANDANEX.Framework.ApplicationContext.BusinessParameters.UserID, deleteActionDesc, out errMsg))
             {
                 return -1;
             }
@@ -593,7 +587,7 @@ namespace LANDANEX.SF.UI.SFPL.UIC
             voucherDTO.ISMODIFIED = 0;
             listNewVoucherDTO.Add(voucherDTO);
 
-            return DoAccount(listNewVoucherDTO, new List<LANDANEX.Framework.DTO.VoucherDTO>(), LANDANEX.Framework.ApplicationContext.BusinessParameters.UserID, wfActionDesc, ref errMsg);
+            return DoAccount(listNewVoucherDTO, new List<LANDANEX.Framework.DTO.VoucherDTO>(), LANDANEX.Framework.ApplicationContext.BusinessParameters.UserID, wfActionDesc, out errMsg);
         }
 
         /// <summary>
@@ -624,7 +618,7 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                 return -1;
             }
 
-            if (!DoAccount(listNewVoucherDTO, listOldVoucherDTO, LANDANEX.Framework.ApplicationContext.BusinessParameters.UserID, actionDesc, ref errMsg))
+            if (!DoAccount(listNewVoucherDTO, listOldVoucherDTO, LANDANEX.Framework.ApplicationContext.BusinessParameters.UserID, actionDesc, out errMsg))
             {
                 return -1;
             }

@@ -1,7 +1,8 @@
 // Stand-in for the platform's LANDANEX.Framework.UI.BussinessBaseForm.BaseForm: the form every
 // screen of a menu derives from. It carries the menu row's values (MenuID, MainBillTypeID,
 // ACFunctionID, Para1..Para4), the bills an action touched (for posting), puts the buttons CA
-// grants to the menu on the form's toolbar, creates the action controller named in Para1, and runs
+// grants to the menu on the form's toolbar, creates the action controller named in Para1 (or, when
+// Para1 is a mode of the screen, the one made on the form's type), and runs
 // the workflow action cycle of a button on it: Pre<Act>UI(WFActionDesc), then (at once, or when the
 // screen saves a row it marked with the action's id in column 0) <Act>BO(BOInvokeResult), the
 // workflow step, the posting, and <Act>UI(WFActionDesc). <Act> is the key of the button that
@@ -417,6 +418,25 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
                     return;
                 }
             }
+            // A Para1 that names no controller is a mode of the screen (the plan screen's "2", "4"):
+            // the action controller made on this very form type, when there is just one.
+            ConstructorInfo only = null;
+            foreach (Type type in GetType().Assembly.GetTypes())
+            {
+                if (!typeof(WFActionBaseUIC).IsAssignableFrom(type) || type.IsAbstract)
+                    continue;
+                foreach (ConstructorInfo ctor in type.GetConstructors(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+                {
+                    ParameterInfo[] parameters = ctor.GetParameters();
+                    if (parameters.Length != 1 || parameters[0].ParameterType != GetType())
+                        continue;
+                    if (only != null)
+                        return;
+                    only = ctor;
+                }
+            }
+            if (only != null)
+                createdController = (BaseUIC)only.Invoke(new object[] { this });
         }
 
         /// <summary>Opens the application's help file (help.chm beside the program), at the topic when one is given.</summary>

@@ -54,11 +54,45 @@ namespace LANDANEX.PT.UIControl
 
         public FpSpread FPDetailVoucher { get; set; }
 
-        public VmVoucherDefine VoucherDefineInfo { get; set; }
+        private VmVoucherDefine voucherDefineInfo;
+        private DicTable voucherMainTableDefine;
+        private DicTable voucherDetailTableDefine;
 
-        public DicTable VoucherMainTableDefine { get; set; }
+        /// <summary>The voucher definition the controller works on: the form's MainBillTypeID's, unless one is set.</summary>
+        public VmVoucherDefine VoucherDefineInfo
+        {
+            get
+            {
+                if (voucherDefineInfo == null && bussnessForm != null && bussnessForm.MainBillTypeID > 0)
+                    voucherDefineInfo = VMService.GetSingleVoucherDefineByID(bussnessForm.MainBillTypeID);
+                return voucherDefineInfo;
+            }
+            set { voucherDefineInfo = value; }
+        }
 
-        public DicTable VoucherDetailTableDefine { get; set; }
+        /// <summary>The voucher's main table, unless one is set.</summary>
+        public DicTable VoucherMainTableDefine
+        {
+            get
+            {
+                if (voucherMainTableDefine == null && VoucherDefineInfo != null)
+                    voucherMainTableDefine = DCService.GetSingleTable(VoucherDefineInfo.VoucherMainTable);
+                return voucherMainTableDefine;
+            }
+            set { voucherMainTableDefine = value; }
+        }
+
+        /// <summary>The voucher's detail table, unless one is set.</summary>
+        public DicTable VoucherDetailTableDefine
+        {
+            get
+            {
+                if (voucherDetailTableDefine == null && VoucherDefineInfo != null && VoucherDefineInfo.VoucherDetailTable > 0)
+                    voucherDetailTableDefine = DCService.GetSingleTable(VoucherDefineInfo.VoucherDetailTable);
+                return voucherDetailTableDefine;
+            }
+            set { voucherDetailTableDefine = value; }
+        }
 
         public FpSpreadStyle CurrFpSpreadStyle { get; set; }
 
