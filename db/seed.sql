@@ -237,37 +237,119 @@ INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UP
   (7003, 1, 0, 1, 1, '2026-11-03 09:30:00', '2026-11-03 09:30:00');
 
 -- =============================================================================================
+-- Issue 13: the summary query (J13): the sums of the revenue, outgo and balance bills by account
+-- =============================================================================================
+-- The elements the summary groups and splits by, kept in the shared enum table: the item type of
+-- a bill (SFITEMTYPE), the in-type of a revenue bill (SFINTYPE, codes 0101..0105) and the out-type
+-- of an outgo bill (SFOUTTYPE, codes 0201..0205); V_SFBILL splits the amounts by these codes.
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES
+  ('SFITEMTYPE', '专户项目类型', 12),
+  ('SFINTYPE',   '专户收入类型', 12),
+  ('SFOUTTYPE',  '专户支出类型', 12);
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (13001, 'SFITEMTYPE', '01',   '行政事业性收费', 1),
+  (13002, 'SFITEMTYPE', '02',   '政府性基金',     1),
+  (13003, 'SFITEMTYPE', '03',   '其他非税收入',   1),
+  (13011, 'SFINTYPE',   '0101', '缴入收入',       1),
+  (13012, 'SFINTYPE',   '0102', '上级拨入',       1),
+  (13013, 'SFINTYPE',   '0103', '利息收入',       1),
+  (13014, 'SFINTYPE',   '0104', '内转收入',       1),
+  (13015, 'SFINTYPE',   '0105', '其他收入',       1),
+  (13021, 'SFOUTTYPE',  '0201', '拨付支出',       1),
+  (13022, 'SFOUTTYPE',  '0202', '上缴上级',       1),
+  (13023, 'SFOUTTYPE',  '0203', '利息支出',       1),
+  (13024, 'SFOUTTYPE',  '0204', '内转支出',       1),
+  (13025, 'SFOUTTYPE',  '0205', '其他支出',       1);
+
+-- The view as a table (DC): its group columns, its amounts, and CCID, the column the generated
+-- query sorts on and QrySumForm takes the sort off again. An item of the enum table shows by ITEMID.
+INSERT INTO T_DICTABLE (TABLEID, TABLECODE, TABLENAME, KEYCOLUMN, CODECOLUMN, NAMECOLUMN) VALUES
+  (13001, 'V_SFBILL', '专户收支汇总', 'BILLID', 'BILLNO', 'BILLNO');
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (13020, 12,    'ITEMID',     '标识',           'N', '9', '',           NULL,  0, 0),
+  (13001, 13001, 'E09',        '扩展要素09',     'N', '9', '',           NULL,  0, 1),
+  (13002, 13001, 'SFACCOUNT',  '专户账套',       'N', '',  'SFACCOUNT',  7001,  1, 2),
+  (13003, 13001, 'SFITEMTYPE', '专户项目类型',   'N', '',  'SFITEMTYPE', 13020, 1, 3),
+  (13004, 13001, 'INAMT',      '收入合计',       'N', '',  '',           NULL,  0, 4),
+  (13005, 13001, 'IN0101AMT',  '缴入收入',       'N', '',  '',           NULL,  0, 5),
+  (13006, 13001, 'IN0102AMT',  '上级拨入',       'N', '',  '',           NULL,  0, 6),
+  (13007, 13001, 'IN0103AMT',  '利息收入',       'N', '',  '',           NULL,  0, 7),
+  (13008, 13001, 'IN0104AMT',  '内转收入',       'N', '',  '',           NULL,  0, 8),
+  (13009, 13001, 'IN0105AMT',  '其他收入',       'N', '',  '',           NULL,  0, 9),
+  (13010, 13001, 'OUTAMT',     '支出合计',       'N', '',  '',           NULL,  0, 10),
+  (13011, 13001, 'OUT0201AMT', '拨付支出',       'N', '',  '',           NULL,  0, 11),
+  (13012, 13001, 'OUT0202AMT', '上缴上级',       'N', '',  '',           NULL,  0, 12),
+  (13013, 13001, 'OUT0203AMT', '利息支出',       'N', '',  '',           NULL,  0, 13),
+  (13014, 13001, 'OUT0204AMT', '内转支出',       'N', '',  '',           NULL,  0, 14),
+  (13015, 13001, 'OUT0205AMT', '其他支出',       'N', '',  '',           NULL,  0, 15),
+  (13016, 13001, 'USAMT',      '收支余',         'N', '',  '',           NULL,  0, 16),
+  (13017, 13001, 'JYAMT',      '结余',           'N', '',  '',           NULL,  0, 17),
+  (13018, 13001, 'CCID',       '指标',           'N', '9', '',           NULL,  0, 18);
+
+-- The summary "voucher": its main table is V_SFBILL; the grid shows the group columns and the sums
+-- in the order of the summing sub-select; account and item type are the filter's pickers.
+INSERT INTO T_VMVOUCHERDEFINE (VOUCHERID, VOUCHERCODE, VOUCHERNAME, VOUCHERCAPTION, VOUCHERMAINTABLE, VOUCHERDETAILTABLE, VOUCHERSTYLE) VALUES
+  (13001, '030910', '专户收支汇总', '财政专户收支汇总', 13001, 0, 0);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (13001, 13001, 1,  0, 0, 70,  1, 0, 0),
+  (13001, 13002, 2,  1, 3, 130, 1, 0, 0),
+  (13001, 13003, 3,  1, 3, 130, 1, 0, 0),
+  (13001, 13004, 4,  0, 0, 100, 1, 0, 0),
+  (13001, 13005, 5,  0, 0, 90,  1, 0, 0),
+  (13001, 13006, 6,  0, 0, 90,  1, 0, 0),
+  (13001, 13007, 7,  0, 0, 90,  1, 0, 0),
+  (13001, 13008, 8,  0, 0, 90,  1, 0, 0),
+  (13001, 13009, 9,  0, 0, 90,  1, 0, 0),
+  (13001, 13010, 10, 0, 0, 100, 1, 0, 0),
+  (13001, 13011, 11, 0, 0, 90,  1, 0, 0),
+  (13001, 13012, 12, 0, 0, 90,  1, 0, 0),
+  (13001, 13013, 13, 0, 0, 90,  1, 0, 0),
+  (13001, 13014, 14, 0, 0, 90,  1, 0, 0),
+  (13001, 13015, 15, 0, 0, 90,  1, 0, 0),
+  (13001, 13016, 16, 0, 0, 100, 1, 0, 0),
+  (13001, 13017, 17, 0, 0, 100, 1, 0, 0);
+
+-- SUMQRY: the summary query (QrySumForm on the summary voucher), with the query buttons of issue 7.
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
+  (13001, 'SUMQRY', '专户收支汇总查询', 'LANDANEX.SF.UI.QRY.QrySumForm', 13001, NULL, NULL, NULL, NULL, NULL);
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (13001, NULL, 7001, 1),
+  (13001, NULL, 7002, 2),
+  (13001, NULL, 7003, 3),
+  (13001, NULL, 7004, 4);
+
+-- The seeded user sums the bills of the two seeded account sets.
+INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID) VALUES
+  (1, 13001, 'SFACCOUNT', 1),
+  (1, 13001, 'SFACCOUNT', 2);
+
+-- =============================================================================================
 -- Issue 12: plan vouchers (J11, 指标转入专户单) with budget-target picking and their linked revenue
 -- bills, from their menus PLAN, PLANCHK, PLANFIN and PLANQRY
 -- =============================================================================================
--- The key column of the enum items, so that an enum element column shows its item in the grids.
-INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
-  (12001, 12, 'ITEMID', '标识', 'N', '9', '', 0, 0);
-UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 12001 WHERE COLUMNID = 103;
+-- An enum element column shows its item in the grids by the enum table's key (issue 13's column).
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 13020 WHERE COLUMNID = 103;
 
 -- The elements the linked revenue bills carry (the plan screen sets E10 to 0202 and ISMERGE to 1 on
 -- a new row) and the pay type the target picker asks for (item 01).
 INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES
   ('ELEMENT10',  '收入来源', 12),
   ('ISMERGE',    '是否合并', 12),
-  ('PAYTYPE',    '支付方式', 12),
-  ('SFITEMTYPE', '收入项目', 12);
+  ('PAYTYPE',    '支付方式', 12);
 INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
   (12001, 'ELEMENT10',  '0202', '指标转入专户', 1),
   (12002, 'ISMERGE',    '0',    '不合并',       1),
   (12003, 'ISMERGE',    '1',    '合并',         1),
   (12004, 'PAYTYPE',    '01',   '直接支付',     1),
-  (12005, 'PAYTYPE',    '02',   '授权支付',     1),
-  (12006, 'SFITEMTYPE', '01',   '专项收入',     1),
-  (12007, 'SFITEMTYPE', '02',   '其他收入',     1);
+  (12005, 'PAYTYPE',    '02',   '授权支付',     1);
 
 -- The revenue bill's columns the plan screen's income grid needs: the CCID it posts under (hidden),
 -- whether it merges, its source (E10) and item type.
 INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
   (12002, 1, 'CCID',       '指标',     'N', '9', '',           NULL,  0, 9),
-  (12003, 1, 'ISMERGE',    '是否合并', 'N', '9', 'ISMERGE',    12001, 1, 10),
-  (12004, 1, 'E10',        '收入来源', 'N', '9', 'ELEMENT10',  12001, 1, 11),
-  (12005, 1, 'SFITEMTYPE', '收入项目', 'N', '9', 'SFITEMTYPE', 12001, 1, 12);
+  (12003, 1, 'ISMERGE',    '是否合并', 'N', '9', 'ISMERGE',    13020, 1, 10),
+  (12004, 1, 'E10',        '收入来源', 'N', '9', 'ELEMENT10',  13020, 1, 11),
+  (12005, 1, 'SFITEMTYPE', '收入项目', 'N', '9', 'SFITEMTYPE', 13020, 1, 12);
 -- The plan screen's revenue rows write an element column's item id into an integer field when its
 -- format is 9 (the id format), as the account set and the way the bill was made are.
 UPDATE T_DICTABLECOLUMN SET CODEFORMAT = '9' WHERE COLUMNID IN (102, 103);
@@ -310,7 +392,7 @@ INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTS
 INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
   (12021, 7, 'CTRLID',  '指标号',   'N', '9', '',        NULL,  0, 0),
   (12022, 7, 'ENDBAL',  '已用数',   'N', '',  '',        NULL,  0, 5),
-  (12023, 7, 'PAYTYPE', '支付方式', 'N', '9', 'PAYTYPE', 12001, 1, 6);
+  (12023, 7, 'PAYTYPE', '支付方式', 'N', '9', 'PAYTYPE', 13020, 1, 6);
 INSERT INTO T_VMVOUCHERDEFINE (VOUCHERID, VOUCHERCODE, VOUCHERNAME, VOUCHERCAPTION, VOUCHERMAINTABLE, VOUCHERDETAILTABLE, VOUCHERSTYLE) VALUES
   (12001, '0737PL', '转入专户可选指标', '转入专户可选指标', 7, 0, 0);
 INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
