@@ -327,41 +327,61 @@ INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID) VALUES
 -- Issue 12: plan vouchers (J11, 指标转入专户单) with budget-target picking and their linked revenue
 -- bills, from their menus PLAN, PLANCHK, PLANFIN and PLANQRY
 -- =============================================================================================
--- An enum element column shows its item in the grids by the enum table's key (issue 13's column).
-UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 13020 WHERE COLUMNID = 103;
+-- The revenue bills the plan screen makes are revenue bills (voucher 101) that carry a source
+-- (ELEMENT10 item 0202), a merge flag (ISMERGE 0/1), an item type and the CCID they post under. The
+-- revenue screen's issue brings the same elements, columns and merge definition; each row below is
+-- added only when no section has it already.
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID)
+  SELECT e.ELEMENTCODE, e.ELEMENTNAME, 12 FROM
+    (SELECT 'ELEMENT10' AS ELEMENTCODE, '收入类别' AS ELEMENTNAME FROM DUAL UNION ALL
+     SELECT 'ISMERGE', '是否合并' FROM DUAL) e
+  WHERE NOT EXISTS (SELECT 1 FROM T_DICELEMENT d WHERE d.ELEMENTCODE = e.ELEMENTCODE);
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO)
+  SELECT i.ITEMID, i.ELEMENTCODE, i.ITEMCODE, i.ITEMNAME, 1 FROM
+    (SELECT 12001 AS ITEMID, 'ELEMENT10' AS ELEMENTCODE, '0202' AS ITEMCODE, '指标转入收入' AS ITEMNAME FROM DUAL UNION ALL
+     SELECT 12002, 'ISMERGE', '0', '不合并' FROM DUAL UNION ALL
+     SELECT 12003, 'ISMERGE', '1', '合并' FROM DUAL) i
+  WHERE EXISTS (SELECT 1 FROM T_DICELEMENT d WHERE d.ELEMENTCODE = i.ELEMENTCODE AND d.TABLEID = 12)
+    AND NOT EXISTS (SELECT 1 FROM T_DICENUMITEM x WHERE x.ELEMENTCODE = i.ELEMENTCODE AND x.ITEMCODE = i.ITEMCODE);
 
--- The elements the linked revenue bills carry (the plan screen sets E10 to 0202 and ISMERGE to 1 on
--- a new row) and the pay type the target picker asks for (item 01).
-INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES
-  ('ELEMENT10',  '收入来源', 12),
-  ('ISMERGE',    '是否合并', 12),
-  ('PAYTYPE',    '支付方式', 12);
-INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
-  (12001, 'ELEMENT10',  '0202', '指标转入专户', 1),
-  (12002, 'ISMERGE',    '0',    '不合并',       1),
-  (12003, 'ISMERGE',    '1',    '合并',         1),
-  (12004, 'PAYTYPE',    '01',   '直接支付',     1),
-  (12005, 'PAYTYPE',    '02',   '授权支付',     1);
-
--- The revenue bill's columns the plan screen's income grid needs: the CCID it posts under (hidden),
--- whether it merges, its source (E10) and item type.
-INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
-  (12002, 1, 'CCID',       '指标',     'N', '9', '',           NULL,  0, 9),
-  (12003, 1, 'ISMERGE',    '是否合并', 'N', '9', 'ISMERGE',    13020, 1, 10),
-  (12004, 1, 'E10',        '收入来源', 'N', '9', 'ELEMENT10',  13020, 1, 11),
-  (12005, 1, 'SFITEMTYPE', '收入项目', 'N', '9', 'SFITEMTYPE', 13020, 1, 12);
--- The plan screen's revenue rows write an element column's item id into an integer field when its
--- format is 9 (the id format), as the account set and the way the bill was made are.
-UPDATE T_DICTABLECOLUMN SET CODEFORMAT = '9' WHERE COLUMNID IN (102, 103);
-INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
-  (101, 12005, 9,  1, 3, 110, 0, 0, 0),
-  (101, 12003, 10, 1, 2, 70,  0, 1, 0),
-  (101, 12004, 11, 1, 3, 120, 1, 0, 0),
-  (101, 12002, 12, 0, 0, 0,   1, 0, 0);
+-- The revenue bill's columns the plan screen's income grid looks up; an element column points at
+-- the key column of its element's item table.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO)
+  SELECT c.COLUMNID, 1, c.COLUMNCODE, c.COLUMNNAME, 'N', '9', c.SOURCEELEMENT,
+    (SELECT MIN(k.COLUMNID) FROM T_DICTABLECOLUMN k, T_DICELEMENT e, T_DICTABLE t
+      WHERE e.ELEMENTCODE = c.SOURCEELEMENT AND t.TABLEID = e.TABLEID AND k.TABLEID = t.TABLEID AND k.COLUMNCODE = t.KEYCOLUMN),
+    c.USELEVEL, c.ORDERNO FROM
+    (SELECT 12002 AS COLUMNID, 'CCID' AS COLUMNCODE, '指标' AS COLUMNNAME, '' AS SOURCEELEMENT, 0 AS USELEVEL, 9 AS ORDERNO FROM DUAL UNION ALL
+     SELECT 12003, 'ISMERGE',    '是否合并', 'ISMERGE',    1, 10 FROM DUAL UNION ALL
+     SELECT 12004, 'E10',        '收入类别', 'ELEMENT10',  1, 11 FROM DUAL UNION ALL
+     SELECT 12005, 'SFITEMTYPE', '项目类型', 'SFITEMTYPE', 1, 12 FROM DUAL) c
+  WHERE NOT EXISTS (SELECT 1 FROM T_DICTABLECOLUMN x WHERE x.TABLEID = 1 AND x.COLUMNCODE = c.COLUMNCODE);
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 13020 WHERE COLUMNID = 103 AND SOURCECOLUMNID IS NULL;
+-- The plan screen writes a revenue row's element columns into the bill's integer fields as item
+-- ids, which a column says by its format 9 (the id format).
+UPDATE T_DICTABLECOLUMN SET CODEFORMAT = '9'
+  WHERE TABLEID = 1 AND COLUMNCODE IN ('SFACCOUNT', 'BILLGENTYPE', 'ISMERGE', 'E10', 'SFITEMTYPE');
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE)
+  SELECT 101, x.COLUMNID, s.ORDERNO, s.INPUTSTYLE, s.SHOWSTYLE, s.SHOWWIDTH, s.ISREADONLY, 0, 0 FROM
+    (SELECT 'SFITEMTYPE' AS COLUMNCODE, 9 AS ORDERNO, 1 AS INPUTSTYLE, 3 AS SHOWSTYLE, 110 AS SHOWWIDTH, 0 AS ISREADONLY FROM DUAL UNION ALL
+     SELECT 'ISMERGE', 10, 1, 2, 70,  0 FROM DUAL UNION ALL
+     SELECT 'E10',     11, 1, 2, 120, 1 FROM DUAL UNION ALL
+     SELECT 'CCID',    12, 0, 0, 0,   1 FROM DUAL) s, T_DICTABLECOLUMN x
+  WHERE x.TABLEID = 1 AND x.COLUMNCODE = s.COLUMNCODE
+    AND NOT EXISTS (SELECT 1 FROM T_VMVOUCHERMAINSHOW m WHERE m.VOUCHERID = 101 AND m.COLUMNID = x.COLUMNID);
 
 -- A merged revenue bill shares the CCID of the posted records of its account set (merge '00').
-INSERT INTO T_VMMERGEDEFINE (MERGEID, MERGECODE, VOUCHERID) VALUES (12001, '00', 101);
-INSERT INTO T_VMMERGEPOLICY (VOUCHERID, MERGEID, COLUMNID) VALUES (101, 12001, 102);
+INSERT INTO T_VMMERGEDEFINE (MERGEID, MERGECODE, VOUCHERID)
+  SELECT 12001, '00', 101 FROM DUAL
+  WHERE NOT EXISTS (SELECT 1 FROM T_VMMERGEDEFINE d WHERE d.VOUCHERID = 101 AND d.MERGECODE = '00');
+INSERT INTO T_VMMERGEPOLICY (VOUCHERID, MERGEID, COLUMNID)
+  SELECT 101, 12001, 102 FROM DUAL WHERE EXISTS (SELECT 1 FROM T_VMMERGEDEFINE d WHERE d.MERGEID = 12001);
+
+-- The pay type the target picker asks for (item 01).
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES ('PAYTYPE', '支付方式', 12);
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (12004, 'PAYTYPE', '01', '直接支付', 1),
+  (12005, 'PAYTYPE', '02', '授权支付', 1);
 
 -- The plan's keys and digest. Its main grid is one row a plan (number, digest; keys hidden); its
 -- detail grid one row a budget target picked: the target, its balances as they stand now (shown,

@@ -257,7 +257,7 @@ namespace LANDANEX.SF.Tests.Ui
                 Assert.Empty(RevenueRows(form));
                 UiDriver.Click(form, "tlbAdd_T");
                 int revenueRow = RevenueRows(form).Single();
-                Assert.Equal("[0202]指标转入专户", form.fpIncomeVoucher.ActiveSheet.Cells[revenueRow, RevenueStyle(form).GetFieldVColNo(1, "E10")].Text);
+                Assert.Equal("指标转入收入", form.fpIncomeVoucher.ActiveSheet.Cells[revenueRow, RevenueStyle(form).GetFieldVColNo(1, "E10")].Text);
                 FillRevenue(form, revenueRow, 1500m);
 
                 // 保存: the plan is numbered, its lines stored, and its revenue bill made and linked.
@@ -273,6 +273,140 @@ namespace LANDANEX.SF.Tests.Ui
                 Assert.Equal(0, RevenueStatus(bill));
                 Assert.Equal(1, Int("SELECT SFACCOUNT FROM T_SFREVENUE WHERE BILLID = ?", bill));   // the first account set, by default
                 Assert.Equal(2, Int("SELECT COUNT(*) FROM T_MCSTEPDTO WHERE SOURCEBILLNO = ?", planNo));
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AnAmountAboveTheBalanceOrBelowZeroIsRefusedAndNothingIsMade()
+        {
+            int plans = Int("SELECT COUNT(*) FROM T_SFADJUSTPLVOUCHER");
+            int bills = Int("SELECT COUNT(*) FROM T_SFREVENUE");
+            foreach (decimal amt in new[] { 50000.01m, -5m })
+            {
+                SFPLManaForm form = Open("PLAN");
+                try
+                {
+                    UiDriver.Click(form, "Add", Pick(Target1));
+                    SetDetailAmt(form, Target1, amt);
+                    UiDriver.Click(form, "tlbAdd_T");
+                    FillRevenue(form, RevenueRows(form)[0], amt);
+                    UiDriver.Click(form, "SaveVoucher");
+                    Assert.Contains(amt > 0 ? "大于可用数" : "不能为负数", UiDriver.Answered.Last());
+                    Assert.Equal("", MainCell(form, form.CurRow, "PLANNO"));
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+            Assert.Equal(plans, Int("SELECT COUNT(*) FROM T_SFADJUSTPLVOUCHER"));
+            Assert.Equal(bills, Int("SELECT COUNT(*) FROM T_SFREVENUE"));
+        }
+
+        [Fact]
+        public void APlanIsModifiedAndDeletedAndItsRevenueBillFollows()
+        {
+            string planNo = NewPlan(1000m, 500m);
+            int bill = RevenueBills(planNo).Single();
+            SFPLManaForm form = Open("PLAN");
+            try
+            {
+                UiDriver.Click(form, "Query");
+                Assert.True(SelectPlan(form, planNo) >= 0);
+                Assert.Equal(2, DetailRows(form).Count);
+                Assert.Single(RevenueRows(form));
+
+                // 修改: a target's amount and the revenue row's amount change; 保存.
+                UiDriver.Click(form, "Modi");
+                SetDetailAmt(form, Target2, 800m);
+                SetRevenue(form, RevenueRows(form)[0], "AMT", "1800");
+                UiDriver.Click(form, "SaveVoucher");
+                Assert.Equal(new Dictionary<int, decimal> { { Target1, 1000m }, { Target2, 800m } }, PlanLines(planNo));
+                Assert.Equal(new List<int> { bill }, RevenueBills(planNo));
+                Assert.Equal(1800m, RevenueAmt(bill));
+
+                // 删除 (confirmed): the plan, its revenue bill and their links go.
+                Assert.True(SelectPlan(form, planNo) >= 0);
+                UiDriver.Click(form, "Del");
+                Assert.Contains("删除指标转入专户单成功", UiDriver.Answered.Last());
+                Assert.Empty(PlanLines(planNo));
+                Assert.Empty(RevenueBills(planNo));
+                Assert.Equal(-1, RevenueStatus(bill));
+                Assert.Equal(-1, SelectPlan(form, planNo));
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>Opens the menu, lists its bills (pending, or done), ticks the plan and clicks the button (confirmed).</summary>
+        private static void Act(string menuCode, bool done, string planNo, string key)
+        {
+            SFPLManaForm form = Open(menuCode);
+            try
+            {
+                (done ? form.optDoneVoucher : form.optUndoVoucher).Checked = true;
+                UiDriver.Click(form, "Query");
+                int row = SelectPlan(form, planNo);
+                Assert.True(row >= 0, planNo + " not listed by " + menuCode);
+                form.fpMainVoucher.ActiveSheet.Cells[row, 0].Value = true;
+                UiDriver.Click(form, key);
+                Assert.Contains("成功", UiDriver.Answered.Last());
+                Assert.Equal(-1, SelectPlan(form, planNo));   // it left the list
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void APlanIsCheckedAndFinallyApprovedWithItsRevenueBillAndBothAreRevoked()
+        {
+            string planNo = NewPlan(2000m, 1000m);
+            int bill = RevenueBills(planNo).Single();
+
+            Act("PLANCHK", false, planNo, "Check");
+            Assert.Equal(1, PlanStatus(planNo));
+            Act("PLANCHK", true, planNo, "UnCheck");
+            Assert.Equal(0, PlanStatus(planNo));
+            Act("PLANCHK", false, planNo, "Check");
+            Assert.Equal(0, RevenueStatus(bill));
+
+            Act("PLANFIN", false, planNo, "Down");
+            Assert.Equal(2, PlanStatus(planNo));
+            Assert.Equal(2, RevenueStatus(bill));   // checked and finalised with the plan
+            Act("PLANFIN", true, planNo, "UnDown");
+            Assert.Equal(1, PlanStatus(planNo));
+            Assert.Equal(0, RevenueStatus(bill));   // un-finalised and unchecked
+        }
+
+        [Fact]
+        public void PlansAreQueriedAndAPlansHistoryShown()
+        {
+            string planNo = NewPlan(100m, 200m);
+            SFPLManaForm form = Open("PLANQRY");
+            try
+            {
+                Assert.True(form.txtStatus.Visible);
+                UiDriver.Click(form, "QueryBill");
+                int row = SelectPlan(form, planNo);
+                Assert.True(row >= 0);
+                Assert.Equal(2, DetailRows(form).Count);
+                Assert.Single(RevenueRows(form));
+
+                List<string> history = null;
+                UiDriver.Click(form, "GetBillHistory", dialog =>
+                {
+                    history = UiDriver.Find<ListView>(dialog).Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToList();
+                    return DialogResult.OK;
+                });
+                Assert.Equal(new List<string> { "新增" }, history);
             }
             finally
             {

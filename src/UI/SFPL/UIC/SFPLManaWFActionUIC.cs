@@ -636,10 +636,7 @@ namespace LANDANEX.SF.UI.SFPL.UIC
         {
             try
             {
-                // This runs the shared workflow step with the revenue grid's style object, while
-                // DownBO passes the plan grid's, so the ids returned here come from the revenue
-                // grid's column layout.
-                List<int> ids = base.UnivDownBO(BussnessForm.NZManaUIC.SFRevenueDataGridStyleUIC);
+                List<int> ids = base.UnivDownBO(BussnessForm.NZManaUIC.SFPLDataGridStyleUIC);
                 #region 收入
                 SFRevenueCreator creator = new SFRevenueCreator(SFRevenueVoucher, BussnessForm.NZManaUIC.SFRevenueDataGridStyleUIC, SFBOFactory.GetSFBaseBO(), BussnessForm, WFService, DCService, VMService, MAService,
                                                    BussnessForm.NZManaUIC.MSFRevenueService);
@@ -1029,6 +1026,11 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                 // The plan is created before the revenue bill and the links. If a later step
                 // fails, the created plan stays and only the error is reported back.
                 boInvokeResult.Success = BussnessForm.NZManaUIC.NZService.CreatePlan(newNZDTOs, ref strErrInfo);
+                if (!boInvokeResult.Success)
+                {
+                    boInvokeResult.ErrMsg = strErrInfo;
+                    return -1;
+                }
 
                 SFRevenueCreator creator = new SFRevenueCreator(SFRevenueVoucher, BussnessForm.NZManaUIC.SFRevenueDataGridStyleUIC, SFBOFactory.GetSFBaseBO(), BussnessForm, this.WFService, this.DCService, this.VMService, this.MAService,
                                                                             BussnessForm.NZManaUIC.MSFRevenueService);

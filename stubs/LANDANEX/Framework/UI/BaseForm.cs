@@ -110,7 +110,7 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
                 tool.SharedProps.DisplayStyle = ToolDisplayStyle.ImageAndText;
                 int image = ImageIndex(manager, Convert.ToString(row["IMAGEKEY"]));
                 if (image >= 0)
-                    tool.SharedProps.AppearancesSmall.Appearance.Image = image;
+                    tool.SharedProps.AppearancesSmall.Appearance = new Infragistics.Win.Appearance { Image = image };
                 try
                 {
                     manager.Tools.AddRange(new ToolBase[] { tool });

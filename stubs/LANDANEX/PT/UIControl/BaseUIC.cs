@@ -56,9 +56,8 @@ namespace LANDANEX.PT.UIControl
 
         private VmVoucherDefine voucherDefineInfo;
         private DicTable voucherMainTableDefine;
-        private DicTable voucherDetailTableDefine;
 
-        /// <summary>The voucher definition the controller works on: the form's MainBillTypeID's, unless one is set.</summary>
+        /// <summary>The voucher definition the controller works on; unless set, the form's bill type's.</summary>
         public VmVoucherDefine VoucherDefineInfo
         {
             get
@@ -70,7 +69,7 @@ namespace LANDANEX.PT.UIControl
             set { voucherDefineInfo = value; }
         }
 
-        /// <summary>The voucher's main table, unless one is set.</summary>
+        /// <summary>The main table of the voucher; unless set, that of VoucherDefineInfo.</summary>
         public DicTable VoucherMainTableDefine
         {
             get
@@ -82,17 +81,7 @@ namespace LANDANEX.PT.UIControl
             set { voucherMainTableDefine = value; }
         }
 
-        /// <summary>The voucher's detail table, unless one is set.</summary>
-        public DicTable VoucherDetailTableDefine
-        {
-            get
-            {
-                if (voucherDetailTableDefine == null && VoucherDefineInfo != null && VoucherDefineInfo.VoucherDetailTable > 0)
-                    voucherDetailTableDefine = DCService.GetSingleTable(VoucherDefineInfo.VoucherDetailTable);
-                return voucherDetailTableDefine;
-            }
-            set { voucherDetailTableDefine = value; }
-        }
+        public DicTable VoucherDetailTableDefine { get; set; }
 
         public FpSpreadStyle CurrFpSpreadStyle { get; set; }
 
