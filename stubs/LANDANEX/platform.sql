@@ -335,6 +335,7 @@ CREATE SEQUENCE S_MAGROUPNO START WITH 1 INCREMENT BY 1;
 
 -- ORIGINALBAL: what was granted; ENDBAL: what has been used; CURBAL: ORIGINALBAL - ENDBAL.
 -- SFACCOUNT: the account set the target belongs to (the select-source windows filter on it).
+-- PAYTYPE: the pay type item the target is paid by (the plan screen's target picker filters on it).
 CREATE TABLE T_MABALANCE (
   CTRLID           NUMBER(22) NOT NULL,
   CCID             NUMBER(22) NOT NULL,
@@ -343,6 +344,7 @@ CREATE TABLE T_MABALANCE (
   ENDBAL           NUMBER(16,2) DEFAULT 0,
   CURBAL           NUMBER(16,2) DEFAULT 0,
   SFACCOUNT        NUMBER(9),
+  PAYTYPE          NUMBER(9),
   CONSTRAINT PK_MABALANCE PRIMARY KEY (CTRLID),
   CONSTRAINT UK_MABALANCE UNIQUE (CCID, PHRASECODE)
 );

@@ -8,7 +8,6 @@ namespace LANDANEX.SF.UI.SFPL.UIC
     using LANDANEX.PT.Report.FastReportNet;
     using LANDANEX.SF.BLL;
     using LANDANEX.SF.Model.PL;
-    using LANDANEX.SF.Model.RP;
     using LANDANEX.SF.UI.BasicForm;
     using LANDANEX.SF.UI.SFPL.Forms;
     using LANDANEX.DC;
@@ -637,10 +636,7 @@ namespace LANDANEX.SF.UI.SFPL.UIC
         {
             try
             {
-                // This runs the shared workflow step with the revenue grid's style object, while
-                // DownBO passes the plan grid's, so the ids returned here come from the revenue
-                // grid's column layout.
-                List<int> ids = base.UnivDownBO(BussnessForm.NZManaUIC.SFRevenueDataGridStyleUIC);
+                List<int> ids = base.UnivDownBO(BussnessForm.NZManaUIC.SFPLDataGridStyleUIC);
                 #region 收入
                 SFRevenueCreator creator = new SFRevenueCreator(SFRevenueVoucher, BussnessForm.NZManaUIC.SFRevenueDataGridStyleUIC, SFBOFactory.GetSFBaseBO(), BussnessForm, WFService, DCService, VMService, MAService,
                                                    BussnessForm.NZManaUIC.MSFRevenueService);
@@ -1030,16 +1026,20 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                 // The plan is created before the revenue bill and the links. If a later step
                 // fails, the created plan stays and only the error is reported back.
                 boInvokeResult.Success = BussnessForm.NZManaUIC.NZService.CreatePlan(newNZDTOs, ref strErrInfo);
+                if (!boInvokeResult.Success)
+                {
+                    boInvokeResult.ErrMsg = strErrInfo;
+                    return -1;
+                }
 
                 SFRevenueCreator creator = new SFRevenueCreator(SFRevenueVoucher, BussnessForm.NZManaUIC.SFRevenueDataGridStyleUIC, SFBOFactory.GetSFBaseBO(), BussnessForm, this.WFService, this.DCService, this.VMService, this.MAService,
                                                                             BussnessForm.NZManaUIC.MSFRevenueService);
                 bool success=false;
                 string errMsg="";
                 creator.AddSFRevenue(out success, out errMsg);
-                // This early return sets only the message and leaves Success as CreatePlan set it,
-                // so the caller can see success together with an error text.
                 if (!success)
                 {
+                    boInvokeResult.Success = false;
                     boInvokeResult.ErrMsg = errMsg;
                     return -1;
                 }
