@@ -168,7 +168,7 @@ namespace LANDANEX.SF.Tests.Bill
             UiDriver.Click(form, "QueryBill");
             Sheet(form).ActiveRowIndex = RowOf(form, bill);
             List<string> actions = null;
-            UiDriver.Run(() => UiDriver.Click(form, "GetBillHistory"), f =>
+            UiDriver.Click(form, "GetBillHistory", f =>
             {
                 actions = ((HistoryForm)f).ListView.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToList();
                 return DialogResult.OK;
@@ -260,7 +260,7 @@ namespace LANDANEX.SF.Tests.Bill
 
             string grid = Path.Combine(Path.GetTempPath(), "rev-grid-" + Guid.NewGuid().ToString("N") + ".xls");
             form.sfdExportExcel.FileName = grid;
-            UiDriver.Run(() => UiDriver.Click(form, "SaveExcelFile"), SaveAs);
+            UiDriver.Click(form, "SaveExcelFile", SaveAs);
             // The sheet holds the listed bills' columns as the export query gives them (no header
             // row: the grid is saved as filtered data only), one row a bill.
             SheetView rows = Read(grid);
@@ -272,7 +272,7 @@ namespace LANDANEX.SF.Tests.Bill
             // The template: the same columns and one blank row.
             string template = Path.Combine(Path.GetTempPath(), "rev-template-" + Guid.NewGuid().ToString("N") + ".xls");
             form.sfdExportExcel.FileName = template;
-            UiDriver.Run(() => UiDriver.Click(form, "SaveModelFile"), f => f.Text == "询问" ? DialogResult.Yes : SaveAs(f));
+            UiDriver.Click(form, "SaveModelFile", f => f.Text == "询问" ? DialogResult.Yes : SaveAs(f));
             SheetView blank = Read(template);
             Assert.Equal(1, blank.RowCount);
             Assert.All(Enumerable.Range(0, blank.ColumnCount), c => Assert.Equal("", blank.Cells[0, c].Text));
@@ -325,7 +325,7 @@ namespace LANDANEX.SF.Tests.Bill
 
             BillRevenueForm form = Open("REV");
             int before = Sheet(form).RowCount;
-            UiDriver.Run(() => UiDriver.Click(form, "ImpExcelUI"), f =>
+            UiDriver.Click(form, "ImpExcelUI", f =>
             {
                 BillImpExcelFileForm import = (BillImpExcelFileForm)f;
                 import.txtPath.Text = file;
@@ -362,7 +362,7 @@ namespace LANDANEX.SF.Tests.Bill
             // open until it is closed; no line is added.
             UiDriver.Answered.Clear();
             int windows = 0;
-            UiDriver.Run(() => UiDriver.Click(form, "ImpExcelUI"), f =>
+            UiDriver.Click(form, "ImpExcelUI", f =>
             {
                 BillImpExcelFileForm import = f as BillImpExcelFileForm;
                 if (import == null)
