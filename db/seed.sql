@@ -203,9 +203,9 @@ INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWS
   (101, 7002, 7, 0, 0, 0, 1, 0, 0),
   (101, 7003, 8, 0, 0, 0, 1, 0, 0);
 
--- REVQRY: the revenue bills' list query (QryForm on the revenue voucher 101).
+-- REVLIST: the revenue bills' list query (QryForm on the revenue voucher 101).
 INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
-  (7001, 'REVQRY', '专户收入单查询', 'LANDANEX.SF.UI.QRY.QryForm', 101, NULL, NULL, NULL, NULL, NULL);
+  (7001, 'REVLIST', '专户收入单查询', 'LANDANEX.SF.UI.QRY.QryForm', 101, NULL, NULL, NULL, NULL, NULL);
 
 -- Its buttons, keyed as QryForm's ToolClick reads them.
 INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
@@ -219,7 +219,7 @@ INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
   (7001, NULL, 7003, 3),
   (7001, NULL, 7004, 4);
 
--- The seeded user sees the bills of the two seeded account sets through REVQRY.
+-- The seeded user sees the bills of the two seeded account sets through REVLIST.
 INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID) VALUES
   (1, 7001, 'SFACCOUNT', 1),
   (1, 7001, 'SFACCOUNT', 2);
@@ -323,6 +323,514 @@ INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID) VALUES
   (1, 13001, 'SFACCOUNT', 1),
   (1, 13001, 'SFACCOUNT', 2);
 
+-- Issue 9: outgo bills (J4) with budget-target picking (J5). Ids 9000-9999.
+-- Menus OUT (entry), OUTCHK (audit), OUTFIN (final approval), OUTQRY (query) on the outgo
+-- voucher 102 (030906) and its workflow 2 (actions 21 add .. 27 revoke final approval).
+-- =============================================================================================
+-- The outgo bill's account set shows as [code]name through the account sets' key column.
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 7001 WHERE COLUMNID = 202;
+
+-- The receiving accounts (element SFRECEIVEACCOUNT), picked in a line's account cell: the
+-- account's name, number, bank and bank number fill the line.
+INSERT INTO T_DICTABLE (TABLEID, TABLECODE, TABLENAME, KEYCOLUMN, CODECOLUMN, NAMECOLUMN) VALUES
+  (9001, 'T_DICBANKACCOUNT', '收款账户', 'ITEMID', 'ITEMCODE', 'ITEMNAME');
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES
+  ('SFRECEIVEACCOUNT', '收款账户', 9001);
+INSERT INTO T_DICBANKACCOUNT (ITEMID, ITEMCODE, ITEMNAME, LEVELNO, ACCOUNTNAME, ACCOUNTCODE, BANKNAME, BANKNO) VALUES
+  (9001, '0001', '市第一中学',   1, '市第一中学',   '6222000011112222', '工商银行市分行营业部', '102100000011'),
+  (9002, '0002', '市人民医院',   1, '市人民医院',   '6217000033334444', '建设银行市分行',       '105100000022'),
+  (9003, '0003', '县农业技术站', 1, '县农业技术站', '6228000055556666', '农业银行县支行',       '103100000033');
+
+-- The outgo bill's columns the screens look up (GetFieldVColNo) and the line's receiving account.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (9001, 2, 'BILLID',        '单据ID',     'N', '9', '',                 NULL, 0, 6),
+  (9002, 2, 'OUTGOID',       '明细ID',     'N', '9', '',                 NULL, 0, 7),
+  (9003, 2, 'CCID',          '指标',       'N', '9', '',                 NULL, 0, 8),
+  (9004, 2, 'MAKEPER',       '制单人',     'S', '',  '',                 NULL, 0, 9),
+  (9005, 2, 'RECIACCOUNTID', '收款账户',   'N', '',  'SFRECEIVEACCOUNT', 9020, 0, 10),
+  (9006, 2, 'RECINAME',      '收款人',     'S', '',  '',                 NULL, 0, 11),
+  (9007, 2, 'RECIACCOUNT',   '收款账号',   'S', '',  '',                 NULL, 0, 12),
+  (9008, 2, 'RECIBANKNAME',  '收款银行',   'S', '',  '',                 NULL, 0, 13),
+  (9009, 2, 'RECIBANKNO',    '收款行号',   'S', '',  '',                 NULL, 0, 14),
+  (9020, 9001, 'ITEMID',     '标识',       'N', '9', '',                 NULL, 0, 0);
+
+-- Main grid: number, account set, date, digest, then the maker and the (hidden) bill id.
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (102, 9004, 5, 0, 0, 80, 1, 0, 0),
+  (102, 9001, 6, 0, 0, 0,  1, 0, 0);
+-- Detail grid: the target (from the picking), the amount, the receiving account (picked in the
+-- 收款账号 or 收款人 cell, the rest filled from it), the line id last.
+INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTSTYLE, SHOWSTYLE, ISREADONLY) VALUES
+  (102, 9003, 0, 'CCID',          0, 0, 1),
+  (102, 9007, 2, 'RECIACCOUNT',   0, 0, 0),
+  (102, 9006, 3, 'RECINAME',      0, 0, 0),
+  (102, 9008, 4, 'RECIBANKNAME',  0, 0, 1),
+  (102, 9009, 5, 'RECIBANKNO',    0, 0, 1),
+  (102, 9005, 6, 'RECIACCOUNTID', 0, 3, 1),
+  (102, 9002, 7, 'OUTGOID',       0, 0, 1);
+
+-- The budget targets (737) carry their account set: the select-source window requires it as a
+-- condition and filters the targets by it and by the user's data rights.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (9010, 7, 'SFACCOUNT', '专户账套', 'N', '', 'SFACCOUNT', 7001, 1, 5);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (737, 9010, 0, 2, 3, 120, 1, 1, 0);
+INSERT INTO T_VMVOUCHERMAINSELECT (VOUCHERID, COLUMNID, ORDERNO) VALUES
+  (737, 9010, 0);
+
+-- Four targets at phrase 60: three of the city's account set (one used up), one of the county's.
+INSERT INTO T_MABALANCE (CTRLID, CCID, PHRASECODE, ORIGINALBAL, ENDBAL, CURBAL, SFACCOUNT) VALUES
+  (9001, 9001, 60, 5000.00, 0.00,    5000.00, 1),
+  (9002, 9002, 60, 2000.00, 500.00,  1500.00, 1),
+  (9003, 9003, 60, 1000.00, 1000.00, 0.00,    1),
+  (9004, 9004, 60, 800.00,  0.00,    800.00,  2);
+
+-- The menus: the entry keeps its rows' pending action in column 0 (NEW), the others tick rows
+-- there (CHECK).
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
+  (9001, 'OUT',    '专户支出单录入', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoActionUIC', 'NEW',   NULL, NULL),
+  (9002, 'OUTCHK', '专户支出单审核', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoActionUIC', 'CHECK', NULL, NULL),
+  (9003, 'OUTFIN', '专户支出单终审', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoActionUIC', 'CHECK', NULL, NULL),
+  (9004, 'OUTQRY', '专户支出单查询', 'LANDANEX.SF.UI.BILL.BillOutGoForm', 102, NULL, 'BillOutGoQueryUIC',  'CHECK', NULL, NULL);
+
+-- Each menu's workflow and the action it performs (the list it shows: every bill for the entry,
+-- those waiting for / done by the check or the final approval; the query chooses).
+INSERT INTO T_WFMENU (MENUID, WFDESCID, ACTIONDESCID) VALUES
+  (9001, 2, 21),
+  (9002, 2, 24),
+  (9003, 2, 26),
+  (9004, 2, NULL);
+
+-- The buttons: workflow actions keyed by act, the others by the controller's method.
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (9001, 'Add',                 '新增',     '16_EdtAddRow.png',   21),
+  (9002, 'Modi',                '修改',     '16_EditModify.PNG',  22),
+  (9003, 'Del',                 '删除',     '16_Edtdel.png',      23),
+  (9004, 'Check',               '审核',     'confirm_16.ico',     24),
+  (9005, 'UnCheck',             '取消审核', 'REDO_16.ICO',        25),
+  (9006, 'Down',                '终审',     'confirm_16.ico',     26),
+  (9007, 'UnDown',              '取消终审', 'REDO_16.ICO',        27),
+  (9010, 'SaveBill',            '保存',     '16_EdtSave.png',     NULL),
+  (9011, 'Cancel',              '取消',     '16_EdtUndo.png',     NULL),
+  (9012, 'QueryBill',           '查询',     '16_EdtFind.png',     NULL),
+  (9013, 'SelectSourceVoucher', '选择指标', '16_EdtImport.png',   NULL),
+  (9014, 'AddDetailRow',        '加行',     'Insert.ico',         NULL),
+  (9015, 'AddSourceVoucher',    '复制加行', '16_EdtAddRow.png',   NULL),
+  (9016, 'DelDetailRow',        '删行',     'Delete.ico',         NULL),
+  (9017, 'GetBillHistory',      '历史',     '16_EdtTrace.png',    NULL),
+  (9018, 'SelectAllBill',       '全选',     '16_EdtAddRow.png',   NULL),
+  (9019, 'UnSelectAllBill',     '全清',     '16_EdtZero.png',     NULL),
+  (9020, 'SaveExcelFile',       '导出',     '16_SysExport.PNG',   NULL),
+  (9021, 'CloseForm',           '关闭',     '16_SysCloseWin.png', NULL);
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (9001, NULL, 9012, 1), (9001, NULL, 9001, 2), (9001, NULL, 9002, 3), (9001, NULL, 9003, 4),
+  (9001, NULL, 9010, 5), (9001, NULL, 9011, 6), (9001, NULL, 9013, 7), (9001, NULL, 9014, 8),
+  (9001, NULL, 9015, 9), (9001, NULL, 9016, 10), (9001, NULL, 9017, 11), (9001, NULL, 9020, 12),
+  (9001, NULL, 9021, 13),
+  (9002, NULL, 9012, 1), (9002, NULL, 9004, 2), (9002, NULL, 9005, 3), (9002, NULL, 9018, 4),
+  (9002, NULL, 9019, 5), (9002, NULL, 9017, 6), (9002, NULL, 9020, 7), (9002, NULL, 9021, 8),
+  (9003, NULL, 9012, 1), (9003, NULL, 9006, 2), (9003, NULL, 9007, 3), (9003, NULL, 9018, 4),
+  (9003, NULL, 9019, 5), (9003, NULL, 9017, 6), (9003, NULL, 9020, 7), (9003, NULL, 9021, 8),
+  (9004, NULL, 9012, 1), (9004, NULL, 9017, 2), (9004, NULL, 9020, 3), (9004, NULL, 9021, 4);
+
+-- The seeded user works on both account sets through every menu of this section.
+INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID)
+  SELECT 1, m.MENUID, 'SFACCOUNT', a.ITEMID FROM T_PTMENU m, T_DICSFACCOUNTITEM a
+  WHERE m.MENUID BETWEEN 9001 AND 9004 AND a.ITEMID IN (1, 2);
+
+-- Issue 8: revenue bills (J1) and their import from Excel (J2)
+-- Menus REV (entry), REVCHK (audit), REVFIN (final approval), REVQRY (query) on the revenue
+-- voucher 101 (030905) and its workflow 1 (actions 11 add .. 17 revoke final approval).
+-- =============================================================================================
+-- Elements the revenue screens read; each is added unless another section has it already.
+-- MENU: a menu's name by its id (the screen's title); ELEMENT10: the revenue kinds the screen
+-- lists (0201 entered, 0203 from targets, 0204 superior's, 0205 last year's balance, 0206 this
+-- year's revenue; 0202 is the plan vouchers' internal transfer); ISMERGE: whether a line joins the
+-- target of equal lines; SFITEMTYPE: the revenue item type (cleared when the account changes).
+INSERT INTO T_DICTABLE (TABLEID, TABLECODE, TABLENAME, KEYCOLUMN, CODECOLUMN, NAMECOLUMN) VALUES
+  (8001, 'T_PTMENU',         '菜单',       'MENUID', 'MENUCODE', 'MENUNAME'),
+  (8002, 'T_DICEXTENSION10', '扩展要素10', 'ITEMID', 'ITEMCODE', 'ITEMNAME');
+
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID)
+  SELECT e.ELEMENTCODE, e.ELEMENTNAME, e.TABLEID FROM
+    (SELECT 'MENU' AS ELEMENTCODE, '菜单' AS ELEMENTNAME, 8001 AS TABLEID FROM DUAL UNION ALL
+     SELECT 'ELEMENT10', '收入类别', 8002 FROM DUAL UNION ALL
+     SELECT 'ISMERGE', '是否合并', 12 FROM DUAL UNION ALL
+     SELECT 'SFITEMTYPE', '收入项目类型', 12 FROM DUAL) e
+  WHERE NOT EXISTS (SELECT 1 FROM T_DICELEMENT d WHERE d.ELEMENTCODE = e.ELEMENTCODE);
+
+INSERT INTO T_DICEXTENSION10 (ITEMID, ITEMCODE, ITEMNAME, LEVELNO)
+  SELECT i.ITEMID, i.ITEMCODE, i.ITEMNAME, 1 FROM
+    (SELECT 8001 AS ITEMID, '0201' AS ITEMCODE, '专户收入' AS ITEMNAME FROM DUAL UNION ALL
+     SELECT 8002, '0202', '指标转入收入' FROM DUAL UNION ALL
+     SELECT 8003, '0203', '收入指标归集' FROM DUAL UNION ALL
+     SELECT 8004, '0204', '上级补助收入' FROM DUAL UNION ALL
+     SELECT 8005, '0205', '上年结余' FROM DUAL UNION ALL
+     SELECT 8006, '0206', '本年收入' FROM DUAL) i
+  WHERE NOT EXISTS (SELECT 1 FROM T_DICEXTENSION10 x WHERE x.ITEMCODE = i.ITEMCODE);
+
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (8001, 'ISMERGE',    '0',  '不合并',       1),
+  (8002, 'ISMERGE',    '1',  '合并',         1),
+  (8011, 'SFITEMTYPE', '01', '财政专户收入', 1),
+  (8012, 'SFITEMTYPE', '02', '其他收入',     1);
+
+-- The item tables' key columns, which the element columns of a bill point at (SOURCECOLUMNID):
+-- the grids and the Excel export show an element column's item through them.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
+  (8011, 11,   'ITEMID', '编号', 'N', '9', '', 0, 0),
+  (8012, 12,   'ITEMID', '编号', 'N', '9', '', 0, 0),
+  (8013, 8002, 'ITEMID', '编号', 'N', '9', '', 0, 0);
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 8011 WHERE COLUMNID = 102;
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 8012 WHERE COLUMNID = 103;
+
+-- The revenue bill's columns the screen's code looks up (GetFieldVColNo): the keys, the target,
+-- the revenue kind, the merge flag and the item type.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (8001, 1, 'BILLID',     '单据ID',   'N', '9', '',           NULL, 0, 7),
+  (8002, 1, 'REVENUEID',  '收入ID',   'N', '9', '',           NULL, 0, 8),
+  (8003, 1, 'CCID',       '指标',     'N', '9', '',           NULL, 0, 9),
+  (8004, 1, 'E10',        '收入类别', 'N', '',  'ELEMENT10',  8013, 1, 10),
+  (8005, 1, 'ISMERGE',    '是否合并', 'N', '',  'ISMERGE',    8012, 1, 11),
+  (8006, 1, 'SFITEMTYPE', '项目类型', 'N', '',  'SFITEMTYPE', 8012, 1, 12);
+
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (101, 8004, 7,  1, 2, 100, 1, 0, 0),
+  (101, 8001, 8,  0, 0, 0,   1, 0, 0),
+  (101, 8002, 9,  0, 0, 0,   1, 0, 0),
+  (101, 8003, 10, 0, 0, 0,   1, 0, 0),
+  (101, 8005, 11, 1, 2, 0,   1, 0, 0),
+  (101, 8006, 12, 1, 3, 0,   1, 0, 0);
+
+-- The menus: the form, the voucher, the controller (Para1) and the tick column (Para2 CHECK).
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2) VALUES
+  (8001, 'REV',    '收入单录入', 'LANDANEX.SF.UI.BILL.BillRevenueForm', 101, NULL, 'BillRevenueActionUIC', 'NEW'),
+  (8002, 'REVCHK', '收入单审核', 'LANDANEX.SF.UI.BILL.BillRevenueForm', 101, NULL, 'BillRevenueActionUIC', 'CHECK'),
+  (8003, 'REVFIN', '收入单终审', 'LANDANEX.SF.UI.BILL.BillRevenueForm', 101, NULL, 'BillRevenueActionUIC', 'CHECK'),
+  (8004, 'REVQRY', '收入单查询', 'LANDANEX.SF.UI.BILL.BillRevenueForm', 101, NULL, 'BillRevenueQueryUIC',  'CHECK');
+
+-- Each menu works on workflow 1; the entry menu performs the add (every bill is listed), the audit
+-- and final menus list the bills waiting for / done by their action; the query menu picks its own.
+INSERT INTO T_WFMENU (MENUID, WFDESCID, ACTIONDESCID) VALUES
+  (8001, 1, 11),
+  (8002, 1, 14),
+  (8003, 1, 16),
+  (8004, 1, NULL);
+
+-- Buttons: the workflow ones carry their action (the import opens lines for the add action and
+-- they are saved by it); the others name the controller's method.
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (8001, 'Add',             '新增',     '16_EdtAddRow.png',       11),
+  (8002, 'Modi',            '修改',     '16_EditModify.PNG',      12),
+  (8003, 'Del',             '删除',     '16_Edtdel.png',          13),
+  (8004, 'SaveBill',        '保存',     '16_EdtSave.png',         NULL),
+  (8005, 'Cancel',          '取消',     'REDO_16.ICO',            NULL),
+  (8006, 'ImpExcelUI',      '导入',     '16_EdtExport.png',       11),
+  (8007, 'QueryBill',       '查询',     '16_EdtFind.png',         NULL),
+  (8008, 'GetBillHistory',  '历史',     '16_EdtTrace.png',        NULL),
+  (8009, 'SaveExcelFile',   '导出',     'SaveAsExcel_16.ico',     NULL),
+  (8010, 'SaveModelFile',   '模板',     '16_EdtExport.png',       NULL),
+  (8011, 'Preview',         '预览',     '16_SysPrintPreview.png', NULL),
+  (8012, 'Print',           '打印',     '16_SysPrint.png',        NULL),
+  (8013, 'CloseForm',       '关闭',     '16_SysCloseWin.png',     NULL),
+  (8014, 'Check',           '审核',     'confirm_16.ico',         14),
+  (8015, 'UnCheck',         '取消审核', 'REDO_16.ICO',            15),
+  (8016, 'Down',            '终审',     'control_play_16.ico',    16),
+  (8017, 'UnDown',          '取消终审', 'control_pause_16.ico',   17),
+  (8018, 'SelectAllBill',   '全选',     'Insert.ico',             NULL),
+  (8019, 'UnSelectAllBill', '全清',     'Delete.ico',             NULL);
+
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (8001, NULL, 8001, 1), (8001, NULL, 8002, 2), (8001, NULL, 8003, 3), (8001, NULL, 8004, 4),
+  (8001, NULL, 8005, 5), (8001, NULL, 8006, 6), (8001, NULL, 8007, 7), (8001, NULL, 8008, 8),
+  (8001, NULL, 8009, 9), (8001, NULL, 8010, 10), (8001, NULL, 8011, 11), (8001, NULL, 8012, 12),
+  (8001, NULL, 8013, 13),
+  (8002, NULL, 8014, 1), (8002, NULL, 8015, 2), (8002, NULL, 8007, 3), (8002, NULL, 8018, 4),
+  (8002, NULL, 8019, 5), (8002, NULL, 8008, 6), (8002, NULL, 8009, 7), (8002, NULL, 8011, 8),
+  (8002, NULL, 8012, 9), (8002, NULL, 8013, 10),
+  (8003, NULL, 8016, 1), (8003, NULL, 8017, 2), (8003, NULL, 8007, 3), (8003, NULL, 8018, 4),
+  (8003, NULL, 8019, 5), (8003, NULL, 8008, 6), (8003, NULL, 8009, 7), (8003, NULL, 8011, 8),
+  (8003, NULL, 8012, 9), (8003, NULL, 8013, 10),
+  (8004, NULL, 8007, 1), (8004, NULL, 8018, 2), (8004, NULL, 8019, 3), (8004, NULL, 8008, 4),
+  (8004, NULL, 8009, 5), (8004, NULL, 8011, 6), (8004, NULL, 8012, 7), (8004, NULL, 8013, 8);
+
+-- The user may work on every account set through the revenue menus.
+INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID) VALUES
+  (1, 8001, 'SFACCOUNT', 0), (1, 8002, 'SFACCOUNT', 0), (1, 8003, 'SFACCOUNT', 0), (1, 8004, 'SFACCOUNT', 0);
+
+-- The revenue voucher's merge definition ('00', its default): lines marked to merge share the
+-- target of the lines with the same account set and revenue kind.
+INSERT INTO T_VMMERGEDEFINE (MERGEID, MERGECODE, VOUCHERID) VALUES (8001, '00', 101);
+INSERT INTO T_VMMERGEPOLICY (VOUCHERID, MERGEID, COLUMNID) VALUES (101, 8001, 102), (101, 8001, 8004);
+
+-- =============================================================================================
+-- Issue 10: balance bills (J6) and pay info (J7). Ids 10000-10999.
+-- Menus BAL (entry), BALCHK (audit), BALFIN (final approval), BALQRY (query) on the balance
+-- voucher 103 (030907) and its workflow 3 (actions 31 add .. 37 revoke final approval);
+-- PAYINFO: the pay info of the outgo lines (voucher 106, 070204).
+-- =============================================================================================
+-- The balance bill's columns the screens look up (GetFieldVColNo): the keys, the target, the
+-- maker; its account set shows as [code]name through the account sets' key column.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (10001, 3, 'BILLID',    '单据ID', 'N', '9', '', NULL, 0, 6),
+  (10002, 3, 'BALANCEID', '明细ID', 'N', '9', '', NULL, 0, 7),
+  (10003, 3, 'CCID',      '指标',   'N', '9', '', NULL, 0, 8),
+  (10004, 3, 'MAKEPER',   '制单人', 'S', '',  '', NULL, 0, 9);
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 7001 WHERE COLUMNID = 302;
+
+-- Main grid: number, account set, date, digest, then the maker and the (hidden) bill id.
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (103, 10004, 5, 0, 0, 80, 1, 0, 0),
+  (103, 10001, 6, 0, 0, 0,  1, 0, 0);
+-- Detail grid: the amount carried (entered), the target and its available balance (CURBAL is no
+-- column of the table: the screen fills it from the ledger), the line and bill ids.
+INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTSTYLE, SHOWSTYLE, ISREADONLY) VALUES
+  (103, 10003, 2, 'CCID',      0, 0, 1),
+  (103, -1,    3, 'CURBAL',    0, 0, 1),
+  (103, 10002, 4, 'BALANCEID', 0, 0, 1),
+  (103, 10001, 5, 'BILLID',    0, 0, 1);
+
+-- Three more targets (737, account set as issue 9 made it) with available balances at phrase 60:
+-- two of the city's account set, one of the county's.
+INSERT INTO T_MABALANCE (CTRLID, CCID, PHRASECODE, ORIGINALBAL, ENDBAL, CURBAL, SFACCOUNT) VALUES
+  (10001, 10001, 60, 5000.00, 1000.00, 4000.00, 1),
+  (10002, 10002, 60, 2000.00, 0.00,    2000.00, 1),
+  (10003, 10003, 60, 800.00,  300.00,  500.00,  2);
+
+-- The outgo lines the pay info records against (070204 on T_SFOUTGO, its columns as issue 9 made
+-- them): number, amount, account set, digest, target, line and bill ids.
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (106, 202,  3, 1, 3, 120, 1, 0, 0),
+  (106, 205,  4, 0, 0, 200, 1, 0, 0),
+  (106, 9003, 5, 0, 0, 80,  1, 0, 0),
+  (106, 9002, 6, 0, 0, 80,  1, 0, 0),
+  (106, 9001, 7, 0, 0, 0,   1, 0, 0);
+
+-- The menus. The entry menu (Para2 not CHECK) keeps column 0 for the id of the action a row is
+-- being added or modified for; the others tick their rows there.
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
+  (10001, 'BAL',     '收支余单录入',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceActionUIC', 'NEW',   NULL, NULL),
+  (10002, 'BALCHK',  '收支余单审核',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceActionUIC', 'CHECK', NULL, NULL),
+  (10003, 'BALFIN',  '收支余单终审',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceActionUIC', 'CHECK', NULL, NULL),
+  (10004, 'BALQRY',  '收支余单查询',     'LANDANEX.SF.UI.BILL.BillBalanceForm',   103, NULL, 'BillBalanceQueryUIC',  'CHECK', NULL, NULL),
+  (10005, 'PAYINFO', '补充专户支出信息', 'LANDANEX.SF.UI.PayInfo.PayInfoForm',    106, NULL, NULL, NULL, NULL, NULL);
+
+-- Each balance menu's workflow and the action it performs (the list it shows: all bills for the
+-- entry, those waiting for / done by the check or the final approval; the query chooses).
+INSERT INTO T_WFMENU (MENUID, WFDESCID, ACTIONDESCID) VALUES
+  (10001, 3, 31),
+  (10002, 3, 34),
+  (10003, 3, 36),
+  (10004, 3, NULL);
+
+-- The buttons: workflow actions keyed by act, the others by the controller's method.
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (10001, 'Add',                 '新增',     '16_EdtAddRow.png',      31),
+  (10002, 'Modi',                '修改',     '16_EditModify.PNG',     32),
+  (10003, 'Del',                 '删除',     '16_Edtdel.png',         33),
+  (10004, 'Check',               '审核',     'confirm_16.ico',        34),
+  (10005, 'UnCheck',             '取消审核', 'REDO_16.ICO',           35),
+  (10006, 'Down',                '终审',     'confirm_16.ico',        36),
+  (10007, 'UnDown',              '取消终审', 'REDO_16.ICO',           37),
+  (10010, 'SaveBill',            '保存',     '16_EdtSave.png',        NULL),
+  (10011, 'Cancel',              '取消',     '16_EdtUndo.png',        NULL),
+  (10012, 'QueryBill',           '查询',     '16_EdtFind.png',        NULL),
+  (10013, 'SelectSourceVoucher', '选择指标', '16_EdtImport.png',      NULL),
+  (10014, 'AddSourceVoucher',    '复制加行', 'Insert.ico',            NULL),
+  (10015, 'DeleteBudget',        '删行',     'Delete.ico',            NULL),
+  (10016, 'GetBillHistory',      '历史',     '16_EdtTrace.png',       NULL),
+  (10017, 'SelectAllBill',       '全选',     '16_EdtAddRow.png',      NULL),
+  (10018, 'UnSelectAllBill',     '全清',     '16_EdtZero.png',        NULL),
+  (10019, 'SaveExcelFile',       '导出',     '16_SysExport.PNG',      NULL),
+  (10020, 'SavePayInfoUI',       '支出信息', '16_EdtFind.png',        NULL),
+  (10021, 'CloseForm',           '关闭',     '16_SysCloseWin.png',    NULL);
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (10001, NULL, 10012, 1), (10001, NULL, 10001, 2), (10001, NULL, 10002, 3), (10001, NULL, 10003, 4),
+  (10001, NULL, 10010, 5), (10001, NULL, 10011, 6), (10001, NULL, 10013, 7), (10001, NULL, 10014, 8),
+  (10001, NULL, 10015, 9), (10001, NULL, 10016, 10), (10001, NULL, 10019, 11), (10001, NULL, 10020, 12),
+  (10001, NULL, 10021, 13),
+  (10002, NULL, 10012, 1), (10002, NULL, 10004, 2), (10002, NULL, 10005, 3), (10002, NULL, 10017, 4),
+  (10002, NULL, 10018, 5), (10002, NULL, 10016, 6), (10002, NULL, 10019, 7), (10002, NULL, 10020, 8),
+  (10002, NULL, 10021, 9),
+  (10003, NULL, 10012, 1), (10003, NULL, 10006, 2), (10003, NULL, 10007, 3), (10003, NULL, 10017, 4),
+  (10003, NULL, 10018, 5), (10003, NULL, 10016, 6), (10003, NULL, 10019, 7), (10003, NULL, 10020, 8),
+  (10003, NULL, 10021, 9),
+  (10004, NULL, 10012, 1), (10004, NULL, 10016, 2), (10004, NULL, 10019, 3), (10004, NULL, 10020, 4),
+  (10004, NULL, 10021, 5);
+
+-- The seeded user works on both account sets through every menu of this section.
+INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID)
+  SELECT 1, m.MENUID, 'SFACCOUNT', a.ITEMID FROM T_PTMENU m, T_DICSFACCOUNTITEM a
+  WHERE m.MENUID BETWEEN 10001 AND 10005 AND a.ITEMID IN (1, 2);
+
+-- Finished outgo bills with their lines, for the pay info: bill 10001 (two lines, city) and bill
+-- 10002 (one line, county). Numbered in a past month so serial numbers drawn now don't meet them.
+INSERT INTO T_SFOUTGO (OUTGOID, BILLID, BILLSEQ, BILLSEQNO, VOUCHERID, SFACCOUNT, CCID, BILLNO, BILLGENTYPE, BUSSIDATE, AMT, DIGEST,
+                       MAKEDATE, MAKEPER, BILLSTATUS, BDGYEAR) VALUES
+  (10001, 10001, 10001, '10001', 102, 1, 10001, '市付2026100001号', 0, '2026-10-20', 500.00, '设备购置', '2026-10-20', '系统管理员', 2, '2026'),
+  (10002, 10001, 10002, '10002', 102, 1, 10002, '市付2026100001号', 0, '2026-10-20', 300.00, '差旅费',   '2026-10-20', '系统管理员', 2, '2026'),
+  (10003, 10002, 10003, '10003', 102, 2, 10003, '县付2026100001号', 0, '2026-10-21', 120.00, '办公用品', '2026-10-21', '系统管理员', 2, '2026');
+INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UPDATEDATE) VALUES
+  (10001, 2, 2, 1, 1, '2026-10-20 09:00:00', '2026-10-22 09:00:00'),
+  (10002, 2, 2, 1, 1, '2026-10-21 09:00:00', '2026-10-22 09:00:00');
+
+-- A balance bill waiting for its check that changes the payments of outgo bill 10001: it shares
+-- that bill's id, so its pay info (PayInfoForm(BILLID)) lists that bill's outgo lines.
+INSERT INTO T_SFBALANCE (BALANCEID, BILLID, BILLSEQ, BILLSEQNO, VOUCHERID, SFACCOUNT, CCID, BILLNO, BILLGENTYPE, BUSSIDATE, AMT, DIGEST,
+                         MAKEDATE, MAKEPER, BILLSTATUS, BDGYEAR) VALUES
+  (10001, 10001, 10001, '10001', 103, 1, 10001, '市余2026100001号', 0, '2026-10-25', 200.00, '设备购置结余', '2026-10-25', '系统管理员', 0, '2026');
+INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UPDATEDATE) VALUES
+  (10001, 3, 0, 1, 1, '2026-10-25 09:00:00', '2026-10-25 09:00:00');
+
+-- =============================================================================================
+-- Issue 12: plan vouchers (J11, 指标转入专户单) with budget-target picking and their linked revenue
+-- bills, from their menus PLAN, PLANCHK, PLANFIN and PLANQRY
+-- =============================================================================================
+-- The revenue bills the plan screen makes are revenue bills (voucher 101) that carry a source
+-- (ELEMENT10 item 0202), a merge flag (ISMERGE 0/1), an item type and the CCID they post under. The
+-- revenue screen's issue brings the same elements, columns and merge definition; each row below is
+-- added only when no section has it already.
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID)
+  SELECT e.ELEMENTCODE, e.ELEMENTNAME, 12 FROM
+    (SELECT 'ELEMENT10' AS ELEMENTCODE, '收入类别' AS ELEMENTNAME FROM DUAL UNION ALL
+     SELECT 'ISMERGE', '是否合并' FROM DUAL) e
+  WHERE NOT EXISTS (SELECT 1 FROM T_DICELEMENT d WHERE d.ELEMENTCODE = e.ELEMENTCODE);
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO)
+  SELECT i.ITEMID, i.ELEMENTCODE, i.ITEMCODE, i.ITEMNAME, 1 FROM
+    (SELECT 12001 AS ITEMID, 'ELEMENT10' AS ELEMENTCODE, '0202' AS ITEMCODE, '指标转入收入' AS ITEMNAME FROM DUAL UNION ALL
+     SELECT 12002, 'ISMERGE', '0', '不合并' FROM DUAL UNION ALL
+     SELECT 12003, 'ISMERGE', '1', '合并' FROM DUAL) i
+  WHERE EXISTS (SELECT 1 FROM T_DICELEMENT d WHERE d.ELEMENTCODE = i.ELEMENTCODE AND d.TABLEID = 12)
+    AND NOT EXISTS (SELECT 1 FROM T_DICENUMITEM x WHERE x.ELEMENTCODE = i.ELEMENTCODE AND x.ITEMCODE = i.ITEMCODE);
+
+-- The revenue bill's columns the plan screen's income grid looks up; an element column points at
+-- the key column of its element's item table.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO)
+  SELECT c.COLUMNID, 1, c.COLUMNCODE, c.COLUMNNAME, 'N', '9', c.SOURCEELEMENT,
+    (SELECT MIN(k.COLUMNID) FROM T_DICTABLECOLUMN k, T_DICELEMENT e, T_DICTABLE t
+      WHERE e.ELEMENTCODE = c.SOURCEELEMENT AND t.TABLEID = e.TABLEID AND k.TABLEID = t.TABLEID AND k.COLUMNCODE = t.KEYCOLUMN),
+    c.USELEVEL, c.ORDERNO FROM
+    (SELECT 12002 AS COLUMNID, 'CCID' AS COLUMNCODE, '指标' AS COLUMNNAME, '' AS SOURCEELEMENT, 0 AS USELEVEL, 9 AS ORDERNO FROM DUAL UNION ALL
+     SELECT 12003, 'ISMERGE',    '是否合并', 'ISMERGE',    1, 10 FROM DUAL UNION ALL
+     SELECT 12004, 'E10',        '收入类别', 'ELEMENT10',  1, 11 FROM DUAL UNION ALL
+     SELECT 12005, 'SFITEMTYPE', '项目类型', 'SFITEMTYPE', 1, 12 FROM DUAL) c
+  WHERE NOT EXISTS (SELECT 1 FROM T_DICTABLECOLUMN x WHERE x.TABLEID = 1 AND x.COLUMNCODE = c.COLUMNCODE);
+UPDATE T_DICTABLECOLUMN SET SOURCECOLUMNID = 13020 WHERE COLUMNID = 103 AND SOURCECOLUMNID IS NULL;
+-- The plan screen writes a revenue row's element columns into the bill's integer fields as item
+-- ids, which a column says by its format 9 (the id format).
+UPDATE T_DICTABLECOLUMN SET CODEFORMAT = '9'
+  WHERE TABLEID = 1 AND COLUMNCODE IN ('SFACCOUNT', 'BILLGENTYPE', 'ISMERGE', 'E10', 'SFITEMTYPE');
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE)
+  SELECT 101, x.COLUMNID, s.ORDERNO, s.INPUTSTYLE, s.SHOWSTYLE, s.SHOWWIDTH, s.ISREADONLY, 0, 0 FROM
+    (SELECT 'SFITEMTYPE' AS COLUMNCODE, 9 AS ORDERNO, 1 AS INPUTSTYLE, 3 AS SHOWSTYLE, 110 AS SHOWWIDTH, 0 AS ISREADONLY FROM DUAL UNION ALL
+     SELECT 'ISMERGE', 10, 1, 2, 70,  0 FROM DUAL UNION ALL
+     SELECT 'E10',     11, 1, 2, 120, 1 FROM DUAL UNION ALL
+     SELECT 'CCID',    12, 0, 0, 0,   1 FROM DUAL) s, T_DICTABLECOLUMN x
+  WHERE x.TABLEID = 1 AND x.COLUMNCODE = s.COLUMNCODE
+    AND NOT EXISTS (SELECT 1 FROM T_VMVOUCHERMAINSHOW m WHERE m.VOUCHERID = 101 AND m.COLUMNID = x.COLUMNID);
+
+-- A merged revenue bill shares the CCID of the posted records of its account set (merge '00').
+INSERT INTO T_VMMERGEDEFINE (MERGEID, MERGECODE, VOUCHERID)
+  SELECT 12001, '00', 101 FROM DUAL
+  WHERE NOT EXISTS (SELECT 1 FROM T_VMMERGEDEFINE d WHERE d.VOUCHERID = 101 AND d.MERGECODE = '00');
+INSERT INTO T_VMMERGEPOLICY (VOUCHERID, MERGEID, COLUMNID)
+  SELECT 101, 12001, 102 FROM DUAL WHERE EXISTS (SELECT 1 FROM T_VMMERGEDEFINE d WHERE d.MERGEID = 12001);
+
+-- The pay type the target picker asks for (item 01).
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES ('PAYTYPE', '支付方式', 12);
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (12004, 'PAYTYPE', '01', '直接支付', 1),
+  (12005, 'PAYTYPE', '02', '授权支付', 1);
+
+-- The plan's keys and digest. Its main grid is one row a plan (number, digest; keys hidden); its
+-- detail grid one row a budget target picked: the target, its balances as they stand now (shown,
+-- not stored) and the amount planned.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
+  (12011, 6, 'PLANID',     '计划ID',   'N', '9', '', 0, 4),
+  (12012, 6, 'BILLID',     '单据ID',   'N', '9', '', 0, 5),
+  (12013, 6, 'BILLSEQ',    '单据序号', 'N', '9', '', 0, 6),
+  (12014, 6, 'FROMCTRLID', '指标号',   'N', '9', '', 0, 7),
+  (12015, 6, 'DIGEST',     '摘要',     'S', '',  '', 0, 8);
+-- A plan line's CCID is an id (format 9): the detail grid's sum row leaves it out.
+UPDATE T_DICTABLECOLUMN SET CODEFORMAT = '9' WHERE COLUMNID = 602;
+DELETE FROM T_VMVOUCHERMAINSHOW WHERE VOUCHERID = 105 AND COLUMNID IN (602, 603);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (105, 12015, 2, 0, 0, 200, 0, 0, 0),
+  (105, 12011, 3, 0, 0, 0,   1, 0, 0),
+  (105, 12012, 4, 0, 0, 0,   1, 0, 0);
+INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTSTYLE, SHOWSTYLE, ISREADONLY) VALUES
+  (105, 602,   1, 'CCID',        0, 0, 1),
+  (105, 12014, 2, 'FROMCTRLID',  0, 0, 1),
+  (105, -1,    3, 'ORIGINALBAL', 0, 0, 1),
+  (105, -1,    4, 'ENDBAL',      0, 0, 1),
+  (105, -1,    5, 'CURBAL',      0, 0, 1),
+  (105, 603,   6, 'AMT',         0, 0, 0),
+  (105, 12011, 7, 'PLANID',      0, 0, 1),
+  (105, 12012, 8, 'BILLID',      0, 0, 1),
+  (105, 12013, 9, 'BILLSEQ',     0, 0, 1);
+
+-- The targets a plan picks from (Para2): voucher 12001 over the target balances, keyed by CTRLID.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (12021, 7, 'CTRLID',  '指标号',   'N', '9', '',        NULL,  0, 0),
+  (12022, 7, 'ENDBAL',  '已用数',   'N', '',  '',        NULL,  0, 5),
+  (12023, 7, 'PAYTYPE', '支付方式', 'N', '9', 'PAYTYPE', 13020, 1, 6);
+INSERT INTO T_VMVOUCHERDEFINE (VOUCHERID, VOUCHERCODE, VOUCHERNAME, VOUCHERCAPTION, VOUCHERMAINTABLE, VOUCHERDETAILTABLE, VOUCHERSTYLE) VALUES
+  (12001, '0737PL', '转入专户可选指标', '转入专户可选指标', 7, 0, 0);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (12001, 12021, 1, 0, 0, 70,  1, 0, 0),
+  (12001, 701,   2, 0, 0, 70,  1, 0, 0),
+  (12001, 703,   3, 0, 0, 100, 1, 0, 0),
+  (12001, 12022, 4, 0, 0, 100, 1, 0, 0),
+  (12001, 704,   5, 0, 0, 100, 1, 0, 0);
+
+-- Plans spend what finished revenue bills granted (phrase code 60).
+INSERT INTO T_WFPRE (WFDESCID, PREWFDESCID) VALUES (5, 1);
+
+-- Budget targets under phrase code 60: two with money left, one used up (the picker leaves it out
+-- while 有可用金额 is ticked), one paid another way (never offered). CTRLID = CCID.
+INSERT INTO T_MABALANCE (CTRLID, CCID, PHRASECODE, ORIGINALBAL, ENDBAL, CURBAL, PAYTYPE) VALUES
+  (12001, 12001, 60, 50000.00, 0.00,     50000.00, 12004),
+  (12002, 12002, 60, 30000.00, 10000.00, 20000.00, 12004),
+  (12003, 12003, 60, 8000.00,  8000.00,  0.00,     12004),
+  (12004, 12004, 60, 9000.00,  0.00,     9000.00,  12005);
+
+-- The menus: PLAN makes, modifies and deletes plans; PLANCHK (Para1 2) checks and unchecks them;
+-- PLANFIN (Para1 3) gives and revokes the final approval, finalising and un-finalising their revenue
+-- bills; PLANQRY (Para1 4) queries them by status, date and user. Para2: the target voucher; Para3:
+-- the revenue bill voucher (101); Para4: the income grid's menu set # the revenue workflow (1) #
+-- its add, modify and delete actions # check*final # unfinal*uncheck.
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
+  (12001, 'PLAN',    '指标转入专户',     'LANDANEX.SF.UI.SFPL.Forms.SFPLManaForm', 105, NULL, 'SFPLManaWFActionUIC', '12001', '101', '12001#1#11#12#13#14*16#17*15'),
+  (12002, 'PLANCHK', '指标转入专户审核', 'LANDANEX.SF.UI.SFPL.Forms.SFPLManaForm', 105, NULL, '2',                   '12001', '101', '12001#1#11#12#13#14*16#17*15'),
+  (12003, 'PLANFIN', '指标转入专户终审', 'LANDANEX.SF.UI.SFPL.Forms.SFPLManaForm', 105, NULL, '3',                   '12001', '101', '12001#1#11#12#13#14*16#17*15'),
+  (12004, 'PLANQRY', '指标转入专户查询', 'LANDANEX.SF.UI.SFPL.Forms.SFPLManaForm', 105, NULL, '4',                   '12001', '101', '12001#1#11#12#13#14*16#17*15');
+INSERT INTO T_WFMENU (MENUID, WFDESCID, ACTIONDESCID) VALUES
+  (12001, 5, 51),
+  (12002, 5, 54),
+  (12003, 5, 56),
+  (12004, 5, NULL);
+
+-- Their buttons: the workflow's actions by act name, the action controller's methods by name.
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (12001, 'Query',          '查询',     'search_16.ico',  NULL),
+  (12002, 'Add',            '新增',     'ADD_16.ICO',     51),
+  (12003, 'Modi',           '修改',     'EDIT_16.ICO',    52),
+  (12004, 'Del',            '删除',     'delete_16.ico',  53),
+  (12005, 'SaveVoucher',    '保存',     'SAVE_16.ICO',    NULL),
+  (12006, 'Cancel',         '取消',     'cancel_16.ico',  NULL),
+  (12007, 'GetBillHistory', '历史',     'history_16.ico', NULL),
+  (12008, 'Check',          '审核',     'confirm_16.ico', 54),
+  (12009, 'UnCheck',        '取消审核', 'UNDO_16.ICO',    55),
+  (12010, 'Down',           '终审',     'confirm_16.ico', 56),
+  (12011, 'UnDown',         '取消终审', 'UNDO_16.ICO',    57),
+  (12012, 'QueryBill',      '查询',     'search_16.ico',  NULL);
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (12001, NULL, 12001, 1), (12001, NULL, 12002, 2), (12001, NULL, 12003, 3), (12001, NULL, 12004, 4),
+  (12001, NULL, 12005, 5), (12001, NULL, 12006, 6), (12001, NULL, 12007, 7),
+  (12002, NULL, 12001, 1), (12002, NULL, 12008, 2), (12002, NULL, 12009, 3), (12002, NULL, 12007, 4),
+  (12003, NULL, 12001, 1), (12003, NULL, 12010, 2), (12003, NULL, 12011, 3), (12003, NULL, 12007, 4),
+  (12004, NULL, 12012, 1), (12004, NULL, 12007, 2);
+
 -- =============================================================================================
 -- Issue 15: receiving the superior's data (J3) through the stand-in remoting server
 -- =============================================================================================
@@ -347,3 +855,17 @@ INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VA
   (15001, 'ReceiveSuperUI', '上级补助', '16_EdtExport.png', 11);
 INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
   (8001, NULL, 15001, 14);
+
+-- The revenue bill's column a received line fills with the superior's bill code it came from
+-- (SOURCEBILLCODE), by which a received voucher is not offered again.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
+  (15001, 1, 'SOURCEBILLCODE', '来源单号', 'S', '', '', 0, 13);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (101, 15001, 13, 0, 0, 110, 1, 0, 0);
+
+-- The download window's query panel: the account set and the item type of the revenue voucher,
+-- each picked from its list there (input style 2; the revenue grid treats 1 and 2 alike).
+INSERT INTO T_VMVOUCHERSOURCE (VOUCHERID, COLUMNID, ORDERNO) VALUES
+  (101, 102, 1),
+  (101, 8006, 2);
+UPDATE T_VMVOUCHERMAINSHOW SET INPUTSTYLE = 2 WHERE VOUCHERID = 101 AND COLUMNID IN (102, 8006);

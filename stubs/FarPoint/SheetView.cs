@@ -16,6 +16,9 @@ namespace FarPoint.Win.Spread
         internal readonly List<RowData> RowList = new List<RowData>();
         internal readonly Dictionary<long, CellData> ColumnHeaderCells = new Dictionary<long, CellData>();
         private int columnCount;
+        /// <summary>The columns of a new sheet (A to Z), as a designer that sets no ColumnCount relies on.</summary>
+        private const int DefaultColumnCount = 26;
+
         private int columnHeaderRowCount;
         private int rowHeaderColumnCount;
         private int activeRow;
@@ -50,7 +53,7 @@ namespace FarPoint.Win.Spread
             ColumnHeaderCells.Clear();
             columns.Clear();
             rowHeader.Columns.Clear();
-            columnCount = 0;
+            columnCount = DefaultColumnCount;
             columnHeaderRowCount = 1;
             rowHeaderColumnCount = 1;
             columnHeader.VisibleValue = true;
@@ -269,13 +272,14 @@ namespace FarPoint.Win.Spread
         /// <summary>Removes count rows from index; the rows below move up with everything they hold.</summary>
         public void RemoveRows(int row, int count)
         {
-            if (row < 0 || row >= RowList.Count)
-            {
-                throw new ArgumentOutOfRangeException("row");
-            }
+            // Removing no rows is nothing to do, also at row 0 of an empty sheet.
             if (count <= 0)
             {
                 return;
+            }
+            if (row < 0 || row >= RowList.Count)
+            {
+                throw new ArgumentOutOfRangeException("row");
             }
             count = Math.Min(count, RowList.Count - row);
             RowList.RemoveRange(row, count);

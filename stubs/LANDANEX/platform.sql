@@ -17,7 +17,8 @@ CREATE TABLE T_PTMENU (
   PARA2            VARCHAR2(1000),
   PARA3            VARCHAR2(200),
   PARA4            VARCHAR2(1000),
-  CONSTRAINT PK_PTMENU PRIMARY KEY (MENUID)
+  CONSTRAINT PK_PTMENU PRIMARY KEY (MENUID),
+  CONSTRAINT UK_PTMENU UNIQUE (MENUCODE)
 );
 
 -- ---------------------------------------------------------------------------------------------
@@ -333,6 +334,8 @@ CREATE SEQUENCE S_MAVOUCHER START WITH 1 INCREMENT BY 1;
 CREATE SEQUENCE S_MAGROUPNO START WITH 1 INCREMENT BY 1;
 
 -- ORIGINALBAL: what was granted; ENDBAL: what has been used; CURBAL: ORIGINALBAL - ENDBAL.
+-- SFACCOUNT: the account set the target belongs to (the select-source windows filter on it).
+-- PAYTYPE: the pay type item the target is paid by (the plan screen's target picker filters on it).
 CREATE TABLE T_MABALANCE (
   CTRLID           NUMBER(22) NOT NULL,
   CCID             NUMBER(22) NOT NULL,
@@ -340,6 +343,8 @@ CREATE TABLE T_MABALANCE (
   ORIGINALBAL      NUMBER(16,2) DEFAULT 0,
   ENDBAL           NUMBER(16,2) DEFAULT 0,
   CURBAL           NUMBER(16,2) DEFAULT 0,
+  SFACCOUNT        NUMBER(9),
+  PAYTYPE          NUMBER(9),
   CONSTRAINT PK_MABALANCE PRIMARY KEY (CTRLID),
   CONSTRAINT UK_MABALANCE UNIQUE (CCID, PHRASECODE)
 );

@@ -34,11 +34,13 @@ namespace LANDANEX.SF.Tests
         {
             Timer timer = new Timer { Interval = 50 };
             bool busy = false;
+            // A dialog already open (the one whose button the action presses) is not one that opens meanwhile.
+            List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList();
             timer.Tick += delegate
             {
                 if (busy)
                     return;
-                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !open.Contains(f));
                 if (modal == null)
                     return;
                 busy = true;
@@ -95,6 +97,18 @@ namespace LANDANEX.SF.Tests
                 throw new ArgumentException("Not a file dialog: " + TextOf(dialog));
             name.Text = path;
             dialog.AcceptButton.PerformClick();
+            return DialogResult.OK;
+        }
+
+        /// <summary>Answers a folder browser dialog: chooses the folder and presses OK.</summary>
+        public static DialogResult AnswerFolderDialog(Form dialog, string path)
+        {
+            // Mono's dialog window keeps the FolderBrowserDialog it shows in a private field.
+            System.Reflection.FieldInfo owner = dialog.GetType().GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            FolderBrowserDialog folder = owner == null ? null : owner.GetValue(dialog) as FolderBrowserDialog;
+            if (folder == null)
+                throw new ArgumentException("Not a folder dialog: " + TextOf(dialog));
+            folder.SelectedPath = path;
             return DialogResult.OK;
         }
 

@@ -11,21 +11,17 @@ using LANDANEX.DC;
 using LANDANEX.VM;
 using LANDANEX.VM.Model;
 using LANDANEX.PT.UIControl;
-using LANDANEX.BLL;
 using LANDANEX.DC.Model.Table;
-using LANDANEX.DC.DataAccessObject.Table;
 using LANDANEX.PT.WFButtonCtrl;
 using LANDANEX.PT.UI;
 using LANDANEX.WF.Model;
 using LANDANEX.SF.MODEL;
 using LANDANEX.SF.MODEL.SFBill;
 using LANDANEX.SF.BLL;
-using LANDANEX.SF.MODEL.Enumerations;
 using LANDANEX.SF.UI.BasicForm;
 using LANDANEX.SF.UI.BasicUIC;
 using LANDANEX.Framework.DTO;
 using LANDANEX.PT.FpSpeadControl;
-using LANDANEX.Framework.SQLDAL;
 using LANDANEX.PT.Report.FastReportNet;
 
 namespace LANDANEX.SF.UI.BILL
@@ -1526,6 +1522,8 @@ namespace LANDANEX.SF.UI.BILL
                 // The payment info form always uses the voucher type with code "070204", whatever
                 // this screen's own type is.
                 uploadPayInfoForm.MainBillTypeID = this.VMService.GetSingleVoucherDefineByCode("070204").VoucherID;
+                // The form names its menu in its title and reads its data rights by it.
+                uploadPayInfoForm.MenuID = BussnessForm.MenuID;
                 uploadPayInfoForm.ShowDialog(BussnessForm);
             }
             catch (Exception ex)
@@ -2048,7 +2046,7 @@ namespace LANDANEX.SF.UI.BILL
                     return true;
                 }
                 int billid = Convert.ToInt32(dataTable.Rows[UtilityNumPub.Zero]["BILLID"]);
-                dataTable = SFBOFactory.GetSFOutGoService().Find(billid);
+                dataTable = SFBillService.Find(billid);
                 // The bill is refused when the stored detail count differs from the number of grid
                 // rows. This keeps the index-based reads below inside drArray.
                 if (dataTable.Rows.Count != FPDetailVoucher.ActiveSheet.RowCount)

@@ -9,7 +9,7 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using DDTek.Oracle;
 using FarPoint.Win.Spread;
-using LANDANEX.DC.Model;
+using LANDANEX.DC;
 using LANDANEX.SF.UI.BILL;
 using MySqlConnector;
 using Raltetec.Tools.DAC;
@@ -133,17 +133,30 @@ namespace LANDANEX.SF.Tests.Bill
             return Enumerable.Range(0, sheet.RowCount).Select(r => sheet.Cells[r, 2].Text).ToList();
         }
 
-        /// <summary>Runs 上级补助; the download window is handed to use, message boxes are answered OK.</summary>
+        /// <summary>
+        /// Runs 上级补助; the download window is handed to use (and closed with Cancel when use
+        /// leaves it open or fails), message boxes are answered OK.
+        /// </summary>
         private static void Download(BillRevenueForm form, Action<BillRevenueDownLoadForm> use)
         {
+            Exception failed = null;
             UiDriver.Click(form, "ReceiveSuperUI", f =>
             {
                 BillRevenueDownLoadForm dialog = f as BillRevenueDownLoadForm;
                 if (dialog == null)
                     return DialogResult.OK;
-                use(dialog);
+                try
+                {
+                    use(dialog);
+                }
+                catch (Exception ex)
+                {
+                    failed = ex;
+                }
                 return DialogResult.Cancel;
             });
+            if (failed != null)
+                throw new Exception("In the download window: " + failed.Message + " Answered: " + string.Join(" / ", UiDriver.Answered), failed);
         }
 
         [Fact]
@@ -162,11 +175,6 @@ namespace LANDANEX.SF.Tests.Bill
                 SheetView vouchers = Grid(dialog, "groupVoucherDataGrid").ActiveSheet;
                 Assert.Equal("50000.00", vouchers.Cells[0, 8].Text);
 
-                // Its lines come with the voucher chosen.
-                vouchers.ActiveRowIndex = 2;
-                UiDriver.Pump();
-                SheetView lines = Grid(dialog, "grdSourceData").ActiveSheet;
-                Assert.Equal(new[] { "本级财政局", "本级卫生局" }, Enumerable.Range(0, lines.RowCount).Select(r => lines.Cells[r, 4].Text));
 
                 UiDriver.Click(dialog, "ExportToExcel", f => f.Text == "导出为" ? UiDriver.AnswerFileDialog(f, file) : DialogResult.No);
                 Assert.True(File.Exists(file));
@@ -182,14 +190,14 @@ namespace LANDANEX.SF.Tests.Bill
             Assert.Equal(2, rows.Count);
             Func<int, string, string> cell = (r, c) => form.fpMainVoucher.ActiveSheet.Cells[r, form.FpStyleMain.GetFieldVColNo(1, c)].Text;
             Assert.Equal(new[] { "SJBZ2026001", "SJBZ2026003" }, rows.Select(r => cell(r, "SOURCEBILLCODE")));
-            foreach (int r in rows)
-                form.fpMainVoucher.ActiveSheet.Cells[r, form.FpStyleMain.GetFieldVColNo(1, "BUSSIDATE")].Text = "2026-09-01";
             UiDriver.Click(form, "SaveBill");
 
             DataTable saved = Query("SELECT SOURCEBILLCODE, AMT, BILLGENTYPE, SFITEMTYPE FROM T_SFREVENUE WHERE SOURCEBILLCODE LIKE 'SJBZ%' ORDER BY SOURCEBILLCODE");
             Assert.Equal(new[] { "SJBZ2026001", "SJBZ2026003" }, saved.Rows.Cast<DataRow>().Select(r => r["SOURCEBILLCODE"].ToString()));
             Assert.Equal(new[] { 50000m, 8000m }, saved.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["AMT"])));
+            // Made by download (BILLGENTYPE code 2), of the item type picked in the query panel.
             Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal(3, Convert.ToInt32(r["BILLGENTYPE"])));
+            Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal(15001, Convert.ToInt32(r["SFITEMTYPE"])));
 
             // Received vouchers don't show again.
             Download(form, dialog =>

@@ -1,11 +1,14 @@
 // Stand-in for the platform's LANDANEX.Framework.UI.BussinessBaseForm.BaseForm: the form every
 // screen of a menu derives from. It carries the menu row's values (MenuID, MainBillTypeID,
 // ACFunctionID, Para1..Para4), the bills an action touched (for posting), puts the buttons CA
-// grants to the menu on the form's toolbar, creates the action controller named in Para1, and runs
+// grants to the menu on the form's toolbar, creates the action controller named in Para1 (or, when
+// Para1 is a mode of the screen, the one made on the form's type), and runs
 // the workflow action cycle of a button on it: Pre<Act>UI(WFActionDesc), then (at once, or when the
 // screen saves a row it marked with the action's id in column 0) <Act>BO(BOInvokeResult), the
 // workflow step, the posting, and <Act>UI(WFActionDesc). <Act> is the key of the button that
-// carries the action (Add, Modi, Del, Check, UnCheck, Down, UnDown, ...).
+// carries the action (Add, Modi, Del, Check, UnCheck, Down, UnDown, ...). A button keyed by a
+// controller method that takes the action itself (ImpExcelUI) runs it, and its rows are saved
+// through the cycle of the button with the same action.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -109,7 +112,7 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
                 tool.SharedProps.DisplayStyle = ToolDisplayStyle.ImageAndText;
                 int image = ImageIndex(manager, Convert.ToString(row["IMAGEKEY"]));
                 if (image >= 0)
-                    tool.SharedProps.AppearancesSmall.Appearance.Image = image;
+                    tool.SharedProps.AppearancesSmall.Appearance = new Infragistics.Win.Appearance { Image = image };
                 try
                 {
                     manager.Tools.AddRange(new ToolBase[] { tool });
@@ -192,6 +195,13 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
                 throw new InvalidOperationException("没有找到动作定义：" + actionId);
             string preName = "Pre" + act + "UI";
             object controller = FindController(preName, typeof(WFActionDesc));
+            if (controller == null && FindController(act, typeof(WFActionDesc)) != null)
+            {
+                // A button keyed by a controller method that takes the action (ImpExcelUI, ...)
+                // only opens rows for it; they go through the action's cycle when saved.
+                Call(FindController(act, typeof(WFActionDesc)), act, actionDesc);
+                return;
+            }
             if (controller == null)
                 throw new InvalidOperationException("窗体的界面控制器没有“" + preName + "”方法。");
             if (!Convert.ToBoolean(Call(controller, preName, actionDesc)))
@@ -304,7 +314,7 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
         {
             foreach (KeyValuePair<string, int> button in buttonActions)
             {
-                if (button.Value == actionId)
+                if (button.Value == actionId && FindController(button.Key, typeof(WFActionDesc)) == null)
                     return button.Key;
             }
             ICAService ca = CAServiceFactory.GetCAService();
@@ -417,6 +427,25 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
                     return;
                 }
             }
+            // A Para1 that names no controller is a mode of the screen (the plan screen's "2", "4"):
+            // the action controller made on this very form type, when there is just one.
+            ConstructorInfo only = null;
+            foreach (Type type in GetType().Assembly.GetTypes())
+            {
+                if (!typeof(WFActionBaseUIC).IsAssignableFrom(type) || type.IsAbstract)
+                    continue;
+                foreach (ConstructorInfo ctor in type.GetConstructors(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+                {
+                    ParameterInfo[] parameters = ctor.GetParameters();
+                    if (parameters.Length != 1 || parameters[0].ParameterType != GetType())
+                        continue;
+                    if (only != null)
+                        return;
+                    only = ctor;
+                }
+            }
+            if (only != null)
+                createdController = (BaseUIC)only.Invoke(new object[] { this });
         }
 
         /// <summary>Opens the application's help file (help.chm beside the program), at the topic when one is given.</summary>

@@ -338,12 +338,16 @@ namespace LANDANEX.PT.FpSpeadControl
                 grid.ActiveSheet.Cells[row, col].Locked = true;
         }
 
-        /// <summary>Opens a new row of the main (1) or detail (2) grid for input: its columns editable unless the VM makes them read-only.</summary>
+        /// <summary>
+        /// Opens a new row of the main (1) or detail (2) grid for input: its columns editable unless
+        /// the VM makes them read-only, its row header "*" (the mark of a row being edited).
+        /// </summary>
         public void SetRowNewState(int level, int row)
         {
             FpSpread grid = level == 2 ? detailVoucher : mainVoucher;
             SheetView sheet = grid.ActiveSheet;
             sheet.Rows[row].Locked = false;
+            sheet.RowHeader.Cells[row, 0].Text = "*";
             for (int col = 1; col < sheet.ColumnCount; col++)
             {
                 ColumnInfo info = sheet.ColumnHeader.Cells[0, col].Tag as ColumnInfo;
@@ -356,7 +360,8 @@ namespace LANDANEX.PT.FpSpeadControl
         /// <summary>
         /// Fills a new row (main 1, detail 2): a main row first takes the values filled in the query
         /// panel laid out by SetGroupVoucherDataGrid; then its must-input element columns still
-        /// empty get the first item the user may use.
+        /// empty get the first item the user may use, and its empty must-input date columns the
+        /// login date.
         /// </summary>
         public void SetDefaultValue(int level, int row)
         {
@@ -378,9 +383,13 @@ namespace LANDANEX.PT.FpSpeadControl
             for (int col = 1; col < sheet.ColumnCount; col++)
             {
                 ColumnInfo info = sheet.ColumnHeader.Cells[0, col].Tag as ColumnInfo;
-                if (info == null || info.DicColumn == null || string.IsNullOrEmpty(info.DicColumn.SourceElement) || info.VmMainShow == null)
+                if (info == null || info.DicColumn == null || info.VmMainShow == null)
                     continue;
                 if (info.VmMainShow.COMPUTETYPE != 0 || info.VmMainShow.IsMustInput != 1 || sheet.Cells[row, col].Tag != null)
+                    continue;
+                if (info.DicColumn.CodeFormat == "####-##-##" && sheet.Cells[row, col].Text.Length == 0)
+                    sheet.Cells[row, col].Text = BusinessParameters.UserLoginTime.ToString("yyyy-MM-dd");
+                if (string.IsNullOrEmpty(info.DicColumn.SourceElement))
                     continue;
                 List<ElementItem> items = PTElement.GetElementItemsByLevel(info.DicColumn.SourceElement, info.DicColumn.UseLevel, BusinessParameters.UserID, menuId);
                 if (items.Count > 0)
@@ -558,6 +567,9 @@ namespace LANDANEX.PT.FpSpeadControl
             if (info == null && col > 0)
                 info = grid.ActiveSheet.Cells[row, col - 1].Tag as ColumnInfo;
             ElementItem item = tag as ElementItem;
+            // A text column that a picked item filled (a receiving account's number or name) holds its text.
+            if (item != null && info != null && info.DicColumn != null && string.IsNullOrEmpty(info.DicColumn.SourceElement) && info.DicColumn.DataType != "N")
+                return grid.ActiveSheet.Cells[row, col].Text;
             if (item != null)
                 return info != null && info.DicColumn != null && info.DicColumn.CodeFormat == "####" ? item.ElementItemCode : item.ElementItemID.ToString();
             if (tag != null && tag != DBNull.Value && info != null && info.DicColumn != null && !string.IsNullOrEmpty(info.DicColumn.SourceElement))
