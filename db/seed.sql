@@ -179,3 +179,201 @@ INSERT INTO T_PTVCHSERIALRULE (VCHKIND, TABLENAME, COLUMNNAME, RULETEXT) VALUES
 -- =============================================================================================
 -- The superior's server address (T_BCLOCALADDRESS) and print schemes: later issues.
 -- =============================================================================================
+
+-- =============================================================================================
+-- Issue 11: pay vouchers (J8) summed from finished outgo lines (J9); issue 14: their print schemes
+-- (J10) and the bill screens' report templates. Ids 11000-11999.
+-- =============================================================================================
+-- Tables of the elements the screens show or pick from: menus, budget agencies, paying banks.
+INSERT INTO T_DICTABLE (TABLEID, TABLECODE, TABLENAME, KEYCOLUMN, CODECOLUMN, NAMECOLUMN) VALUES
+  (11001, 'T_PTMENU',      '菜单',     'MENUID', 'MENUCODE', 'MENUNAME'),
+  (11003, 'T_DICBASEUNIT', '预算单位', 'ITEMID', 'ITEMCODE', 'ITEMNAME'),
+  (11004, 'T_DICLIQUBANK', '付款银行', 'ITEMID', 'ITEMCODE', 'ITEMNAME'),
+  (11005, 'T_DICBANKACCOUNT', '收款账户', 'ITEMID', 'ITEMCODE', 'ITEMNAME');
+
+INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID) VALUES
+  ('MENU',             '菜单',     11001),
+  ('BDGAGENCY',        '预算单位', 11003),
+  ('LIQUBANK',         '付款银行', 11004),
+  ('SFRECEIVEACCOUNT', '收款账户', 11005),
+  ('PURPOSEOFFUND',    '资金用途', 12);
+
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, SOURCECOLUMNID, USELEVEL, ORDERNO) VALUES
+  (11301, 11003, 'ITEMID',       '编号',       'N', '', '', NULL, 0, 1),
+  (11302, 11003, 'ITEMCODE',     '编码',       'S', '', '', NULL, 0, 2),
+  (11303, 11003, 'ITEMNAME',     '名称',       'S', '', '', NULL, 0, 3),
+  -- outgo lines (T_SFOUTGO)
+  (11201, 2, 'OUTGOID',      '支出流水',   'N', '', '', NULL, 0, 11),
+  (11202, 2, 'BILLID',       '单据号',     'N', '', '', NULL, 0, 12),
+  (11203, 2, 'PROGRAMNAME',  '项目名称',   'S', '', '', NULL, 0, 13),
+  (11204, 2, 'RECINAME',     '收款人',     'S', '', '', NULL, 0, 14),
+  (11205, 2, 'RECIBANKNAME', '收款银行',   'S', '', '', NULL, 0, 15),
+  (11206, 2, 'RECIBANKNO',   '收款行号',   'S', '', '', NULL, 0, 16),
+  (11207, 2, 'RECIACCOUNT',  '收款账号',   'S', '', '', NULL, 0, 17),
+  (11208, 2, 'BDGAGENCY',    '预算单位',   'N', '', 'BDGAGENCY', 11301, 1, 18),
+  -- pay vouchers (T_SFPAYVOUCHER)
+  (11401, 4, 'SFPAYID',      '凭证流水',   'N', '', '', NULL, 0, 11),
+  (11402, 4, 'BILLGENTYPE',  '生成方式',   'S', '', '', NULL, 0, 12),
+  (11403, 4, 'FILLDATE',     '填制日期',   'S', '', '', NULL, 0, 13),
+  (11404, 4, 'FILLPERSON',   '填制人',     'S', '', '', NULL, 0, 14),
+  (11405, 4, 'PAYNAME',      '付款人',     'S', '', 'LIQUBANK', NULL, 0, 15),
+  (11406, 4, 'PAYBANKNAME',  '付款银行',   'S', '', '', NULL, 0, 16),
+  (11407, 4, 'PAYBANKNO',    '付款行号',   'S', '', '', NULL, 0, 17),
+  (11408, 4, 'PAYACCOUNT',   '付款账号',   'S', '', '', NULL, 0, 18),
+  (11409, 4, 'RECINAME',     '收款人',     'S', '', '', NULL, 0, 19),
+  (11410, 4, 'RECIBANKNAME', '收款银行',   'S', '', '', NULL, 0, 20),
+  (11411, 4, 'RECIBANKNO',   '收款行号',   'S', '', '', NULL, 0, 21),
+  (11412, 4, 'RECIACCOUNT',  '收款账号',   'S', '', '', NULL, 0, 22),
+  (11413, 4, 'DIGEST',       '用途',       'S', '', '', NULL, 0, 23),
+  (11414, 4, 'BDGAGENCY',    '预算单位',   'N', '', 'BDGAGENCY', 11301, 1, 24),
+  (11415, 4, 'PROGRAMNAME',  '项目名称',   'S', '', '', NULL, 0, 25),
+  (11416, 4, 'N01',          '来源流水',   'N', '', '', NULL, 0, 26),
+  -- pay voucher lines (T_SFPAYDETAIL)
+  (11501, 5, 'SFPAYITEMID',  '明细流水',   'N', '', '', NULL, 0, 11),
+  (11502, 5, 'SFPAYID',      '凭证流水',   'N', '', '', NULL, 0, 12),
+  (11503, 5, 'BILLID',       '来源单据',   'N', '', '', NULL, 0, 13),
+  (11504, 5, 'BILLDETAILLID','来源明细',   'N', '', '', NULL, 0, 14),
+  (11505, 5, 'PROGRAMNAME',  '项目名称',   'S', '', '', NULL, 0, 15),
+  (11509, 5, 'RECIACCOUNT',  '收款账号',   'S', '', '', NULL, 0, 19),
+  (11510, 5, 'DIGEST',       '用途',       'S', '', '', NULL, 0, 20),
+  (11511, 5, 'BDGAGENCY',    '预算单位',   'N', '', 'BDGAGENCY', 11301, 1, 21);
+
+-- Budget agencies: a local one (standard print form) and one from elsewhere (telegraphic transfer).
+INSERT INTO T_DICBASEUNIT (ITEMID, ITEMCODE, ITEMNAME, LEVELNO, ISECDEMIC, UNITFUNC) VALUES
+  (11001, '001', '市教育局', 1, '0', '1'),
+  (11002, '002', '驻京办事处', 1, '1', '1');
+
+INSERT INTO T_DICLIQUBANK (ITEMID, ITEMCODE, ITEMNAME, LEVELNO, LIQUDISPNAME, LIQUBANKNAME, LIQUBANKCODE, LIQUACCOUNT, BANKNAME, BANKNO, ACCOUNTCODE) VALUES
+  (11001, '01', '市财政局专户', 1, '市财政局专户', '工商银行市分行', '102001', '6222000011110001', '工商银行市分行', '102001', '6222000011110001');
+
+INSERT INTO T_DICBANKACCOUNT (ITEMID, ITEMCODE, ITEMNAME, LEVELNO, ACCOUNTNAME, ACCOUNTCODE, BANKNAME, BANKNO) VALUES
+  (11001, '01', '市第一中学', 1, '市第一中学', '6228000022220001', '建设银行城东支行', '105002'),
+  (11002, '02', '市人民医院', 1, '市人民医院', '6228000033330001', '农业银行城西支行', '103003');
+
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (11001, 'PURPOSEOFFUND', '01', '教育经费', 1),
+  (11002, 'PURPOSEOFFUND', '02', '医疗经费', 1);
+
+-- Vouchers: the pay voucher screen (11104) and the outgo lines it sums (11102).
+INSERT INTO T_VMVOUCHERDEFINE (VOUCHERID, VOUCHERCODE, VOUCHERNAME, VOUCHERCAPTION, VOUCHERMAINTABLE, VOUCHERDETAILTABLE, VOUCHERSTYLE) VALUES
+  (11104, '03090801', '专户付款凭证', '财政专户付款凭证', 4, 5, 1),
+  (11102, '03090601', '专户支出明细', '财政专户支出明细', 2, 2, 1);
+
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (11104, 11401, 1,  0, 0, 60,  1, 0, 0),
+  (11104, 401,   2,  0, 0, 110, 1, 0, 0),
+  (11104, 11402, 3,  0, 0, 70,  1, 0, 0),
+  (11104, 11414, 4,  1, 3, 120, 1, 0, 0),
+  (11104, 11415, 5,  0, 0, 120, 1, 0, 0),
+  (11104, 11413, 6,  0, 0, 150, 0, 1, 0),
+  (11104, 11409, 7,  0, 0, 110, 0, 1, 0),
+  (11104, 11410, 8,  0, 0, 120, 0, 0, 0),
+  (11104, 11411, 9,  0, 0, 80,  0, 0, 0),
+  (11104, 11412, 10, 0, 0, 130, 0, 1, 0),
+  (11104, 11405, 11, 0, 0, 110, 0, 0, 0),
+  (11104, 11406, 12, 0, 0, 120, 0, 0, 0),
+  (11104, 11407, 13, 0, 0, 80,  0, 0, 0),
+  (11104, 11408, 14, 0, 0, 130, 0, 0, 0),
+  (11104, 403,   15, 0, 0, 100, 1, 1, 0),
+  (11104, 11403, 16, 0, 0, 90,  1, 0, 0),
+  (11104, 11404, 17, 0, 0, 80,  1, 0, 0),
+  (11102, 201,   1,  0, 0, 120, 1, 0, 0),
+  (11102, 11202, 2,  0, 0, 60,  1, 0, 0),
+  (11102, 203,   3,  0, 0, 90,  1, 0, 0),
+  (11102, 205,   4,  0, 0, 200, 1, 0, 0);
+
+INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTSTYLE, SHOWSTYLE, ISREADONLY) VALUES
+  (11104, 11501, 1,  'SFPAYITEMID',   0, 0, 1),
+  (11104, 11502, 2,  'SFPAYID',       0, 0, 1),
+  (11104, 11503, 3,  'BILLID',        0, 0, 1),
+  (11104, 11504, 4,  'BILLDETAILLID', 0, 0, 1),
+  (11104, 11511, 5,  'BDGAGENCY',     1, 3, 1),
+  (11104, 11505, 6,  'PROGRAMNAME',   0, 0, 1),
+  (11104, 11509, 10, 'RECIACCOUNT',   0, 0, 1),
+  (11104, 11510, 11, 'DIGEST',        0, 0, 1),
+  (11104, 502,   12, 'AMT',           0, 0, 1),
+  (11102, 11201, 1,  'OUTGOID',       0, 0, 1),
+  (11102, 11202, 2,  'BILLID',        0, 0, 1),
+  (11102, 11208, 3,  'BDGAGENCY',     1, 3, 1),
+  (11102, 11203, 4,  'PROGRAMNAME',   0, 0, 1),
+  (11102, 11204, 5,  'RECINAME',      0, 0, 1),
+  (11102, 11205, 6,  'RECIBANKNAME',  0, 0, 1),
+  (11102, 11206, 7,  'RECIBANKNO',    0, 0, 1),
+  (11102, 11207, 8,  'RECIACCOUNT',   0, 0, 1),
+  (11102, 205,   9,  'DIGEST',        0, 0, 1),
+  (11102, 204,   10, 'AMT',           0, 0, 1);
+
+-- Workflow 4 (pay vouchers): paying out (录入 → 已审核) and revoking it. A pay voucher in either
+-- status holds the outgo lines it sums.
+INSERT INTO T_WFACTIONDESC (ACTIONDESCID, WFDESCID, NAME, STARTSTATUS, ENDSTATUS, TYPE, FINISH, ACCTTYPE, KEEPACCT, CTRLLEVEL) VALUES
+  (11041, 4, '拨付',     0, 1, 0, 0, 0, 0, 0),
+  (11042, 4, '取消拨付', 1, 0, 0, 0, 0, 0, 0);
+
+-- Menus: manage (Para2: the outgo-line summary beside the manual type) and query.
+INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
+  (11001, 'PV',    '付款凭证管理', 'LANDANEX.SF.UI.PV.Forms.PVManageForm', 11104, NULL, 'PVManageUIC',
+   '2*11102*1*LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC.PVSourceZHTJDSumUIC*专户支出明细', NULL, NULL),
+  (11002, 'PVQRY', '付款凭证查询', 'LANDANEX.SF.UI.PV.Forms.PVManageForm', 11104, NULL, 'PVQueryUIC', NULL, NULL, NULL);
+
+INSERT INTO T_WFMENU (MENUID, WFDESCID, ACTIONDESCID) VALUES
+  (11001, 4, 11041),
+  (11002, 4, 11041);
+
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (11001, 'Query',          '查询',     'search_16.ico',   NULL),
+  (11002, 'Add',            '新增',     'ADD_16.ICO',      41),
+  (11003, 'Modi',           '修改',     'EDIT_16.ICO',     42),
+  (11004, 'Del',            '删除',     'delete_16.ico',   43),
+  (11005, 'SaveVoucher',    '保存',     'SAVE_16.ICO',     NULL),
+  (11006, 'Cancel',         '取消',     'cancel_16.ico',   NULL),
+  (11007, 'Payment',        '拨付',     'confirm_16.ico',  11041),
+  (11008, 'UnPayment',      '取消拨付', 'UNDO_16.ICO',     11042),
+  (11009, 'GetBillHistory', '历史',     'history_16.ico',  NULL),
+  (11010, 'Print',          '打印',     'PRINT_16.ICO',    NULL),
+  (11011, 'Preview',        '预览',     'PrintView_16.ICO', NULL),
+  (11012, 'PrintSet',       '打印设置', 'ADMIN_16.ICO',    NULL),
+  (11013, 'PrintOffsetSet', '打印微调', 'applications_16.ico', NULL),
+  (11014, 'QueryVoucher',   '查询',     'search_16.ico',   NULL);
+
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (11001, NULL, 11001, 1), (11001, NULL, 11002, 2), (11001, NULL, 11003, 3), (11001, NULL, 11004, 4),
+  (11001, NULL, 11005, 5), (11001, NULL, 11006, 6), (11001, NULL, 11007, 7), (11001, NULL, 11008, 8),
+  (11001, NULL, 11009, 9), (11001, NULL, 11010, 10), (11001, NULL, 11011, 11), (11001, NULL, 11012, 12),
+  (11001, NULL, 11013, 13),
+  (11002, NULL, 11014, 1), (11002, NULL, 11009, 2), (11002, NULL, 11010, 3), (11002, NULL, 11011, 4);
+
+-- Finished outgo bills whose lines the pay vouchers sum (the outgo screen is another issue's):
+-- bill 11001 with two lines, bill 11002 with one, each finished in workflow 2.
+INSERT INTO T_SFOUTGO (OUTGOID, BILLID, BILLNO, BILLSEQ, SFACCOUNT, BUSSIDATE, DIGEST, PROGRAMNAME, BDGAGENCY,
+                       RECINAME, RECIBANKNAME, RECIBANKNO, RECIACCOUNT, AMT, BILLGENTYPE, BDGYEAR) VALUES
+  (11001, 11001, '市付2024010001号', 11001, 1, '2024-01-05', '购置教学设备', '教学设备购置', 11001,
+   '市第一中学', '建设银行城东支行', '105002', '6228000022220001', 1200.00, 0, '2024'),
+  (11002, 11001, '市付2024010001号', 11002, 1, '2024-01-05', '购置教学设备', '图书采购', 11001,
+   '市第一中学', '建设银行城东支行', '105002', '6228000022220001', 800.00, 0, '2024'),
+  (11003, 11002, '市付2024010002号', 11003, 1, '2024-01-08', '驻京办房租', '办公用房租赁', 11002,
+   '北京物业公司', '工商银行北京分行', '102100', '6222000044440001', 5000.00, 0, '2024');
+
+INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UPDATEDATE) VALUES
+  (11001, 2, 2, 1, 1, '2024-01-05 09:00:00', '2024-01-06 09:00:00'),
+  (11002, 2, 2, 1, 1, '2024-01-08 09:00:00', '2024-01-09 09:00:00');
+
+-- Print schemes of the pay voucher (ticket printer templates): standard and telegraphic
+-- transfer; each maps voucher columns to template controls (BDGAGENCY through its item table).
+INSERT INTO T_PUBVOUCHERPRINT (VOUCHERPRINTID, VOUCHERID, PRINTTEMPLATE, PARA1, PARA2, MEMO) VALUES
+  (11001, 11104, 'PV_STD', 'YSBKPZ.TIC',    '付款凭证（标准格式）', ''),
+  (11002, 11104, 'PV_DH',  'YSBKPZ_DH.TIC', '付款凭证（电汇格式）', '');
+
+INSERT INTO T_PUBVOUCHERPRINTCOLUMN (VPCOLID, VOUCHERPRINTID, COLUMNID, COLUMNCODE, TEMPCTRLNAME, DICCOLUMNCODE) VALUES
+  (11001, 11001, 401,   'SFPAYNO',     'txtPayNo',       ''),
+  (11002, 11001, 11414, 'BDGAGENCY',   'txtAgency',      'ITEMNAME'),
+  (11003, 11001, 11409, 'RECINAME',    'txtReciName',    ''),
+  (11004, 11001, 11412, 'RECIACCOUNT', 'txtReciAccount', ''),
+  (11005, 11001, 11410, 'RECIBANKNAME','txtReciBank',    ''),
+  (11006, 11001, 11413, 'DIGEST',      'txtDigest',      ''),
+  (11007, 11001, 403,   'AMT',         'txtAmt',         ''),
+  (11011, 11002, 401,   'SFPAYNO',     'txtPayNo',       ''),
+  (11012, 11002, 11414, 'BDGAGENCY',   'txtAgency',      'ITEMNAME'),
+  (11013, 11002, 11409, 'RECINAME',    'txtReciName',    ''),
+  (11014, 11002, 11412, 'RECIACCOUNT', 'txtReciAccount', ''),
+  (11015, 11002, 11411, 'RECIBANKNO',  'txtReciBankNo',  ''),
+  (11016, 11002, 403,   'AMT',         'txtAmt',         '');

@@ -486,3 +486,30 @@ CREATE TABLE T_RPTARGPAYDETAIL (
   BILLID           NUMBER(22),
   BILLDETAILLID    NUMBER(22)
 );
+
+-- The report templates BasePrint renders: the query of the main band and of the detail band, each
+-- run with the condition the caller hands (" WHERE ... IN (...)").
+CREATE TABLE T_PTREPORT (
+  REPORTCODE       VARCHAR2(100) NOT NULL,
+  REPORTNAME       VARCHAR2(200),
+  MAINSQL          VARCHAR2(4000),
+  DETAILSQL        VARCHAR2(4000),
+  CONSTRAINT PK_PTREPORT PRIMARY KEY (REPORTCODE)
+);
+
+-- The paying banks (element LIQUBANK) the pay vouchers' payer is picked from (the manual type reads
+-- the LIQU* columns, the voucher grid BANKNAME, BANKNO and ACCOUNTCODE).
+CREATE TABLE T_DICLIQUBANK (
+  ITEMID           NUMBER(9) NOT NULL,
+  ITEMCODE         VARCHAR2(50),
+  ITEMNAME         VARCHAR2(100),
+  LEVELNO          NUMBER(9) DEFAULT 1,
+  LIQUDISPNAME     VARCHAR2(100),
+  LIQUBANKNAME     VARCHAR2(100),
+  LIQUBANKCODE     VARCHAR2(100),
+  LIQUACCOUNT      VARCHAR2(100),
+  BANKNAME         VARCHAR2(100),
+  BANKNO           VARCHAR2(100),
+  ACCOUNTCODE      VARCHAR2(100),
+  CONSTRAINT PK_DICLIQUBANK PRIMARY KEY (ITEMID)
+);

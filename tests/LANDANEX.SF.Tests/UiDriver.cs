@@ -81,6 +81,15 @@ namespace LANDANEX.SF.Tests
             Run(() => { item.PerformClick(); Pump(); }, result);
         }
 
+        /// <summary>Clicks a cell of a grid as the user's mouse does (a check box cell toggles).</summary>
+        public static void ClickCell(FarPoint.Win.Spread.FpSpread grid, int row, int column)
+        {
+            DataGridView view = Find<DataGridView>(grid).First();
+            System.Reflection.MethodInfo click = typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            click.Invoke(view, new object[] { new DataGridViewCellEventArgs(column, row) });
+            Pump();
+        }
+
         /// <summary>The form's controls of type T, depth first.</summary>
         public static IEnumerable<T> Find<T>(Control root) where T : Control
         {

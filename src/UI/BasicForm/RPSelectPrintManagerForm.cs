@@ -15,6 +15,7 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using Microsoft.VisualBasic;
 using LANDANEX.PT.UIControl;
 using LANDANEX.Framework.UI.BussinessBaseForm;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 
 namespace LANDANEX.SF.UI.BasicForm

@@ -1,5 +1,6 @@
 using System;
 using Raltetec.Tools.UtilityLib;
+using ApplicationContext = Raltetec.Tools.UtilityLib.ApplicationContext;
 
 namespace LANDANEX.SF.UI.BasicUIC
 {

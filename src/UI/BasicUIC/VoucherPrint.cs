@@ -7,7 +7,6 @@ using DDTek.Oracle;
 
 using HongXin.TMS.DevLibrary;
 
-using LANDANEX.Exceptions;
 using LANDANEX.PT.CacheManager;
 
 using System.Windows.Forms;

@@ -7,7 +7,6 @@ using LANDANEX.PT.CacheManager;
 using LANDANEX.VM.Model;
 using LANDANEX.VM;
 
-using LANDANEX.CA.Model;
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Table;
 using LANDANEX.BC;

@@ -8,8 +8,6 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.SF.UI.BasicUIC;
 using LANDANEX.SF.UI.PV.UIC;
 using LANDANEX.SF.Model;
-using LANDANEX.MD.UI;
-using LANDANEX.SF.UI.PV.Model;
 using LANDANEX.SF.UI.BasicForm;
 using System.Collections.Generic;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using LANDANEX.PT.FpSpeadControl;
 using LANDANEX.PT.WFButtonCtrl;
-using LANDANEX.SF.Model.BasicData;
 using LANDANEX.SF.Model.SFRP;
 using FarPoint.Win.Spread;
 using System.Windows.Forms;

@@ -15,7 +15,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
 using LANDANEX.PT;
-using LANDANEX.Framework.Controls;
 using Infragistics.Win.UltraWinToolbars;
 
 namespace LANDANEX.SF.UI.PV.UIC

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using LANDANEX.SF.UI.BasicUIC;
 using LANDANEX.SF.BLL;
-using LANDANEX.Framework.Common;
 
 namespace LANDANEX.SF.UI.PV.UIC
 {

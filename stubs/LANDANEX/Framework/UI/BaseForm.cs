@@ -1,7 +1,8 @@
 // Stand-in for the platform's LANDANEX.Framework.UI.BussinessBaseForm.BaseForm: the form every
 // screen of a menu derives from. It carries the menu row's values (MenuID, MainBillTypeID,
 // ACFunctionID, Para1..Para4), the bills an action touched (for posting), puts the buttons CA
-// grants to the menu on the form's toolbar, creates the action controller named in Para1, and runs
+// grants to the menu on the form's toolbar, creates the action controller named in Para1 (or, when
+// the form makes that one itself, the workflow action controller made from the form), and runs
 // the workflow action cycle of a button on it: Pre<Act>UI(WFActionDesc), then (at once, or when the
 // screen saves a row it marked with the action's id in column 0) <Act>BO(BOInvokeResult), the
 // workflow step, the posting, and <Act>UI(WFActionDesc). <Act> is the key of the button that
@@ -109,7 +110,7 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
                 tool.SharedProps.DisplayStyle = ToolDisplayStyle.ImageAndText;
                 int image = ImageIndex(manager, Convert.ToString(row["IMAGEKEY"]));
                 if (image >= 0)
-                    tool.SharedProps.AppearancesSmall.Appearance.Image = image;
+                    tool.SharedProps.AppearancesSmall.Appearance = new Infragistics.Win.Appearance { Image = image };
                 try
                 {
                     manager.Tools.AddRange(new ToolBase[] { tool });
@@ -201,9 +202,18 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
             RaiseInvokeWorkflowAction(this, MenuID, LANDANEX.Framework.ApplicationContext.BusinessParameters.UserID, actionId);
         }
 
-        /// <summary>A row of the controller's main grid holds the action's id in column 0: it waits for the save.</summary>
-        private static bool MarkedForSave(object controller, int actionId)
+        /// <summary>
+        /// A row of the controller's main grid holds the action's id in column 0, or a controller of
+        /// the form has entered an edit state: it waits for the save.
+        /// </summary>
+        private bool MarkedForSave(object controller, int actionId)
         {
+            foreach (object held in Controllers())
+            {
+                BaseUIC editing = held as BaseUIC;
+                if (editing != null && editing.EditState != EditState.Browse)
+                    return true;
+            }
             BaseUIC uic = controller as BaseUIC;
             if (uic == null || uic.FPMainVoucher == null)
                 return false;
@@ -404,11 +414,38 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
             foreach (object controller in Controllers())
             {
                 if (string.Equals(controller.GetType().Name, Para1, StringComparison.OrdinalIgnoreCase))
+                {
+                    CreateActionController();
                     return;
+                }
             }
             foreach (Type type in GetType().Assembly.GetTypes())
             {
                 if (!string.Equals(type.Name, Para1, StringComparison.OrdinalIgnoreCase) || !typeof(BaseUIC).IsAssignableFrom(type) || type.IsAbstract)
+                    continue;
+                ConstructorInfo ctor = type.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { GetType() }, null);
+                if (ctor != null)
+                {
+                    createdController = (BaseUIC)ctor.Invoke(new object[] { this });
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// When the form made the controller named in Para1 itself and holds no workflow action
+        /// controller, the form's action controller: the WFActionBaseUIC made from this form's type.
+        /// </summary>
+        private void CreateActionController()
+        {
+            foreach (object controller in Controllers())
+            {
+                if (controller is WFActionBaseUIC)
+                    return;
+            }
+            foreach (Type type in GetType().Assembly.GetTypes())
+            {
+                if (!typeof(WFActionBaseUIC).IsAssignableFrom(type) || type.IsAbstract)
                     continue;
                 ConstructorInfo ctor = type.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { GetType() }, null);
                 if (ctor != null)

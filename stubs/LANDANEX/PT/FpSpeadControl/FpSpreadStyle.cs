@@ -123,7 +123,6 @@ namespace LANDANEX.PT.FpSpeadControl
         {
             sheet.ColumnHeader.Cells[0, 0].Text = "";
             sheet.Columns[0].Width = 24;
-            sheet.Columns[0].Locked = true;
         }
 
         private static void SetColumn(SheetView sheet, int col, ColumnInfo info, string caption, int width)
@@ -139,6 +138,10 @@ namespace LANDANEX.PT.FpSpeadControl
                 NumberCellType number = new NumberCellType();
                 number.DecimalPlaces = info.DicColumn.CodeFormat == "9" ? 0 : 2;
                 sheet.Columns[col].CellType = number;
+            }
+            else if (info.DicColumn != null && info.DicColumn.DataType == "S")
+            {
+                sheet.Columns[col].CellType = new TextCellType();
             }
         }
 
@@ -569,6 +572,20 @@ namespace LANDANEX.PT.FpSpeadControl
                 groupGrid.ActiveSheet.Cells[r, c].Tag = mainGrid.ActiveSheet.Cells[curRow, field.Key].Tag;
                 index++;
             }
+        }
+
+        /// <summary>
+        /// Lays out the fields (main-grid column index → definition) in the panel grid, groupCount
+        /// label/value pairs a row, empty, for the user to fill in; with readOnly every value cell is locked.
+        /// </summary>
+        public void SetGroupVoucherDataGrid(FpSpread mainGrid, FpSpread groupGrid, int groupCount, bool readOnly, int userId, int menuId, SortedList<int, ColumnInfo> fields)
+        {
+            LayOutGroupGrid(groupGrid, groupCount, new List<ColumnInfo>(fields.Values));
+            if (!readOnly)
+                return;
+            for (int r = 0; r < groupGrid.ActiveSheet.RowCount; r++)
+                for (int c = 1; c < groupGrid.ActiveSheet.ColumnCount; c += 2)
+                    groupGrid.ActiveSheet.Cells[r, c].Locked = true;
         }
 
         /// <summary>Lays out the selection columns of the voucher (VM main-select) in the panel grid, for the user to fill in.</summary>

@@ -43,6 +43,17 @@ namespace LANDANEX.PT.UIControl
         {
             FPMainVoucher = fpMainVoucher;
             FPDetailVoucher = fpDetailVoucher;
+            // The form's voucher definition and its tables, as the screen's controllers expect.
+            if (bussnessForm != null && bussnessForm.MainBillTypeID > 0)
+            {
+                VoucherDefineInfo = VMService.GetSingleVoucherDefineByID(bussnessForm.MainBillTypeID);
+                if (VoucherDefineInfo != null)
+                {
+                    VoucherMainTableDefine = DCService.GetSingleTable(VoucherDefineInfo.VoucherMainTable);
+                    if (VoucherDefineInfo.VoucherDetailTable > 0)
+                        VoucherDetailTableDefine = DCService.GetSingleTable(VoucherDefineInfo.VoucherDetailTable);
+                }
+            }
         }
 
         public BaseForm BaseBussnessForm

@@ -5,7 +5,6 @@ using LANDANEX.PT.FpSpeadControl;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 using LANDANEX.DC;
-using LANDANEX.PT.ExceptionCommon.ExceptionForm;
 using System.Collections;
 using LANDANEX.SF.UI.PV.Forms;
 using System.Data;

@@ -1,18 +1,7 @@
 using System;
 using System.Collections.Generic;
-using LANDANEX.Common.UIFactory;
 using LANDANEX.PT.BLL;
 using LANDANEX.PT.Model;
-using LANDANEX.SF.BLL.PV;
-using LANDANEX.SF.BLL.PV.Factory;
-using LANDANEX.SF.BLL.PY;
-using LANDANEX.SF.BLL.PY.Factory;
-using LANDANEX.SF.BLL.PY.PayFundPlanRetValue;
-using LANDANEX.SF.DAL.PV;
-using LANDANEX.SF.Model.PV;
-using LANDANEX.SF.Model.SF;
-using LANDANEX.SF.UI.PY.Forms.PayReport;
-using LANDANEX.SF.UI.PY.RetValue;
 
 namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
 {
