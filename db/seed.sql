@@ -202,6 +202,8 @@ INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYP
   (11301, 11003, 'ITEMID',       '编号',       'N', '', '', NULL, 0, 1),
   (11302, 11003, 'ITEMCODE',     '编码',       'S', '', '', NULL, 0, 2),
   (11303, 11003, 'ITEMNAME',     '名称',       'S', '', '', NULL, 0, 3),
+  (11311, 11004, 'ITEMID',       '编号',       'N', '', '', NULL, 0, 1),
+  (11312, 11004, 'ITEMNAME',     '名称',       'S', '', '', NULL, 0, 2),
   -- outgo lines (T_SFOUTGO)
   (11201, 2, 'OUTGOID',      '支出流水',   'N', '', '', NULL, 0, 11),
   (11202, 2, 'BILLID',       '单据号',     'N', '', '', NULL, 0, 12),
@@ -211,12 +213,13 @@ INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYP
   (11206, 2, 'RECIBANKNO',   '收款行号',   'S', '', '', NULL, 0, 16),
   (11207, 2, 'RECIACCOUNT',  '收款账号',   'S', '', '', NULL, 0, 17),
   (11208, 2, 'BDGAGENCY',    '预算单位',   'N', '', 'BDGAGENCY', 11301, 1, 18),
+  (11209, 2, 'CCID',         '指标',       'N', '', '', NULL, 0, 19),
   -- pay vouchers (T_SFPAYVOUCHER)
   (11401, 4, 'SFPAYID',      '凭证流水',   'N', '', '', NULL, 0, 11),
   (11402, 4, 'BILLGENTYPE',  '生成方式',   'S', '', '', NULL, 0, 12),
   (11403, 4, 'FILLDATE',     '填制日期',   'S', '', '', NULL, 0, 13),
   (11404, 4, 'FILLPERSON',   '填制人',     'S', '', '', NULL, 0, 14),
-  (11405, 4, 'PAYNAME',      '付款人',     'S', '', 'LIQUBANK', NULL, 0, 15),
+  (11405, 4, 'PAYNAME',      '付款人',     'S', '', 'LIQUBANK', 11312, 0, 15),
   (11406, 4, 'PAYBANKNAME',  '付款银行',   'S', '', '', NULL, 0, 16),
   (11407, 4, 'PAYBANKNO',    '付款行号',   'S', '', '', NULL, 0, 17),
   (11408, 4, 'PAYACCOUNT',   '付款账号',   'S', '', '', NULL, 0, 18),
@@ -291,7 +294,8 @@ INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTS
   (11104, 11505, 6,  'PROGRAMNAME',   0, 0, 1),
   (11104, 11509, 10, 'RECIACCOUNT',   0, 0, 1),
   (11104, 11510, 11, 'DIGEST',        0, 0, 1),
-  (11104, 502,   12, 'AMT',           0, 0, 1),
+  (11104, 501,   12, 'CCID',          0, 0, 1),
+  (11104, 502,   13, 'AMT',           0, 0, 1),
   (11102, 11201, 1,  'OUTGOID',       0, 0, 1),
   (11102, 11202, 2,  'BILLID',        0, 0, 1),
   (11102, 11208, 3,  'BDGAGENCY',     1, 3, 1),
@@ -301,7 +305,8 @@ INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTS
   (11102, 11206, 7,  'RECIBANKNO',    0, 0, 1),
   (11102, 11207, 8,  'RECIACCOUNT',   0, 0, 1),
   (11102, 205,   9,  'DIGEST',        0, 0, 1),
-  (11102, 204,   10, 'AMT',           0, 0, 1);
+  (11102, 11209, 10, 'CCID',          0, 0, 1),
+  (11102, 204,   11, 'AMT',           0, 0, 1);
 
 -- Workflow 4 (pay vouchers): paying out (录入 → 已审核) and revoking it. A pay voucher in either
 -- status holds the outgo lines it sums.
@@ -341,6 +346,10 @@ INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
   (11001, NULL, 11009, 9), (11001, NULL, 11010, 10), (11001, NULL, 11011, 11), (11001, NULL, 11012, 12),
   (11001, NULL, 11013, 13),
   (11002, NULL, 11014, 1), (11002, NULL, 11009, 2), (11002, NULL, 11010, 3), (11002, NULL, 11011, 4);
+
+-- Pay voucher lines are taken over by revenue bills downstream (T_MCSTEPDTO by CCID and line).
+INSERT INTO T_MCSTEPDESC (ITEMID, FROMVOUCHERID, TOVOUCHERID, TOVOUCHERNAME) VALUES
+  (11050, 11104, 101, '专户收入单');
 
 -- Finished outgo bills whose lines the pay vouchers sum (the outgo screen is another issue's):
 -- bill 11001 with two lines, bill 11002 with one, each finished in workflow 2.
