@@ -75,13 +75,18 @@ namespace LANDANEX.SF.Tests.PV
         /// <summary>A finished outgo bill with one line per amount (made here: the outgo screen is another's).</summary>
         internal static int NewOutgoBill(string project, params decimal[] amounts)
         {
+            return NewOutgoBill(project, 11001, amounts);
+        }
+
+        internal static int NewOutgoBill(string project, int agency, params decimal[] amounts)
+        {
             int billId = DBAccess.GetInteger("SELECT NVL(MAX(BILLID), 0) + 100 FROM T_SFOUTGO");
             int lineId = DBAccess.GetInteger("SELECT NVL(MAX(OUTGOID), 0) + 100 FROM T_SFOUTGO");
             foreach (decimal amt in amounts)
             {
                 Sql("INSERT INTO T_SFOUTGO (OUTGOID, BILLID, BILLNO, BILLSEQ, SFACCOUNT, BUSSIDATE, DIGEST, PROGRAMNAME, BDGAGENCY, RECINAME, RECIBANKNAME, RECIBANKNO, RECIACCOUNT, AMT, BILLGENTYPE, BDGYEAR, CCID)"
-                    + " VALUES (?, ?, ?, ?, 1, '2024-02-01', ?, ?, 11001, '市第二中学', '建设银行城南支行', '105009', '6228000055550001', ?, 0, '2024', ?)",
-                    lineId, billId, "市付" + billId + "号", lineId, project + "用款", project, amt, 900000 + lineId);
+                    + " VALUES (?, ?, ?, ?, 1, '2024-02-01', ?, ?, ?, '市第二中学', '建设银行城南支行', '105009', '6228000055550001', ?, 0, '2024', ?)",
+                    lineId, billId, "市付" + billId + "号", lineId, project + "用款", project, agency, amt, 900000 + lineId);
                 lineId++;
             }
             Sql("INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UPDATEDATE) VALUES (?, 2, 2, 1, 1, '2024-02-01 09:00:00', '2024-02-02 09:00:00')", billId);
@@ -141,7 +146,12 @@ namespace LANDANEX.SF.Tests.PV
         /// <summary>Sums a fresh outgo bill into a saved voucher; its number.</summary>
         internal static string NewVoucher(PVManageForm form, params decimal[] amounts)
         {
-            int bill = NewOutgoBill("项目" + Guid.NewGuid().ToString("N").Substring(0, 4), amounts);
+            return NewVoucher(form, 11001, amounts);
+        }
+
+        internal static string NewVoucher(PVManageForm form, int agency, params decimal[] amounts)
+        {
+            int bill = NewOutgoBill("项目" + Guid.NewGuid().ToString("N").Substring(0, 4), agency, amounts);
             AddBySum(form, bill, d => d.optYTLY_XMMC.Checked = true);
             Save(form);
             DataTable t = Sql("SELECT v.SFPAYNO FROM T_SFPAYVOUCHER v, T_SFPAYDETAIL d WHERE d.SFPAYID = v.SFPAYID AND d.BILLID = ?", bill);
