@@ -386,3 +386,16 @@ INSERT INTO T_PUBVOUCHERPRINTCOLUMN (VPCOLID, VOUCHERPRINTID, COLUMNID, COLUMNCO
   (11014, 11002, 11412, 'RECIACCOUNT', 'txtReciAccount', ''),
   (11015, 11002, 11411, 'RECIBANKNO',  'txtReciBankNo',  ''),
   (11016, 11002, 403,   'AMT',         'txtAmt',         '');
+
+-- Report templates the bill screens print through BasePrint: each bill voucher's template (chosen
+-- through T_PUBVOUCHERPRINT) names the queries of its main and detail bands, aliased pm as the
+-- screens' conditions (" WHERE pm.BILLID IN (...) order by BILLID") expect.
+INSERT INTO T_PUBVOUCHERPRINT (VOUCHERPRINTID, VOUCHERID, PRINTTEMPLATE, PARA1, PARA2, MEMO) VALUES
+  (11021, 101, 'SF_REVENUE', '', '专户收入单', '专户收入单'),
+  (11022, 102, 'SF_OUTGO',   '', '专户支出单', '专户支出单'),
+  (11023, 103, 'SF_BALANCE', '', '专户收支余单', '专户收支余单');
+
+INSERT INTO T_PTREPORT (REPORTCODE, REPORTNAME, MAINSQL, DETAILSQL) VALUES
+  ('SF_REVENUE', '专户收入单', 'SELECT pm.BILLID, pm.BILLNO, pm.BUSSIDATE, pm.DIGEST, pm.AMT FROM T_SFREVENUE pm', 'SELECT pm.BILLID, pm.BILLNO, pm.BUSSIDATE, pm.DIGEST, pm.AMT FROM T_SFREVENUE pm'),
+  ('SF_OUTGO', '专户支出单', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.RECINAME, pm.AMT FROM T_SFOUTGO pm', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.RECINAME, pm.AMT FROM T_SFOUTGO pm'),
+  ('SF_BALANCE', '专户收支余单', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.AMT FROM T_SFBALANCE pm', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.AMT FROM T_SFBALANCE pm');

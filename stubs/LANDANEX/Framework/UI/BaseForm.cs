@@ -4,9 +4,9 @@
 // grants to the menu on the form's toolbar, creates the action controller named in Para1 (or, when
 // the form makes that one itself, the workflow action controller made from the form), and runs
 // the workflow action cycle of a button on it: Pre<Act>UI(WFActionDesc), then (at once, or when the
-// screen saves a row it marked with the action's id in column 0) <Act>BO(BOInvokeResult), the
-// workflow step, the posting, and <Act>UI(WFActionDesc). <Act> is the key of the button that
-// carries the action (Add, Modi, Del, Check, UnCheck, Down, UnDown, ...).
+// screen saves a row it marked with the action's id in column 0 or an edit it entered)
+// <Act>BO(BOInvokeResult), the workflow step, the posting, and <Act>UI(WFActionDesc). <Act> is the
+// key of the button that carries the action (Add, Modi, Del, Check, UnCheck, Down, UnDown, ...).
 using System;
 using System.Collections.Generic;
 using System.Data;
