@@ -168,7 +168,7 @@ namespace LANDANEX.SF.Tests.PV
             {
                 int bill = NewOutgoBill("校舍维修", 300m, 200m);
                 AddBySum(form, bill, d => d.optYTLY_XMMC.Checked = true);
-                Assert.Equal(EditStateOf(form), LANDANEX.PT.UIControl.EditState.Add);
+                Assert.Equal(LANDANEX.PT.UIControl.EditState.Add, EditStateOf(form));
                 Save(form);
 
                 DataTable lines = Sql("SELECT d.AMT, d.BILLDETAILLID, v.SFPAYNO, v.AMT AS TOTAL, v.DIGEST, v.RECINAME, v.BILLGENTYPE FROM T_SFPAYDETAIL d, T_SFPAYVOUCHER v WHERE v.SFPAYID = d.SFPAYID AND d.BILLID = ? ORDER BY d.AMT", bill);
