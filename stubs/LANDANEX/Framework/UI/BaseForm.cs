@@ -2,13 +2,14 @@
 // screen of a menu derives from. It carries the menu row's values (MenuID, MainBillTypeID,
 // ACFunctionID, Para1..Para4), the bills an action touched (for posting), puts the buttons CA
 // grants to the menu on the form's toolbar, creates the action controller named in Para1 (or, when
-// Para1 is a mode of the screen, the one made on the form's type), and runs
-// the workflow action cycle of a button on it: Pre<Act>UI(WFActionDesc), then (at once, or when the
-// screen saves a row it marked with the action's id in column 0) <Act>BO(BOInvokeResult), the
-// workflow step, the posting, and <Act>UI(WFActionDesc). <Act> is the key of the button that
-// carries the action (Add, Modi, Del, Check, UnCheck, Down, UnDown, ...). A button keyed by a
-// controller method that takes the action itself (ImpExcelUI) runs it, and its rows are saved
-// through the cycle of the button with the same action.
+// the form makes that one itself, or when Para1 is a mode of the screen, the workflow action
+// controller made from the form), and runs the workflow action cycle of a button on it:
+// Pre<Act>UI(WFActionDesc), then (at once, or when the screen saves a row it marked with the
+// action's id in column 0 or an edit it entered) <Act>BO(BOInvokeResult), the workflow step, the
+// posting, and <Act>UI(WFActionDesc). <Act> is the key of the button that carries the action (Add,
+// Modi, Del, Check, UnCheck, Down, UnDown, ...). A button keyed by a controller method that takes
+// the action itself (ImpExcelUI) runs it, and its rows are saved through the cycle of the button
+// with the same action.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -211,9 +212,18 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
             RaiseInvokeWorkflowAction(this, MenuID, LANDANEX.Framework.ApplicationContext.BusinessParameters.UserID, actionId);
         }
 
-        /// <summary>A row of the controller's main grid holds the action's id in column 0: it waits for the save.</summary>
-        private static bool MarkedForSave(object controller, int actionId)
+        /// <summary>
+        /// A row of the controller's main grid holds the action's id in column 0, or a controller of
+        /// the form has entered an edit state: it waits for the save.
+        /// </summary>
+        private bool MarkedForSave(object controller, int actionId)
         {
+            foreach (object held in Controllers())
+            {
+                BaseUIC editing = held as BaseUIC;
+                if (editing != null && editing.EditState != EditState.Browse)
+                    return true;
+            }
             BaseUIC uic = controller as BaseUIC;
             if (uic == null || uic.FPMainVoucher == null)
                 return false;
@@ -414,7 +424,10 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
             foreach (object controller in Controllers())
             {
                 if (string.Equals(controller.GetType().Name, Para1, StringComparison.OrdinalIgnoreCase))
+                {
+                    CreateActionController();
                     return;
+                }
             }
             foreach (Type type in GetType().Assembly.GetTypes())
             {
@@ -427,25 +440,32 @@ namespace LANDANEX.Framework.UI.BussinessBaseForm
                     return;
                 }
             }
-            // A Para1 that names no controller is a mode of the screen (the plan screen's "2", "4"):
-            // the action controller made on this very form type, when there is just one.
-            ConstructorInfo only = null;
+            // A Para1 that names no controller is a mode of the screen (the plan screen's "2", "4").
+            CreateActionController();
+        }
+
+        /// <summary>
+        /// When the form made the controller named in Para1 itself and holds no workflow action
+        /// controller, the form's action controller: the WFActionBaseUIC made from this form's type.
+        /// </summary>
+        private void CreateActionController()
+        {
+            foreach (object controller in Controllers())
+            {
+                if (controller is WFActionBaseUIC)
+                    return;
+            }
             foreach (Type type in GetType().Assembly.GetTypes())
             {
                 if (!typeof(WFActionBaseUIC).IsAssignableFrom(type) || type.IsAbstract)
                     continue;
-                foreach (ConstructorInfo ctor in type.GetConstructors(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+                ConstructorInfo ctor = type.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { GetType() }, null);
+                if (ctor != null)
                 {
-                    ParameterInfo[] parameters = ctor.GetParameters();
-                    if (parameters.Length != 1 || parameters[0].ParameterType != GetType())
-                        continue;
-                    if (only != null)
-                        return;
-                    only = ctor;
+                    createdController = (BaseUIC)ctor.Invoke(new object[] { this });
+                    return;
                 }
             }
-            if (only != null)
-                createdController = (BaseUIC)only.Invoke(new object[] { this });
         }
 
         /// <summary>Opens the application's help file (help.chm beside the program), at the topic when one is given.</summary>
