@@ -1043,3 +1043,42 @@ INSERT INTO T_PTREPORT (REPORTCODE, REPORTNAME, MAINSQL, DETAILSQL) VALUES
   ('SF_REVENUE', '专户收入单', 'SELECT pm.BILLID, pm.BILLNO, pm.BUSSIDATE, pm.DIGEST, pm.AMT FROM T_SFREVENUE pm', 'SELECT pm.BILLID, pm.BILLNO, pm.BUSSIDATE, pm.DIGEST, pm.AMT FROM T_SFREVENUE pm'),
   ('SF_OUTGO', '专户支出单', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.RECINAME, pm.AMT FROM T_SFOUTGO pm', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.RECINAME, pm.AMT FROM T_SFOUTGO pm'),
   ('SF_BALANCE', '专户收支余单', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.AMT FROM T_SFBALANCE pm', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.AMT FROM T_SFBALANCE pm');
+
+-- =============================================================================================
+-- Issue 15: receiving the superior's data (J3) through the stand-in remoting server
+-- =============================================================================================
+-- The superior's server (stubs/Verification/Host, port from its App.config) on this machine.
+INSERT INTO T_BCLOCALADDRESS (ADDRESSTYPE, SERVERADDRESS, PORT) VALUES ('SUPER', '127.0.0.1', 9015);
+
+-- This unit's area, by the schema name (empty: no schema prefix): the download asks the superior
+-- for the vouchers of area 99010100 (the code's first eight digits).
+INSERT INTO T_DMDATAMANAGERINFO (DBNAME, XZQHBM, XZQHMC) VALUES ('', '990101000', '本级');
+
+-- Two revenue item types for the superior's subsidies, each with its special-account item (by the
+-- same id, level 2 under the account sets): the superior knows item 04 and not item 05.
+INSERT INTO T_DICENUMITEM (ITEMID, ELEMENTCODE, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (15001, 'SFITEMTYPE', '04', '上级专项补助', 1),
+  (15002, 'SFITEMTYPE', '05', '上级其他补助', 1);
+INSERT INTO T_DICSFACCOUNTITEM (ITEMID, ITEMCODE, ITEMNAME, LEVELNO) VALUES
+  (15001, '04', '上级专项补助', 2),
+  (15002, '05', '上级其他补助', 2);
+
+-- 上级补助 on the revenue entry menu: BillRevenueActionUIC.ReceiveSuperUI under the add action.
+INSERT INTO T_CABUTTON (BUTTONID, BUTTONKEY, CAPTION, IMAGEKEY, ACTIONDESCID) VALUES
+  (15001, 'ReceiveSuperUI', '上级补助', '16_EdtExport.png', 11);
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (8001, NULL, 15001, 14);
+
+-- The revenue bill's column a received line fills with the superior's bill code it came from
+-- (SOURCEBILLCODE), by which a received voucher is not offered again.
+INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
+  (15001, 1, 'SOURCEBILLCODE', '来源单号', 'S', '', '', 0, 13);
+INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
+  (101, 15001, 13, 0, 0, 110, 1, 0, 0);
+
+-- The download window's query panel: the account set and the item type of the revenue voucher,
+-- each picked from its list there (input style 2; the revenue grid treats 1 and 2 alike).
+INSERT INTO T_VMVOUCHERSOURCE (VOUCHERID, COLUMNID, ORDERNO) VALUES
+  (101, 102, 1),
+  (101, 8006, 2);
+UPDATE T_VMVOUCHERMAINSHOW SET INPUTSTYLE = 2 WHERE VOUCHERID = 101 AND COLUMNID IN (102, 8006);

@@ -16,6 +16,9 @@ namespace FarPoint.Win.Spread
         internal readonly List<RowData> RowList = new List<RowData>();
         internal readonly Dictionary<long, CellData> ColumnHeaderCells = new Dictionary<long, CellData>();
         private int columnCount;
+        /// <summary>The columns of a new sheet (A to Z), as a designer that sets no ColumnCount relies on.</summary>
+        private const int DefaultColumnCount = 26;
+
         private int columnHeaderRowCount;
         private int rowHeaderColumnCount;
         private int activeRow;
@@ -50,7 +53,7 @@ namespace FarPoint.Win.Spread
             ColumnHeaderCells.Clear();
             columns.Clear();
             rowHeader.Columns.Clear();
-            columnCount = 0;
+            columnCount = DefaultColumnCount;
             columnHeaderRowCount = 1;
             rowHeaderColumnCount = 1;
             columnHeader.VisibleValue = true;

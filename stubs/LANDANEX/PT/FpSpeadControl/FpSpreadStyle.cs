@@ -361,13 +361,28 @@ namespace LANDANEX.PT.FpSpeadControl
         }
 
         /// <summary>
-        /// Fills a new row's must-input element columns with the first item the user may use, and its
-        /// empty must-input date columns with the login date (main 1, detail 2).
+        /// Fills a new row (main 1, detail 2): a main row first takes the values filled in the query
+        /// panel laid out by SetGroupVoucherDataGrid; then its must-input element columns still
+        /// empty get the first item the user may use, and its empty must-input date columns the
+        /// login date.
         /// </summary>
         public void SetDefaultValue(int level, int row)
         {
             FpSpread grid = level == 2 ? detailVoucher : mainVoucher;
             SheetView sheet = grid.ActiveSheet;
+            if (level != 2 && panelFields != null)
+            {
+                int index = 0;
+                foreach (KeyValuePair<int, ColumnInfo> field in panelFields)
+                {
+                    Cell value = panelGrid.ActiveSheet.Cells[index / panelGroupCount, (index % panelGroupCount) * 2 + 1];
+                    index++;
+                    if (value.Text == "")
+                        continue;
+                    sheet.Cells[row, field.Key].Text = value.Text;
+                    sheet.Cells[row, field.Key].Tag = value.Tag;
+                }
+            }
             for (int col = 1; col < sheet.ColumnCount; col++)
             {
                 ColumnInfo info = sheet.ColumnHeader.Cells[0, col].Tag as ColumnInfo;
@@ -576,6 +591,9 @@ namespace LANDANEX.PT.FpSpeadControl
         public void SetGroupVoucherDataGrid(FpSpread mainGrid, FpSpread groupGrid, int groupCount, bool copyValues, int curRow, SortedList<int, ColumnInfo> fields)
         {
             LayOutGroupGrid(groupGrid, groupCount, new List<ColumnInfo>(fields.Values));
+            panelGrid = groupGrid;
+            panelGroupCount = Math.Max(groupCount, 1);
+            panelFields = fields;
             if (!copyValues || curRow < 0)
                 return;
             int index = 0;
@@ -588,6 +606,10 @@ namespace LANDANEX.PT.FpSpeadControl
             }
         }
 
+        // The query panel SetGroupVoucherDataGrid laid out last, whose values new main rows take.
+        private FpSpread panelGrid;
+        private int panelGroupCount;
+        private SortedList<int, ColumnInfo> panelFields;
         /// <summary>
         /// Lays out the fields (main-grid column index → definition) in the panel grid, groupCount
         /// label/value pairs a row, empty, for the user to fill in; with readOnly every value cell is locked.
