@@ -1043,3 +1043,25 @@ INSERT INTO T_PTREPORT (REPORTCODE, REPORTNAME, MAINSQL, DETAILSQL) VALUES
   ('SF_REVENUE', '专户收入单', 'SELECT pm.BILLID, pm.BILLNO, pm.BUSSIDATE, pm.DIGEST, pm.AMT FROM T_SFREVENUE pm', 'SELECT pm.BILLID, pm.BILLNO, pm.BUSSIDATE, pm.DIGEST, pm.AMT FROM T_SFREVENUE pm'),
   ('SF_OUTGO', '专户支出单', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.RECINAME, pm.AMT FROM T_SFOUTGO pm', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.RECINAME, pm.AMT FROM T_SFOUTGO pm'),
   ('SF_BALANCE', '专户收支余单', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.AMT FROM T_SFBALANCE pm', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.AMT FROM T_SFBALANCE pm');
+
+-- =============================================================================================
+-- Issue 14: preview and print from the bill screens through BasePrint. Ids 14000-14999.
+-- The revenue menus grant Preview/Print already (buttons 8011, 8012); the outgo, balance and plan
+-- menus get the same two buttons, routed by BaseForm to their action controller's Preview/Print.
+-- =============================================================================================
+INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
+  (9001, NULL, 8011, 14),  (9001, NULL, 8012, 15),  (9002, NULL, 8011, 9),   (9002, NULL, 8012, 10),
+  (9003, NULL, 8011, 9),   (9003, NULL, 8012, 10),  (9004, NULL, 8011, 5),   (9004, NULL, 8012, 6),
+  (10001, NULL, 8011, 14), (10001, NULL, 8012, 15), (10002, NULL, 8011, 10), (10002, NULL, 8012, 11),
+  (10003, NULL, 8011, 10), (10003, NULL, 8012, 11), (10004, NULL, 8011, 6),  (10004, NULL, 8012, 7),
+  (12001, NULL, 8011, 8),  (12001, NULL, 8012, 9),  (12002, NULL, 8011, 5),  (12002, NULL, 8012, 6),
+  (12003, NULL, 8011, 5),  (12003, NULL, 8012, 6),  (12004, NULL, 8011, 3),  (12004, NULL, 8012, 4);
+
+-- The plan voucher's template: the plan screens hand the plan number (not a condition), which the
+-- template's queries take as their parameter.
+INSERT INTO T_PUBVOUCHERPRINT (VOUCHERPRINTID, VOUCHERID, PRINTTEMPLATE, PARA1, PARA2, MEMO) VALUES
+  (14001, 105, 'SF_PLAN', '', '指标转入专户单', '指标转入专户单');
+INSERT INTO T_PTREPORT (REPORTCODE, REPORTNAME, MAINSQL, DETAILSQL) VALUES
+  ('SF_PLAN', '指标转入专户单',
+   'SELECT pm.PLANNO, pm.BILLID, pm.FROMCTRLID, pm.DIGEST, pm.AMT FROM T_SFADJUSTPLVOUCHER pm WHERE pm.PLANNO = ? ORDER BY pm.PLANID',
+   'SELECT pm.PLANNO, pm.BILLID, pm.FROMCTRLID, pm.DIGEST, pm.AMT FROM T_SFADJUSTPLVOUCHER pm WHERE pm.PLANNO = ? ORDER BY pm.PLANID');

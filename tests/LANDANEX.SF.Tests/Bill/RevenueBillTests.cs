@@ -376,5 +376,48 @@ namespace LANDANEX.SF.Tests.Bill
             Assert.DoesNotContain(Enumerable.Range(0, Sheet(form).RowCount), r => Sheet(form).RowHeader.Cells[r, 0].Text == "*");
             Assert.Equal(bills, Convert.ToInt32(Query("SELECT COUNT(*) FROM T_SFREVENUE").Rows[0][0]));
         }
+
+        /// <summary>REVCHK with three new bills listed, the first and last ticked; their ids.</summary>
+        private int[] TickTwoOfThree(out BillRevenueForm form)
+        {
+            BillRevenueForm entry = Open("REV");
+            int[] bills = { AddBill(entry, "10.5", "打印一"), AddBill(entry, "20.5", "打印二"), AddBill(entry, "30.5", "打印三") };
+            form = Open("REVCHK");
+            UiDriver.Click(form, "QueryBill");
+            Sheet(form).Cells[RowOf(form, bills[0]), 0].Value = true;
+            Sheet(form).Cells[RowOf(form, bills[2]), 0].Value = true;
+            Sheet(form).ActiveRowIndex = RowOf(form, bills[1]);
+            return new[] { bills[0], bills[2] };
+        }
+
+        [Fact]
+        public void ThePreviewShowsTheTickedBillsRows()
+        {
+            BillRevenueForm form;
+            int[] ticked = TickTwoOfThree(out form);
+            List<string> main = null, detail = null;
+            UiDriver.Click(form, "Preview", f =>
+            {
+                Assert.Equal("BasePrintPreview", f.Name);
+                main = UiDriver.Find<DataGridView>(f).First(g => g.Name == "Main").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["BILLID"].Value)).ToList();
+                detail = UiDriver.Find<DataGridView>(f).First(g => g.Name == "Detail").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["BILLID"].Value)).ToList();
+                return DialogResult.Cancel;
+            });
+            Assert.Equal(ticked.Select(b => b.ToString()), main);
+            Assert.Equal(main, detail);
+        }
+
+        [Fact]
+        public void PrintingWithNoPrinterWritesTheTickedBillsToAFile()
+        {
+            BillRevenueForm form;
+            int[] ticked = TickTwoOfThree(out form);
+            string file = Path.Combine(Path.GetTempPath(), "rev-print-" + Guid.NewGuid().ToString("N") + ".txt");
+            UiDriver.Click(form, "Print", f => UiDriver.AnswerFileDialog(f, file));
+            string[] lines = File.ReadAllLines(file);
+            List<string> billIds = lines.Select(l => l.Split('\t')[0]).Where(c => Regex.IsMatch(c, @"^\d+$")).Distinct().ToList();
+            Assert.Equal(ticked.Select(b => b.ToString()), billIds);
+            File.Delete(file);
+        }
     }
 }

@@ -413,5 +413,30 @@ namespace LANDANEX.SF.Tests.Ui
                 form.Dispose();
             }
         }
+
+        [Fact]
+        public void ThePreviewShowsTheCurrentPlansLines()
+        {
+            NewPlan(10m, 20m);
+            string planNo = NewPlan(30m, 40m);
+            SFPLManaForm form = Open("PLAN");
+            try
+            {
+                UiDriver.Click(form, "Query");
+                SelectPlan(form, planNo);
+                List<string> lines = null;
+                UiDriver.Click(form, "Preview", dialog =>
+                {
+                    lines = UiDriver.Find<DataGridView>(dialog).First(g => g.Name == "Main").Rows.Cast<DataGridViewRow>()
+                        .Select(r => r.Cells["PLANNO"].Value + " " + Convert.ToDecimal(r.Cells["AMT"].Value).ToString("0.##")).ToList();
+                    return DialogResult.Cancel;
+                });
+                Assert.Equal(new List<string> { planNo + " 30", planNo + " 40" }, lines.OrderBy(l => l).ToList());
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
     }
 }

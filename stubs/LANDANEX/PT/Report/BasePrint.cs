@@ -1,6 +1,7 @@
 // Stand-in for the platform's report printing (LANDANEX.PT.Report.FastReportNet.BasePrint), a
 // renderer. A report template is a row of T_PTREPORT naming the query of its main band and of its
-// detail band; the caller hands the condition (" WHERE ... IN (...)") each band's query is run with.
+// detail band; the caller hands the condition (" WHERE ... IN (...)") each band's query is run with,
+// or, for a query with a parameter mark, the value it takes.
 // Prview shows the rows in a plain preview window; Print sends the same rows to the printer dialog,
 // or to a text file when no printer is installed.
 using System;
@@ -121,7 +122,10 @@ namespace LANDANEX.PT.Report.FastReportNet
         {
             if (string.IsNullOrEmpty(sql) || condition.Trim().Length == 0)
                 return;
-            DataTable rows = DBAccess.ExecuteDataTable(CommandType.Text, sql + " " + condition, name);
+            // A query with a parameter mark takes the condition as its value (the plan screens hand
+            // a plan number); any other query is followed by the condition.
+            DataTable rows = sql.IndexOf('?') >= 0 ? PlatformData.Query(sql, condition.Trim())
+                : DBAccess.ExecuteDataTable(CommandType.Text, sql + " " + condition, name);
             rows.TableName = name;
             bands.Add(rows);
         }
