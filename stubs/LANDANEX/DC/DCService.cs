@@ -55,7 +55,7 @@ namespace LANDANEX.DC
         public ElementItem GetSingleElementItem(string elementCode, int itemId)
         {
             List<ElementItem> items = ReadItems(elementCode, "KEY", itemId);
-            return items.Count == 0 ? null : items[0];
+            return items.Count == 0 ? new ElementItem { ElementItemID = -1 } : items[0];
         }
 
         public ElementItem GetSingleElementItem(string elementCode, string codeOrName)
@@ -63,7 +63,7 @@ namespace LANDANEX.DC
             List<ElementItem> items = ReadItems(elementCode, "CODE", codeOrName);
             if (items.Count == 0)
                 items = ReadItems(elementCode, "NAME", codeOrName);
-            return items.Count == 0 ? null : items[0];
+            return items.Count == 0 ? new ElementItem { ElementItemID = -1 } : items[0];
         }
 
         public List<ElementItem> GetElementItemsByCode(string elementCode)

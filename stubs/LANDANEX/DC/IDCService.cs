@@ -18,10 +18,10 @@ namespace LANDANEX.DC
 
         DicTable GetSingleTableByElement(string elementCode);
 
-        /// <summary>The item with that id, or null.</summary>
+        /// <summary>The item with that id, or an empty item whose ElementItemID is -1.</summary>
         ElementItem GetSingleElementItem(string elementCode, int itemId);
 
-        /// <summary>The item with that code, else the one with that name, or null.</summary>
+        /// <summary>The item with that code, else the one with that name, or an empty item whose ElementItemID is -1.</summary>
         ElementItem GetSingleElementItem(string elementCode, string codeOrName);
 
         /// <summary>Every item of the element, by code.</summary>

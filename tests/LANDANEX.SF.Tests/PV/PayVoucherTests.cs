@@ -166,10 +166,12 @@ namespace LANDANEX.SF.Tests.PV
             PVManageForm form = Open("PV");
             try
             {
-                int bill = NewOutgoBill("校舍维修", 300m, 200m);
+                // Lines as the outgo screen saves them: no budget agency (0).
+                int bill = NewOutgoBill("校舍维修", 0, 300m, 200m);
                 AddBySum(form, bill, d => d.optYTLY_XMMC.Checked = true);
                 Assert.Equal(LANDANEX.PT.UIControl.EditState.Add, EditStateOf(form));
                 Save(form);
+                Assert.Equal(LANDANEX.PT.UIControl.EditState.Browse, EditStateOf(form));
 
                 DataTable lines = Sql("SELECT d.AMT, d.BILLDETAILLID, v.SFPAYNO, v.AMT AS TOTAL, v.DIGEST, v.RECINAME, v.BILLGENTYPE FROM T_SFPAYDETAIL d, T_SFPAYVOUCHER v WHERE v.SFPAYID = d.SFPAYID AND d.BILLID = ? ORDER BY d.AMT", bill);
                 Assert.Equal(2, lines.Rows.Count);

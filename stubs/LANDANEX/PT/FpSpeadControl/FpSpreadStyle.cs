@@ -407,7 +407,7 @@ namespace LANDANEX.PT.FpSpeadControl
             if (col < 0)
                 return;
             ElementItem item = dc.GetSingleElementItem(elementCode, itemCode);
-            if (item != null)
+            if (item.ElementItemID != -1)
                 SetItem(mainVoucher, row, col, (ColumnInfo)mainVoucher.ActiveSheet.ColumnHeader.Cells[0, col].Tag, item);
         }
 
@@ -556,7 +556,8 @@ namespace LANDANEX.PT.FpSpeadControl
             string key = text;
             if (text.StartsWith("[") && text.IndexOf(']') > 0)
                 key = text.Substring(1, text.IndexOf(']') - 1);
-            return dc.GetSingleElementItem(element, key);
+            ElementItem item = dc.GetSingleElementItem(element, key);
+            return item.ElementItemID == -1 ? null : item;
         }
 
         /// <summary>
