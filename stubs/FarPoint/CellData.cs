@@ -70,6 +70,11 @@ namespace FarPoint.Win.Spread
             {
                 return (bool)v ? "True" : "False";
             }
+            DateTimeCellType date = type as DateTimeCellType;
+            if (v is DateTime && date != null)
+            {
+                return ((DateTime)v).ToString(date.UserDefinedFormat, CultureInfo.InvariantCulture);
+            }
             if (IsNumber(v))
             {
                 NumberCellType number = type as NumberCellType;
@@ -153,6 +158,11 @@ namespace FarPoint.Win.Spread
             {
                 value = ToCheck(value);
             }
+            DateTime date;
+            if (type is DateTimeCellType && value is string && DateTime.TryParse((string)value, out date))
+            {
+                value = date;
+            }
             data.Value = value;
             data.Text = Format(value, type);
             data.HasContent = value != null;
@@ -160,6 +170,7 @@ namespace FarPoint.Win.Spread
 
         /// <summary>Stores a text in a cell and sets its value to match: a check box cell holds
         /// the bool read from the text, a number cell the number, any other cell the text itself.
+        /// A date cell's text that reads as a date is stored as that date and shown in its format.
         /// An empty text leaves the cell empty (Value null).</summary>
         internal static void SetText(CellData data, string text, ICellType type)
         {
@@ -170,6 +181,11 @@ namespace FarPoint.Win.Spread
             if (type is CheckBoxCellType)
             {
                 SetValue(data, ToCheck(text), type);
+                return;
+            }
+            if (type is DateTimeCellType && text.Length > 0)
+            {
+                SetValue(data, text, type);
                 return;
             }
             if (text.Length == 0)

@@ -1,5 +1,6 @@
 // Stand-in for the FarPoint Spread grid: the cell types a column or cell can be given.
-// A check box cell holds null or a boxed bool; a number cell reads its text back as a number.
+// A check box cell holds null or a boxed bool; a number cell reads its text back as a number; a
+// date cell holds the DateTime its text reads as and shows it in its UserDefinedFormat.
 namespace FarPoint.Win.Spread.CellType
 {
     public interface ICellType
@@ -37,6 +38,11 @@ namespace FarPoint.Win.Spread.CellType
             MinimumValue = -99999999999999.0;
             FixedPoint = true;
         }
+    }
+
+    public class DateTimeCellType : ICellType
+    {
+        public string UserDefinedFormat { get; set; }
     }
 
     public class CheckBoxCellType : ICellType

@@ -106,8 +106,9 @@ namespace LANDANEX.SF.Tests.Bill
             Assert.True(a.Success && b.Success, Cell(form, RowOf(form, first), "BILLNO"));
             Assert.Equal(int.Parse(a.Groups[1].Value) + 1, int.Parse(b.Groups[1].Value));
 
-            DataTable saved = Query("SELECT AMT, DIGEST, BILLNO, SFACCOUNT FROM T_SFREVENUE WHERE BILLID IN (" + first + "," + second + ") ORDER BY BILLID");
+            DataTable saved = Query("SELECT AMT, DIGEST, BILLNO, SFACCOUNT, BUSSIDATE FROM T_SFREVENUE WHERE BILLID IN (" + first + "," + second + ") ORDER BY BILLID");
             Assert.Equal(1200.50m, Convert.ToDecimal(saved.Rows[0]["AMT"]));
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), saved.Rows[0]["BUSSIDATE"]);   // the login day the new line takes
             Assert.Equal("利息收入", saved.Rows[1]["DIGEST"]);
             Assert.Equal(1, Convert.ToInt32(saved.Rows[0]["SFACCOUNT"]));
             Assert.Equal(0, Status(first));

@@ -264,6 +264,9 @@ namespace LANDANEX.SF.Tests.Ui
                 int answered = UiDriver.Answered.Count;
                 UiDriver.Click(form, "SaveVoucher");
                 Assert.Equal(answered, UiDriver.Answered.Count);   // no message
+                SheetView income = form.fpIncomeVoucher.ActiveSheet;
+                Assert.True(RevenueStyle(form).IsSumRow(form.fpIncomeVoucher, income.RowCount - 1));
+                Assert.Equal("1500.00", income.Cells[income.RowCount - 1, RevenueStyle(form).GetFieldVColNo(1, "AMT")].Text);
                 string planNo = MainCell(form, form.CurRow, "PLANNO");
                 Assert.StartsWith("JH" + DateTime.Now.ToString("yyyyMM"), planNo);
                 Assert.Equal(new Dictionary<int, decimal> { { Target1, 1200m }, { Target2, 300m } }, PlanLines(planNo));

@@ -139,6 +139,10 @@ namespace LANDANEX.PT.FpSpeadControl
                 number.DecimalPlaces = info.DicColumn.CodeFormat == "9" ? 0 : 2;
                 sheet.Columns[col].CellType = number;
             }
+            else if (info.DicColumn != null && info.DicColumn.CodeFormat == "####-##-##")
+            {
+                sheet.Columns[col].CellType = new DateTimeCellType { UserDefinedFormat = "yyyy-MM-dd" };
+            }
             else if (info.DicColumn != null && info.DicColumn.DataType == "S")
             {
                 sheet.Columns[col].CellType = new TextCellType();
@@ -461,32 +465,58 @@ namespace LANDANEX.PT.FpSpeadControl
             return row >= 0 && row < grid.ActiveSheet.RowCount && grid.ActiveSheet.RowHeader.Cells[row, 0].Tag == SumRowMark;
         }
 
-        /// <summary>Adds a last row with the totals of the grid's amount columns (once).</summary>
+        /// <summary>
+        /// Adds a last row with the totals of the grid's amount columns (once); when the grid already
+        /// ends in it, computes its totals again. The totals follow later changes of the amounts.
+        /// </summary>
         public void AddSumRow(FpSpread grid)
         {
             SheetView sheet = grid.ActiveSheet;
-            if (sheet.RowCount == 0 || IsSumRow(grid, sheet.RowCount - 1))
+            if (sheet.RowCount == 0)
                 return;
             int sumRow = sheet.RowCount;
-            sheet.RowCount = sumRow + 1;
+            if (IsSumRow(grid, sumRow - 1))
+                sumRow--;
+            else
+                sheet.RowCount = sumRow + 1;
             sheet.RowHeader.Cells[sumRow, 0].Text = SumRowText;
             sheet.RowHeader.Cells[sumRow, 0].Tag = SumRowMark;
             for (int col = 1; col < sheet.ColumnCount; col++)
             {
-                ColumnInfo info = sheet.ColumnHeader.Cells[0, col].Tag as ColumnInfo;
-                if (info == null || info.DicColumn == null || info.DicColumn.DataType != "N" || info.DicColumn.CodeFormat == "9"
-                    || !string.IsNullOrEmpty(info.DicColumn.SourceElement))
-                    continue;
-                decimal sum = 0;
-                for (int row = 0; row < sumRow; row++)
-                {
-                    decimal value;
-                    if (decimal.TryParse(sheet.Cells[row, col].Text, out value))
-                        sum += value;
-                }
-                sheet.Cells[sumRow, col].Text = sum.ToString("0.00");
+                if (IsSummed(sheet, col))
+                    SumColumn(sheet, sumRow, col);
             }
             sheet.Rows[sumRow].Locked = true;
+            sheet.CellChanged -= SumRowFollowsAmounts;
+            sheet.CellChanged += SumRowFollowsAmounts;
+        }
+
+        private static bool IsSummed(SheetView sheet, int col)
+        {
+            ColumnInfo info = sheet.ColumnHeader.Cells[0, col].Tag as ColumnInfo;
+            return info != null && info.DicColumn != null && info.DicColumn.DataType == "N" && info.DicColumn.CodeFormat != "9"
+                && string.IsNullOrEmpty(info.DicColumn.SourceElement);
+        }
+
+        private static void SumColumn(SheetView sheet, int sumRow, int col)
+        {
+            decimal sum = 0;
+            for (int row = 0; row < sumRow; row++)
+            {
+                decimal value;
+                if (decimal.TryParse(sheet.Cells[row, col].Text, out value))
+                    sum += value;
+            }
+            sheet.Cells[sumRow, col].Text = sum.ToString("0.00");
+        }
+
+        /// <summary>An amount changed above the grid's sum row: its column's total is computed again.</summary>
+        private static void SumRowFollowsAmounts(object sender, SheetViewEventArgs e)
+        {
+            SheetView sheet = (SheetView)sender;
+            int sumRow = sheet.RowCount - 1;
+            if (e.Row < sumRow && sheet.RowHeader.Cells[sumRow, 0].Tag == SumRowMark && IsSummed(sheet, e.Column))
+                SumColumn(sheet, sumRow, e.Column);
         }
 
         public void RemoveSumRow(FpSpread grid)
