@@ -91,7 +91,7 @@ INSERT INTO T_VMVOUCHERDEFINE (VOUCHERID, VOUCHERCODE, VOUCHERNAME, VOUCHERCAPTI
 INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
   (101, 101, 1, 0, 0, 120, 1, 0, 0),
   (101, 102, 2, 1, 3, 120, 0, 1, 0),
-  (101, 103, 3, 1, 2, 80,  1, 0, 0),
+  (101, 103, 7, 1, 2, 80,  1, 0, 0),
   (101, 104, 4, 3, 0, 90,  0, 1, 0),
   (101, 105, 5, 0, 0, 100, 0, 1, 0),
   (101, 106, 6, 0, 0, 200, 0, 0, 0),
@@ -1073,8 +1073,11 @@ INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
 -- (SOURCEBILLCODE), by which a received voucher is not offered again.
 INSERT INTO T_DICTABLECOLUMN (COLUMNID, TABLEID, COLUMNCODE, COLUMNNAME, DATATYPE, CODEFORMAT, SOURCEELEMENT, USELEVEL, ORDERNO) VALUES
   (15001, 1, 'SOURCEBILLCODE', '来源单号', 'S', '', '', 0, 13);
+-- It follows the bill number, and 生成方式 (BILLGENTYPE) follows the digest, so that the template
+-- 模板 writes (an element column as code and name) has the columns the import window's default
+-- numbers give: 1 单据编号, 2 来源单号, 3-4 专户账套, 5 业务日期, 6 金额, 7 摘要.
 INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
-  (101, 15001, 13, 0, 0, 110, 1, 0, 0);
+  (101, 15001, 1, 0, 0, 110, 1, 0, 0);
 
 -- The download window's query panel: the account set and the item type of the revenue voucher,
 -- each picked from its list there (input style 2; the revenue grid treats 1 and 2 alike).

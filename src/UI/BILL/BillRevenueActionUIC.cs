@@ -2516,7 +2516,7 @@ where v.voucherid={1} and v.mergeid={2}", SFBillService.Schema, currForm.MainBil
             try
             {
                 VoucherDefineInfo = VMService.GetSingleVoucherDefineByID(CurrForm.MainBillTypeID);
-                switch (EditState)
+                switch (CurrForm.RevenueManaUIC.EditState)
                 {
                     case LANDANEX.PT.UIControl.EditState.Add:
                         ShowInformationMsg(string.Format(Resource.INFO_41007, VoucherDefineInfo.VoucherName));
@@ -2564,7 +2564,7 @@ where v.voucherid={1} and v.mergeid={2}", SFBillService.Schema, currForm.MainBil
             try
             {
                 VoucherDefineInfo = VMService.GetSingleVoucherDefineByID(CurrForm.MainBillTypeID);
-                switch (EditState)
+                switch (CurrForm.RevenueManaUIC.EditState)
                 {
                     case LANDANEX.PT.UIControl.EditState.Add:
                         ShowInformationMsg(string.Format(Resource.INFO_41007, VoucherDefineInfo.VoucherName));

@@ -300,52 +300,51 @@ namespace LANDANEX.SF.Tests.Bill
         [Fact]
         public void LinesAreImportedFromAnExcelFileAndSaved()
         {
-            // A sheet laid out as the import window's column numbers say: account name in column 3,
-            // date in 5, amount in 6, digest in 7; a title row, three lines, a total row.
+            // 模板 writes the template (one blank row); two lines are typed into rows 2 and 3 under its
+            // columns, named as the template's query names them.
+            BillRevenueForm form = Open("REV");
             string run = Guid.NewGuid().ToString("N").Substring(0, 6);
             string file = Path.Combine(Path.GetTempPath(), "rev-import-" + run + ".xls");
+            form.sfdExportExcel.FileName = file;
+            UiDriver.Click(form, "SaveModelFile", f => f.Text == "询问" ? DialogResult.Yes : SaveAs(f));
+            DataColumnCollection names = Query(((BillRevenueActionUIC)form.ActionUIC).DynamicSqlMainShow(form.MainBillTypeID, "t", " where BILLID in(-1)")).Columns;
             FpSpread book = new FpSpread();
-            book.Sheets.Count = 1;
+            book.OpenExcel(file);
             SheetView sheet = book.ActiveSheet;
-            sheet.RowCount = 5;
-            sheet.ColumnCount = 7;
-            string[] titles = { "序号", "编码", "账套", "", "日期", "金额", "摘要" };
-            for (int c = 0; c < 7; c++)
-                sheet.Cells[0, c].Text = titles[c];
+            Assert.Equal(names.Count, sheet.ColumnCount);
+            sheet.RowCount = 3;
             object[][] lines =
             {
-                new object[] { "1", "01", "市级财政专户", "", "2026-01-15", 500.25, "导入一" + run },
-                new object[] { "2", "01", "市级财政专户", "", "2026-01-16", 120.0, "导入二" + run },
-                new object[] { "3", "01", "市级财政专户", "", "2026-01-17", 30.0, "导入三" + run },
-                new object[] { "", "", "", "", "", 650.25, "合计" },
+                new object[] { "01", "2026-01-15", 500.25, "导入一" + run },
+                new object[] { "01", "2026-01-16", 120.0, "导入二" + run },
             };
+            string[] columns = { "专户账套编码", "业务日期", "金额", "摘要" };
             for (int r = 0; r < lines.Length; r++)
-                for (int c = 0; c < 7; c++)
-                    sheet.Cells[r + 1, c].Value = lines[r][c];
+                for (int c = 0; c < columns.Length; c++)
+                    sheet.Cells[r + 1, names.IndexOf(columns[c])].Value = lines[r][c];
             book.SaveExcel(file, FarPoint.Excel.ExcelSaveFlags.DataOnly);
 
-            BillRevenueForm form = Open("REV");
-            int before = Sheet(form).RowCount;
+            // 导入 with the window's default column numbers and start row, rows 2 to 3.
             UiDriver.Click(form, "ImpExcelUI", f =>
             {
                 BillImpExcelFileForm import = (BillImpExcelFileForm)f;
                 import.txtPath.Text = file;
-                import.numStartRow.Value = 2;
-                import.numEndRow.Value = 4;
+                import.numEndRow.Value = 3;
                 import.rbImpSR.Checked = true;
                 import.btnImport.PerformClick();
                 return DialogResult.OK;
             });
             List<int> rows = Enumerable.Range(0, Sheet(form).RowCount).Where(r => Sheet(form).RowHeader.Cells[r, 0].Text == "*").ToList();
-            Assert.Equal(3, rows.Count);
-            Assert.Equal(new[] { "导入一", "导入二", "导入三" }.Select(d => d + run), rows.Select(r => Cell(form, r, "DIGEST")));
+            Assert.Equal(new[] { "导入一", "导入二" }.Select(d => d + run), rows.Select(r => Cell(form, r, "DIGEST")));
+            Assert.Equal("2026-01-16", Cell(form, rows[1], "BUSSIDATE"));
             Assert.Equal("本年收入", Cell(form, rows[0], "E10"));
 
             UiDriver.Click(form, "SaveBill");
-            DataTable saved = Query("SELECT AMT, BUSSIDATE, E10 FROM T_SFREVENUE WHERE DIGEST LIKE '导入_" + run + "' ORDER BY DIGEST");
-            Assert.Equal(new[] { 500.25m, 30m, 120m }, saved.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["AMT"])));
+            DataTable saved = Query("SELECT AMT, BUSSIDATE, E10, SFACCOUNT FROM T_SFREVENUE WHERE DIGEST LIKE '导入_" + run + "' ORDER BY DIGEST");
+            Assert.Equal(new[] { 500.25m, 120m }, saved.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["AMT"])));
             Assert.Equal("2026-01-15", saved.Rows[0]["BUSSIDATE"]);
             Assert.Equal(8006, Convert.ToInt32(saved.Rows[0]["E10"]));
+            Assert.Equal(1, Convert.ToInt32(saved.Rows[0]["SFACCOUNT"]));
             Assert.DoesNotContain(Enumerable.Range(0, Sheet(form).RowCount), r => Sheet(form).RowHeader.Cells[r, 0].Text == "*");
             File.Delete(file);
         }
@@ -406,6 +405,14 @@ namespace LANDANEX.SF.Tests.Bill
             });
             Assert.Equal(ticked.Select(b => b.ToString()), main);
             Assert.Equal(main, detail);
+
+            // On a bill being added, 预览 gives the screen's own refusal: no preview, no error.
+            form = Open("REV");
+            UiDriver.Click(form, "Add");
+            int answered = UiDriver.Answered.Count;
+            UiDriver.Click(form, "Preview", f => { Assert.NotEqual("BasePrintPreview", f.Name); return DialogResult.OK; });
+            Assert.Equal(answered + 1, UiDriver.Answered.Count);
+            Assert.DoesNotContain("出现错误", UiDriver.Answered.Last());
         }
 
         [Fact]
