@@ -462,7 +462,12 @@ namespace LANDANEX.PT.FpSpeadControl
 
         public bool IsSumRow(FpSpread grid, int row)
         {
-            return row >= 0 && row < grid.ActiveSheet.RowCount && grid.ActiveSheet.RowHeader.Cells[row, 0].Tag == SumRowMark;
+            return IsSumRow(grid.ActiveSheet, row);
+        }
+
+        private static bool IsSumRow(SheetView sheet, int row)
+        {
+            return row >= 0 && row < sheet.RowCount && sheet.RowHeader.Cells[row, 0].Tag == SumRowMark;
         }
 
         /// <summary>
@@ -515,7 +520,7 @@ namespace LANDANEX.PT.FpSpeadControl
         {
             SheetView sheet = (SheetView)sender;
             int sumRow = sheet.RowCount - 1;
-            if (e.Row < sumRow && sheet.RowHeader.Cells[sumRow, 0].Tag == SumRowMark && IsSummed(sheet, e.Column))
+            if (e.Row < sumRow && IsSumRow(sheet, sumRow) && IsSummed(sheet, e.Column))
                 SumColumn(sheet, sumRow, e.Column);
         }
 
