@@ -100,18 +100,27 @@ namespace LANDANEX.SF.BLL
 
                 // 保存所有数据
                 int num = 0;
-                if (dtos.Count >= 1)
+                try
                 {
-                    for (int i = 0; i < dtos.Count; i++)
+                    if (dtos.Count >= 1)
                     {
-                        num = num + this.dao.Add((SFRevenueModel)dtos[i]);
+                        for (int i = 0; i < dtos.Count; i++)
+                        {
+                            num = num + this.dao.Add((SFRevenueModel)dtos[i]);
+                        }
                     }
                 }
+                catch
+                {
+                    this.dao.DeleteBill(id);
+                    throw;
+                }
 
-                // Each Add reports rows written; any shortfall returns false, but rows already
-                // added stay saved.
+                // Each Add reports rows written; any shortfall returns false, and rows already
+                // added are removed again.
                 if (num != dtos.Count)
                 {
+                    this.dao.DeleteBill(id);
                     errMsg = "没有全部保存！";
                     return false;
                 }
