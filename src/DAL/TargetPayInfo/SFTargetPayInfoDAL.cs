@@ -256,7 +256,7 @@ namespace LANDANEX.SF.DAL.TargetPayInfo
 			// including the summary text, makes the line look new. ITEMID and INSERTDATE are left
 			// out of the comparison.
 			string strSql=string.Format(@" select count(0) from {0}T_SFREALPAYCRED 
-               where CREATEUSER=? and PAYDATE=? and PAYPERSON=? and SETTLETYPE=? and RECIBANKNAME=? and RECIACCOUNT=? and RECINAME=? and DIGEST=? and AMT=? and CCID=? and OUTGOID=?",this.Schema);
+               where CREATEUSER=? and PAYDATE=? and PAYPERSON=? and SETTLETYPE=? and RECIBANKNAME=? and RECIACCOUNT=? and RECINAME=? and CAST(DIGEST AS VARCHAR2(4000))=? and AMT=? and CCID=? and OUTGOID=?",this.Schema);
 			
 			DACParameters paramerters = null;
 			OracleParameter para = null;
@@ -292,7 +292,7 @@ namespace LANDANEX.SF.DAL.TargetPayInfo
 			para.Size = 200;
 			para.Value =reciName;
 			paramerters.Add(para);
-			para = new OracleParameter("@DIGEST", OracleDbType.NClob);
+			para = new OracleParameter("@DIGEST", OracleDbType.Varchar2);
 			para.Size = 100;
 			para.Value =digest;
 			paramerters.Add(para);
