@@ -332,7 +332,7 @@ namespace LANDANEX.SF.UI.BILL
 
                                 // Element items carry their own display text, so the Tag's
                                 // ToString is used. Other values copy the cell text as it stands.
-                                if (obj.GetType().Equals(typeof(ElementItem)))
+                                if (obj != null && obj.GetType().Equals(typeof(ElementItem)))
                                 {
                                     this.BusnessForm.fpMainVoucher.ActiveSheet.Cells[this.VoucherCurrentRowIndex, columnIndex].Text =
                                     ((ElementItem)obj).ToString(); 
