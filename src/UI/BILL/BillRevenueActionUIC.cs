@@ -171,7 +171,7 @@ namespace LANDANEX.SF.UI.BILL
                     var column = DCService.GetSingleTableColumn(item.ColumnID);
                     colNo = CurrForm.FpStyleMain.GetFieldVColNo(1, column.ColumnCode);
                     // Only columns with CodeFormat "####-##-##" get the login time.
-                    if (column.CodeFormat.Equals("####-##-##"))
+                    if (colNo != -1 && column.CodeFormat.Equals("####-##-##"))
                     {
                         FPMainVoucher.ActiveSheet.Cells[row, colNo].Text = ApplicationContext.BusinessParameters.UserLoginTime.ToString();
                     }
@@ -831,7 +831,7 @@ namespace LANDANEX.SF.UI.BILL
             }
 
             // Matches posted, non-charged-off records of the given phrase code and groups by ccid,
-            // so each distinct CCID appears once; the first row's CCID is used.
+            // so each distinct CCID appears once; a single row's CCID is used.
             string strsql = string.Format(@"select ccid from {0}t_marecord t1,{0}t_mavoucher t2 
 where t1.vchid=t2.vchid and chargeoff=0 and ccid>0 and phrasecode={1} and {2}
 group by ccid", SFBillService.Schema, phraseCode, plusSQL);
@@ -843,7 +843,7 @@ group by ccid", SFBillService.Schema, phraseCode, plusSQL);
                 {
                     return -1;
                 }
-                else if (tbl.Rows.Count >= 1)
+                else if (tbl.Rows.Count == 1)
                 {
                     return Convert.ToInt32(tbl.Rows[0]["CCID"].ToString());
                 }
