@@ -142,13 +142,13 @@ namespace LANDANEX.SF.UI.BILL
                 // so it can be joined with AND.
                 if (queryDomain != " where 1=1 ")
                 {
-                    sbResult.Append(queryDomain.TrimStart(new char[] { ' ', 'w', 'h', 'e', 'r', 'e' }));
+                    sbResult.Append(System.Text.RegularExpressions.Regex.Replace(queryDomain, @"^\s*where\b", ""));
                 }
-                // The data-right clause is appended only when a query condition is already
-                // present.
-                if (sbResult.Length > 0 && dataRight.Length > 0)
+                // The data-right clause is appended whenever it is not empty, joined with AND
+                // when a query condition is already present.
+                if (dataRight.Length > 0)
                 {
-                    sbResult.Append(" AND (");
+                    sbResult.Append(sbResult.Length > 0 ? " AND (" : "(");
                     sbResult.Append(dataRight);
                     sbResult.Append(")");
                 }
