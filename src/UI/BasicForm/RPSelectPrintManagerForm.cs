@@ -305,6 +305,7 @@ namespace LANDANEX.SF.UI.BasicForm
                 this.grpInfo.Size = new System.Drawing.Size(292, 115);
                 this.grpInfo.Location = new System.Drawing.Point(7, 2);
                 this.chkEcdemic.Location = new System.Drawing.Point(11, 17);
+                this.chkEcdemic.Visible = true;
                 this.lblPrintType.Location = new System.Drawing.Point(11, 47);
                 this.lblPrintDate.Location = new System.Drawing.Point(11, 84);
                 this.cboVoucherType.Location = new System.Drawing.Point(77, 43);
