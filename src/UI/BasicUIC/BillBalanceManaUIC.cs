@@ -410,8 +410,9 @@ namespace LANDANEX.SF.UI.BasicUIC
                 {
                     FPMainVoucher.Focus();
                     // The first row is loaded directly because setting the active cell in code may
-                    // not raise SelectionChanged. CurRow is not updated here.
+                    // not raise SelectionChanged. CurRow is set to the first row here.
                     FPMainVoucher.ActiveSheet.SetActiveCell(0, 0);
+                    currForm.CurRow = 0;
                     
                     int billidcol = CurrFpSpreadStyle.GetFieldVColNo(1, "BILLID");
                     if (billidcol >= 0)
@@ -498,7 +499,7 @@ namespace LANDANEX.SF.UI.BasicUIC
                     return;
                 }
 
-                if (EditState == EditState.修改)
+                if (EditState == EditState.导入)
                 {
                     ShowInformationMsg("导入数据时不能选择来源收入数据。！");
                     return;
@@ -739,11 +740,16 @@ namespace LANDANEX.SF.UI.BasicUIC
                     return;
                 }
 
+                if (currForm.FpStyleMain.IsSumRow(fsPaymentDetail, fsPaymentDetail.ActiveSheet.ActiveRowIndex))
+                {
+                    ShowInformationMsg("合计行不能删除。");
+                    return;
+                }
+
                 currForm.FpStyleMain.RemoveSumRow(fsPaymentDetail);
                 fsPaymentDetail.ActiveSheet.RemoveRows(fsPaymentDetail.ActiveSheet.ActiveRowIndex, 1);
                 // The sum row is removed and re-added so the total matches the rows that remain.
-                // If the active row was the sum row, the row at that index after removal is the
-                // one deleted.
+                // The sum row itself is never the row deleted.
                 currForm.FpStyleMain.AddSumRow(fsPaymentDetail);
             }
             catch (Exception ex)
@@ -896,9 +902,10 @@ namespace LANDANEX.SF.UI.BasicUIC
                     }
                     else
                     {
-                        // When nothing is selected the status text is cleared but the tag is kept,
-                        // so QueryBill still filters by the previous status.
+                        // When nothing is selected the status text and tag are cleared, so QueryBill
+                        // falls back to drafts.
                         currForm.txtStatus.Text = "";
+                        currForm.txtStatus.Tag = null;
                         currForm.optDoneVoucher.Checked = false;
                         currForm.optUndoVoucher.Checked = false;
                     }
