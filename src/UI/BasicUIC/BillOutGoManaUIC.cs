@@ -396,6 +396,7 @@ namespace LANDANEX.SF.UI.BasicUIC
                 {
                     FPMainVoucher.Focus();
                     FPMainVoucher.ActiveSheet.SetActiveCell(0, 0);
+                    currForm.CurRow = 0;
                     int iColNo = CurrFpSpreadStyle.GetFieldVColNo(1, "BILLID");
                     if (iColNo >= 0)
                     {
@@ -722,8 +723,13 @@ namespace LANDANEX.SF.UI.BasicUIC
                     ShowInformationMsg(Resource.INFO_41003);
                     return;
                 }
+                if (currForm.FpStyleMain.IsSumRow(fsDetail, fsDetail.ActiveSheet.ActiveRowIndex))
+                {
+                    ShowInformationMsg("合计行不能删除。");
+                    return;
+                }
                 // The sum row is removed before deleting so the active index points to a real
-                // line; if the total itself was active, the last real line is deleted instead.
+                // line.
                 currForm.FpStyleMain.RemoveSumRow(fsDetail);
                 fsDetail.ActiveSheet.RemoveRows(fsDetail.ActiveSheet.ActiveRowIndex, 1);
                 currForm.FpStyleMain.AddSumRow(fsDetail);
@@ -887,6 +893,7 @@ namespace LANDANEX.SF.UI.BasicUIC
                     else
                     {
                         currForm.txtStatus.Text = "";
+                        currForm.txtStatus.Tag = null;
                         currForm.optDoneVoucher.Checked = false;
                         currForm.optUndoVoucher.Checked = false;
                     }
