@@ -537,7 +537,7 @@ namespace LANDANEX.SF.UI.BasicUIC
                         }
                         else
                         {
-                            propertyInfo.SetValue(dto, Convert.ToDecimal(0), null);
+                            propertyInfo.SetValue(dto, ToPropertyType(Convert.ToDecimal(0), propertyInfo), null);
                         }
                     }
                     else
@@ -550,11 +550,11 @@ namespace LANDANEX.SF.UI.BasicUIC
                         {
                             // Amounts typed in display units are multiplied by the configured
                             // money unit, e.g. 1.5 with a unit of 10000 is stored as 15000.
-                            propertyInfo.SetValue(dto, Convert.ToDouble(value) * Convert.ToInt32(LANDANEX.Framework.ApplicationContext.BusinessParameters.MoneyUnits), null);
+                            propertyInfo.SetValue(dto, ToPropertyType(Convert.ToDouble(value) * Convert.ToInt32(LANDANEX.Framework.ApplicationContext.BusinessParameters.MoneyUnits), propertyInfo), null);
                         }
                         else if (columnInfo.DicColumn.CodeFormat == "4.2")
                         {
-                            propertyInfo.SetValue(dto, Convert.ToSingle(value) * Convert.ToInt32(LANDANEX.Framework.ApplicationContext.BusinessParameters.MoneyUnits), null); 
+                            propertyInfo.SetValue(dto, ToPropertyType(Convert.ToSingle(value) * Convert.ToInt32(LANDANEX.Framework.ApplicationContext.BusinessParameters.MoneyUnits), propertyInfo), null); 
                         }
                         else
                         {
@@ -666,11 +666,9 @@ namespace LANDANEX.SF.UI.BasicUIC
                 // spacing or casing is treated as a real condition and appended after trimming.
                 if (queryDomain != " where 1=1 ")
                 {
-                    // TrimStart removes any leading run of the characters space, w, h, e and r,
-                    // not the word "where" as a unit, so a condition whose first column name
-                    // starts with one of those letters would lose them; it relies on the condition
-                    // opening with " where ".
-                    whereBuilder.Append(queryDomain.TrimStart(' ', 'w', 'h', 'e', 'r', 'e'));
+                    // Only the leading word "where" is removed, so the condition's own column
+                    // names stay whole.
+                    whereBuilder.Append(System.Text.RegularExpressions.Regex.Replace(queryDomain, @"^\s*where\b", ""));
                 }
 
                 if (billIds.Length > 0)
@@ -849,6 +847,15 @@ namespace LANDANEX.SF.UI.BasicUIC
                 return string.Format(" WHERE pm.BILLID = {0}",
                  ToBillIDLiteral(FPMainVoucher.ActiveSheet.Cells[FPMainVoucher.ActiveSheet.ActiveRow.Index, colIndex].Text));
             }
+        }
+
+        /// <summary>
+        /// 将数值转换为属性的类型
+        /// </summary>
+        private static object ToPropertyType(object value, System.Reflection.PropertyInfo propertyInfo)
+        {
+            Type targetType = Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType;
+            return Convert.ChangeType(value, targetType);
         }
 
         /// <summary>
@@ -1040,6 +1047,7 @@ namespace LANDANEX.SF.UI.BasicUIC
                     else
                     {
                         currForm.txtStatus.Text = "";
+                        currForm.txtStatus.Tag = null;
                         currForm.optDoneVoucher.Checked = false;
                         currForm.optUndoVoucher.Checked = false;
                     }
