@@ -125,7 +125,7 @@ namespace LANDANEX.SF.UI.BasicUIC
                 //检索区间
                 if (queryDomain != " where 1=1 ")
                 {
-                    where.Append(queryDomain.TrimStart(' ', 'w', 'h', 'e', 'r', 'e'));
+                    where.Append(System.Text.RegularExpressions.Regex.Replace(queryDomain, @"^\s*where\b", "").TrimStart(' '));
                 }
                 //数据权限
                 if (billIds.Length > 0)
