@@ -221,9 +221,10 @@ namespace LANDANEX.SF.UI.BasicUIC
                 }
                 else
                 {
-                    // Clearing the selection empties the text but keeps the old Tag, so the
-                    // previous status still drives the next query.
+                    // Clearing the selection empties the text and resets the Tag, so the next
+                    // query falls back to drafts.
                     mQueryForm.txtStatus.Text = "";
+                    mQueryForm.txtStatus.Tag = null;
                     mQueryForm.optDoneVoucher.Checked = false;
                     mQueryForm.optUndoVoucher.Checked = false;
                 }
@@ -268,9 +269,8 @@ namespace LANDANEX.SF.UI.BasicUIC
                 try
                 {
                     ((Control)QueryForm).Cursor = Cursors.WaitCursor;
-                    // Errors from the toolbar actions are swallowed by the empty catch, so a
-                    // failed Excel export shows no message; the outer finally still restores the
-                    // cursor.
+                    // Errors from the toolbar actions are reported to the user by the catch; the
+                    // outer finally still restores the cursor.
                     switch (e.Tool.Key)
                     {
                         case "SaveExcel":
@@ -291,8 +291,9 @@ namespace LANDANEX.SF.UI.BasicUIC
                             break;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    ShowErrorMsg("操作时出现错误！", ex);
                 }
 
             }
