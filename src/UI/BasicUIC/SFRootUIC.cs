@@ -180,16 +180,20 @@ namespace LANDANEX.SF.UI.BasicUIC
             {
                 StringBuilder sqlBuilder = new StringBuilder();
                 // " where 1=1 " exactly means the query domain holds no condition. Any other value
-                // has its leading spaces and the characters of "where" trimmed so the rest can be
+                // has its leading spaces and the leading word "where" trimmed so the rest can be
                 // joined with AND.
                 if (queryDomain != " where 1=1 ")
                 {
-                    sqlBuilder.Append(queryDomain.TrimStart(new char[] { ' ', 'w', 'h', 'e', 'r', 'e' }));
+                    sqlBuilder.Append(System.Text.RegularExpressions.Regex.Replace(queryDomain, @"^\s*where\b", ""));
                 }
-                // The data-right clause is added only when the query domain contributed something.
-                if (sqlBuilder.Length > 0 && dataRight.Length > 0)
+                // The data-right clause is added whenever it is not empty.
+                if (dataRight.Length > 0)
                 {
-                    sqlBuilder.Append(" AND (");
+                    if (sqlBuilder.Length > 0)
+                    {
+                        sqlBuilder.Append(" AND ");
+                    }
+                    sqlBuilder.Append("(");
                     sqlBuilder.Append(dataRight);
                     sqlBuilder.Append(")");
                 }
@@ -199,7 +203,7 @@ namespace LANDANEX.SF.UI.BasicUIC
                 }
 
                 // Example: alias "a", key "PID", domain " where a.X=1", dataRight "d" gives "
-                // where a.X=1 AND (d) AND a.PID=a.BILLID". With an empty domain the result is "
+                // where a.X=1 AND (d) AND a.PID=a.BILLID". With an empty domain and dataRight the result is "
                 // where a.PID=a.BILLID".
                 sqlBuilder.Append(tableAliaseName);
                 sqlBuilder.Append(".");
@@ -243,7 +247,7 @@ namespace LANDANEX.SF.UI.BasicUIC
                 StringBuilder sqlBuilder = new StringBuilder();
                 if (queryDomain != " where 1=1 ")
                 {
-                    sqlBuilder.Append(queryDomain.TrimStart(new char[] { ' ', 'w', 'h', 'e', 'r', 'e' }));
+                    sqlBuilder.Append(System.Text.RegularExpressions.Regex.Replace(queryDomain, @"^\s*where\b", ""));
                 }
                 // An empty billIds yields a filter that matches nothing ("1=0"), so no headers are
                 // loaded.
@@ -256,8 +260,8 @@ namespace LANDANEX.SF.UI.BasicUIC
                     sqlBuilder.Append(" (");
                     sqlBuilder.Append(tableAliaseName);
                     sqlBuilder.Append(".BILLID IN (").Append(billIds).Append("))");
-                    // Unlike the other overload, dataRight is applied here even when the query
-                    // domain is empty, because the BILLID IN clause already filled the builder.
+                    // dataRight is applied here even when the query domain is empty, because the
+                    // BILLID IN clause already filled the builder.
                     if (sqlBuilder.Length > 0 && dataRight.Length > 0)
                     {
                         sqlBuilder.Append(" AND (");
