@@ -79,17 +79,17 @@ namespace LANDANEX.SF.UI.BasicUIC
                                 + ex.Message, ex);
                         }
                     }
-                    //注册声明周期方法
-                    this.m_TicketService.BeforePrint += new HongXin.TMS.DevLibrary.BeforePrintEventHandle(mPrintManager_BeforePrint);
-                    // These handlers are attached only when this object first gets the controller,
-                    // including one taken from the cache, so a cached controller can carry
-                    // handlers from earlier VoucherPrint objects until
-                    // ReleasePrintManagerEventRegist is called.
-                    this.m_TicketService.BeforePrintOnePage += new HongXin.TMS.DevLibrary.BeforePrintOnePageEventHandle(printManager_BeforePrintOnePage);
-                    this.m_TicketService.AfterPrintOnePage += new HongXin.TMS.DevLibrary.AfterPrintOnePageEventHandle(printManager_AfterPrintOnePage);
-                    this.m_TicketService.AfterPrint += new HongXin.TMS.DevLibrary.AfterPrintEventHandle(mPrintManager_AfterPrint);
-                    this.m_TicketService.PrintError += new HongXin.TMS.DevLibrary.PrintErrorEventHandle(printManager_PrintError);
                 }
+                //清除先前对象注册的事件，避免重复触发
+                // Each use hands the controller's events to this object: the handlers an earlier
+                // object sharing the cached controller attached are released first.
+                this.m_TicketService.ReleaseEventDelegate();
+                //注册声明周期方法
+                this.m_TicketService.BeforePrint += new HongXin.TMS.DevLibrary.BeforePrintEventHandle(mPrintManager_BeforePrint);
+                this.m_TicketService.BeforePrintOnePage += new HongXin.TMS.DevLibrary.BeforePrintOnePageEventHandle(printManager_BeforePrintOnePage);
+                this.m_TicketService.AfterPrintOnePage += new HongXin.TMS.DevLibrary.AfterPrintOnePageEventHandle(printManager_AfterPrintOnePage);
+                this.m_TicketService.AfterPrint += new HongXin.TMS.DevLibrary.AfterPrintEventHandle(mPrintManager_AfterPrint);
+                this.m_TicketService.PrintError += new HongXin.TMS.DevLibrary.PrintErrorEventHandle(printManager_PrintError);
                 //重新设置当前窗体
                 this.m_TicketService.RelateForm = BussnessForm;
                 return this.m_TicketService;
@@ -464,7 +464,8 @@ namespace LANDANEX.SF.UI.BasicUIC
                 // gives " WHERE <key> In (3,7)".
                 sbKeys.Remove(sbKeys.Length - 1, 1).Insert(0, " WHERE " + VoucherMainTableDefine.KeyColumn + " In (").Append(")");
                 //打印数据的SQL语句
-                string selectAppendStr = string.Format("{0}{1} ORDER BY {2}", SelectSentance, sbKeys.ToString(), CheckOrderColumn(orderColumn));
+                string selectAppendStr = string.Format("{0}{1}{2}", SelectSentance, sbKeys.ToString(),
+                    string.IsNullOrEmpty(orderColumn) ? "" : " ORDER BY " + CheckOrderColumn(orderColumn));
                 //缓存打印数据
                 CachePrintData = RPManageService.FindDataBySQL(selectAppendStr);
                 //打印
@@ -500,7 +501,8 @@ namespace LANDANEX.SF.UI.BasicUIC
                 }
                 sbKeys.Remove(sbKeys.Length - 1, 1).Insert(0, " WHERE " + VoucherMainTableDefine.KeyColumn + " In (").Append(")");
                 //打印数据的SQL语句
-                string selectAppendStr = string.Format("{0}{1} ORDER BY {2}", SelectSentance, sbKeys.ToString(), CheckOrderColumn(orderColumn));
+                string selectAppendStr = string.Format("{0}{1}{2}", SelectSentance, sbKeys.ToString(),
+                    string.IsNullOrEmpty(orderColumn) ? "" : " ORDER BY " + CheckOrderColumn(orderColumn));
                 //缓存打印数据
                 CachePrintData = RPManageService.FindDataBySQL(selectAppendStr);
                 //打印
