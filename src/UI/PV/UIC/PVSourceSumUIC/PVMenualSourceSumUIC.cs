@@ -387,15 +387,14 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
                 //构造用于客户端汇总的表格
                 SortedList<int, ColumnInfo> icolumnInfoToUsableColOrder = new SortedList<int, ColumnInfo>();
                 string columnCode = "";
-                // Column 0 is skipped. Payer and bill-source columns are kept out of the manual
-                // grid; the payer fields are still located later by code, so the layout routine
-                // must still place them.
+                // Column 0 is skipped. Bill-source columns are kept out of the manual grid;
+                // the payer fields are located later by code, so the layout routine must
+                // place them.
                 for (int col = 1; col < PVManageUIC.FPMainVoucher.ActiveSheet.ColumnCount; col++)
                 {
                     columnCode = ((ColumnInfo)PVManageUIC.FPMainVoucher.ActiveSheet.ColumnHeader.Cells[0, col].Tag).DicColumn.ColumnCode;
                     if (columnCode != "SFPAYNO" && columnCode != "BILLGENTYPE"  &&
-                        columnCode != "PAYNAME" && columnCode != "PAYBANKNAME" && columnCode != "PAYBANKNO" && 
-                        columnCode != "PAYACCOUNT" && columnCode != "PAYACCOUNTID")
+                        columnCode != "PAYACCOUNTID")
                     {
                         icolumnInfoToUsableColOrder.Add(col, (ColumnInfo)PVManageUIC.FPMainVoucher.ActiveSheet.ColumnHeader.Cells[0, col].Tag);
                     }
