@@ -996,11 +996,14 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
             try
             {
                 DataTable dt = PVManageService.FindDataBySQL(queryString);
-                // An empty result also clears the detail grid and returns without changing the
-                // target grid or its Tag.
+                // An empty main result also clears the detail grid. Any empty result returns
+                // without changing the target grid or its Tag.
                 if (dt.Rows.Count == 0)
                 {
-                    SourceVoucherGridUIC.ClearActiveSheetRow(FPDetailVoucher);
+                    if (clearData)
+                    {
+                        SourceVoucherGridUIC.ClearActiveSheetRow(FPDetailVoucher);
+                    }
                     ShowInformationMsg("没有查询到数据。\r\n\r\n以下几种情况可能导致查询不到数据：\t\t\r\n  1、没有业务数据；\r\n  2、查询条件过于严格；\r\n  3、没有数据权限。");
                     return;
                 }
