@@ -400,7 +400,7 @@ namespace LANDANEX.SF.UI.PayInfo
                             settleType = GetCellText(fp.Sheets[sheetIndex], row, ColIndex_SettleType);
                             payPerson = GetCellText(fp.Sheets[sheetIndex], row, ColIndex_PayPerson);
                             payDate = GetCellText(fp.Sheets[sheetIndex], row, ColIndex_PayDate);
-                            TargetPayInfoDAO.Insert(outgoid, ccid, amt, digest, reciName, reciAccount, reciBankName, settleType, payPerson, payDate, userId, InsertDate);
+                            TargetPayInfoDAO.Insert(outgoid, ccid, amt * Convert.ToDecimal(ApplicationContext.BusinessParameters.MoneyUnits), digest, reciName, reciAccount, reciBankName, settleType, payPerson, payDate, userId, InsertDate);
 
                         }
                     }
@@ -1194,7 +1194,7 @@ order by t.itemid", TargetPayInfoDAO.Schema, outgoid, Convert.ToInt32(Applicatio
         private void DeleteAll()
         {
             // This applies in the recorded view, or in the "all" view when detail rows are shown.
-            // The delete by ccid goes straight to the database, outside any transaction and
+            // The delete of the shown rows goes straight to the database, outside any transaction and
             // outside the save path, and rows queued in DeletedIDCache are left as they are.
             if (optYLR.Checked || (optQB.Checked && fpDetailVoucher.ActiveSheet.RowCount > 0))
             {
@@ -1203,7 +1203,13 @@ order by t.itemid", TargetPayInfoDAO.Schema, outgoid, Convert.ToInt32(Applicatio
                     try
                     {
                         int ccid = Convert.ToInt32(fpMainVoucher.ActiveSheet.Cells[fpMainVoucher.ActiveSheet.ActiveRowIndex, this.CCIDColIndex].Text);
-                        m_TargetPayInfoDAO.DeleteByccid(ccid);
+                        for (int row = 0; row < fpDetailVoucher.ActiveSheet.RowCount; row++)
+                        {
+                            if (!string.IsNullOrEmpty(GetCellText(fpDetailVoucher.ActiveSheet, row, ColIndex_ItemId)))
+                            {
+                                m_TargetPayInfoDAO.Delete(Convert.ToInt32(GetCellText(fpDetailVoucher.ActiveSheet, row, ColIndex_ItemId)), ccid);
+                            }
+                        }
                         fpDetailVoucher.ActiveSheet.RowCount = 0;
                     }
                     catch (Exception exc)
