@@ -242,10 +242,12 @@ namespace LANDANEX.SF.UI.SFPL.UIC
             //执行会计
             string errmsg = "";
             // Runs accounting with empty new and charge-off lists so only the action's own
-            // accounting rules apply; the bool result and errmsg are not checked here, so an
-            // accounting failure does not stop this method, while a workflow failure does, because
-            // DoWFAction throws.
-            DoAccount(new List<VoucherDTO>(), new List<VoucherDTO>(), BusinessParameters.UserID, wfActionDesc, out errmsg);
+            // accounting rules apply; a false result throws with errmsg, just as a workflow
+            // failure throws from DoWFAction.
+            if (!DoAccount(new List<VoucherDTO>(), new List<VoucherDTO>(), BusinessParameters.UserID, wfActionDesc, out errmsg))
+            {
+                throw new ApplicationException("对单据(BillID=" + ccid + ")执行会计处理时失败！" + errmsg);
+            }
         }
 
         /// <summary>
