@@ -441,6 +441,7 @@ where v.voucherid={1} and v.mergeid={2}", this.MSFRevenueService.Schema, this.SF
                     {
                         FPMainVoucher.Focus();
                         FPMainVoucher.ActiveSheet.SetActiveCell(0, 0);
+                        curForm.CurRow = 0;
                         QueryDetailVouchers(0);
                     }
                 }
@@ -516,6 +517,7 @@ where v.voucherid={1} and v.mergeid={2}", this.MSFRevenueService.Schema, this.SF
                     {
                         FPMainVoucher.Focus();
                         FPMainVoucher.ActiveSheet.SetActiveCell(0, 0);
+                        curForm.CurRow = 0;
                         QueryDetailVouchers(0);
                     }
                 }
@@ -1081,6 +1083,7 @@ where v.voucherid={1} and v.mergeid={2}", this.MSFRevenueService.Schema, this.SF
                     else
                     {
                         BussnessForm.txtStatus.Text = "";
+                        BussnessForm.txtStatus.Tag = null;
                         BussnessForm.optDoneVoucher.Checked = false;
                         BussnessForm.optUndoVoucher.Checked = false;
                     }
@@ -1159,6 +1162,11 @@ where v.voucherid={1} and v.mergeid={2}", this.MSFRevenueService.Schema, this.SF
                 if (FPDetailVoucher.ActiveSheet.ActiveRowIndex < 0)
                 {
                     ShowInformationMsg("请选择要删除的支出明细指标！");
+                    return;
+                }
+                if (SFPLDataGridStyleUIC.IsSumRow(FPDetailVoucher, FPDetailVoucher.ActiveSheet.ActiveRowIndex))
+                {
+                    ShowInformationMsg("合计行不能删除。");
                     return;
                 }
                 // The sum row is taken off before any row is hidden or removed, and is rebuilt
@@ -1331,9 +1339,14 @@ where v.voucherid={1} and v.mergeid={2}", this.MSFRevenueService.Schema, this.SF
                     ShowInformationMsg("请选择要删除的收入指标！");
                     return;
                 }
+                if (SFRevenueDataGridStyleUIC.IsSumRow(FPRevenueVoucher, FPRevenueVoucher.ActiveSheet.ActiveRowIndex))
+                {
+                    ShowInformationMsg("合计行不能删除。");
+                    return;
+                }
                 // The sum row on the income grid is removed and added back around the delete, like
                 // on the expense grid.
-                SFPLDataGridStyleUIC.RemoveSumRow(FPRevenueVoucher);
+                SFRevenueDataGridStyleUIC.RemoveSumRow(FPRevenueVoucher);
                 switch (EditState)
                 {
                     case EditState.EditStateAdd:
@@ -1355,7 +1368,7 @@ where v.voucherid={1} and v.mergeid={2}", this.MSFRevenueService.Schema, this.SF
                         }
                         break;
                 }
-                SFPLDataGridStyleUIC.AddSumRow(FPRevenueVoucher);
+                SFRevenueDataGridStyleUIC.AddSumRow(FPRevenueVoucher);
             }
             catch (Exception ex)
             {
