@@ -175,7 +175,7 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                 // When cbxed is checked, each queried row whose control field matches a voucher
                 // row takes that row's CURBAL, so the returned table reflects balances already on
                 // the voucher.
-                if (this.SelectBTForm.cbxed.Checked == true)
+                if (this.SelectBTForm.cbxed.Checked == true && allData != null)
                 {
                     int btedNoInVMain = GridStyleUIC.GetFieldVColNo(1, this.CtrlFieldName);
                     int btedNoInVBal = GridStyleUIC.GetFieldVColNo(1, "CURBAL");
@@ -519,7 +519,8 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                                                     this.GroupCount,
                                                     out payTypeRowNo,
                                                     out payTypeColNo);
-                        if (payTypeColNo != -1 && payTypeRowNo != -1)
+                        if (payTypeColNo != -1 && payTypeRowNo != -1
+                            && this.SelectBTForm.groupVoucherDataGrid.ActiveSheet.Cells[payTypeRowNo, payTypeColNo].Tag is ElementItem)
                         {
                             //取/拨款方式
                             int payType = ((ElementItem)this
@@ -832,7 +833,8 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                         }
 
                         //求预算指标表可用金额总和
-                        if (column == curbalColNo)
+                        if (column == curbalColNo && columnMatchSymbol[column, 0] != -1
+                            && tempData.Length > 0 && tempData != "[]")
                         {
                             curBalSum += Convert.ToDecimal(tempData);
                         }
