@@ -653,6 +653,7 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                 // reports it with the row index.
                 billID = Convert.ToInt32(FPMainVoucher.ActiveSheet.Cells[rowIndex, colIndexBILLID].Text);
                 SFRevenueModel sfRevenueModel = SFRevenueDAL.QueryOne(billID);
+                SFRevenueModel voucherDTO = SFRevenueDAL.QueryOne(billID);
                 int phraseCode = this.MAService.FindPhraseCode(wfDescID);
                 int ccid = -1;
                 // Merge lookup: the row's merge fields form a condition. An existing code record
@@ -700,15 +701,15 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                 {
                     ccid = sfRevenueModel.CCID;
                 }
-                // ccid is computed but never assigned to sfRevenueModel in this method. The CCID
-                // saved is whatever the SFRevenueModel property receives while the grid columns
-                // are copied over.
+                // ccid is assigned to sfRevenueModel after the grid columns are copied over, so a
+                // CCID grid column cannot override the merged value.
                 Type voucherDTOType = sfRevenueModel.GetType();
                 //表体字段信息设置到DTO
                 for (int m = 1; m < FPMainVoucher.ActiveSheet.Columns.Count; m++)
                 {
                     GetColumnInfoAndSetProperyOfDTO(sfRevenueModel, voucherDTOType, FPMainVoucher, rowIndex, m);
                 }
+                sfRevenueModel.CCID = ccid;
                 sfRevenueModel.SOURCEBILLCODE = this.GetSourceBillCode();
                 sfRevenueModel.PHRASECODE = phraseCode;
                 sfRevenueModel.ISFROM = false;
@@ -726,9 +727,8 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                     errMsg = "修改业务表记录 时出现错误！错误信息：" + errMsgLocal;
                     return -1;
                 }
-                // Re-reading after Update returns the saved state. The old-voucher list therefore
-                // holds data from after the update, not from before it.
-                SFRevenueModel voucherDTO = SFRevenueDAL.QueryOne(sfRevenueModel.BILLID);
+                // voucherDTO was read before Update, so the old-voucher list holds the state from
+                // before the update.
                 voucherDTO.ISFROM = false;
                 voucherDTO.ISTO = true;
                 voucherDTO.BILLID = sfRevenueModel.BILLID;
