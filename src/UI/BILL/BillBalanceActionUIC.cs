@@ -359,14 +359,14 @@ namespace LANDANEX.SF.UI.BILL
                     if (string.IsNullOrEmpty(cellValue))
                     {
                         // Empty numeric cells become 0 instead of null: an int for format "9", and
-                        // a decimal for all other formats.
+                        // 0 of the property's type for all other formats.
                         if (columnInfo.DicColumn.CodeFormat == "9")
                         {
                             pInfo.SetValue(dto, Convert.ToInt32(0), null);
                         }
                         else
                         {
-                            pInfo.SetValue(dto, Convert.ToDecimal(0), null);
+                            pInfo.SetValue(dto, Convert.ChangeType(0, pInfo.PropertyType), null);
                         }
                     }
                     else//非空值
@@ -378,15 +378,15 @@ namespace LANDANEX.SF.UI.BILL
                         else if (columnInfo.DicColumn.CodeFormat == "15.2")
                         {
                             // Amounts in format 15.2 are multiplied by MoneyUnits before storing.
-                            // With MoneyUnits 100, a typed 12.34 is stored as 1234. The result is
-                            // a double, so the target property must accept a double.
-                            pInfo.SetValue(dto, Convert.ToDouble(cellValue) * Convert.ToInt32(LANDANEX.Framework.ApplicationContext.BusinessParameters.MoneyUnits), null);
+                            // With MoneyUnits 100, a typed 12.34 is stored as 1234, converted to
+                            // the target property's type.
+                            pInfo.SetValue(dto, Convert.ChangeType(Convert.ToDouble(cellValue) * Convert.ToInt32(LANDANEX.Framework.ApplicationContext.BusinessParameters.MoneyUnits), pInfo.PropertyType), null);
                         }
                         else if (columnInfo.DicColumn.CodeFormat == "4.2")
                         {
                             // Format 4.2 is scaled the same way but as a single-precision float,
                             // so it has fewer significant digits than 15.2.
-                            pInfo.SetValue(dto, Convert.ToSingle(cellValue) * Convert.ToInt32(LANDANEX.Framework.ApplicationContext.BusinessParameters.MoneyUnits), null);
+                            pInfo.SetValue(dto, Convert.ChangeType(Convert.ToSingle(cellValue) * Convert.ToInt32(LANDANEX.Framework.ApplicationContext.BusinessParameters.MoneyUnits), pInfo.PropertyType), null);
                         }
                         else
                         {
@@ -490,11 +490,9 @@ namespace LANDANEX.SF.UI.BILL
                 // trimmed.
                 if (queryDomain != " where 1=1 ")
                 {
-                    // TrimStart removes any run of the characters space, w, h, e, r and e from the
-                    // front, not the literal word "where". A filter such as " where 1=1 and x=1"
-                    // becomes "1=1 and x=1". A filter whose first column name starts with one of
-                    // those letters would lose that letter too.
-                    strWhere.Append(queryDomain.TrimStart(new char[] { ' ', 'w', 'h', 'e', 'r', 'e' }));
+                    // Only the leading word "where" is removed: a filter such as " where 1=1 and x=1"
+                    // becomes " 1=1 and x=1", and the filter's column names stay whole.
+                    strWhere.Append(System.Text.RegularExpressions.Regex.Replace(queryDomain, @"^\s*where\b", ""));
                 }
                 if (billIds.Length > 0)
                 {
