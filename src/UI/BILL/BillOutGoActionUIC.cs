@@ -99,7 +99,7 @@ namespace LANDANEX.SF.UI.BILL
                 // " where 1=1 " is the query panel's "no condition".
                 if (queryDomain != " where 1=1 ")
                 {
-                    strWhere.Append(queryDomain.TrimStart(new char[] { ' ', 'w', 'h', 'e', 'r', 'e' }));
+                    strWhere.Append(System.Text.RegularExpressions.Regex.Replace(queryDomain, @"^\s*where\b", ""));
                 }
                 if (billIds.Length > 0)
                 {
