@@ -77,18 +77,27 @@ namespace LANDANEX.SF.BLL
                 }
 
                 int rows = 0;
-                if (dtos.Count>=1)
+                try
                 {
-                    for (int i = 0; i < dtos.Count; i++)
+                    if (dtos.Count>=1)
                     {
-                        rows += dao.Add(dtos[i]);
+                        for (int i = 0; i < dtos.Count; i++)
+                        {
+                            rows += dao.Add(dtos[i]);
+                        }
                     }
                 }
+                catch
+                {
+                    dao.DeleteBill(SeqID);
+                    throw;
+                }
                 
-                // A partial insert still returns false with a message, while the rows already
-                // added stay in place.
+                // Any shortfall returns false with a message, and the rows already added are
+                // removed again.
                 if (rows != dtos.Count)
                 {
+                    dao.DeleteBill(SeqID);
                     errMsg = "没有全部保存！";
                     return false;
                 }
