@@ -81,17 +81,26 @@ namespace LANDANEX.SF.BLL
 
                 //保存
                 int addCount = 0;
-                if (dtos.Count >= 1)
+                try
                 {
-                    for (int i = 0; i < dtos.Count; i++)
+                    if (dtos.Count >= 1)
                     {
-                        addCount = addCount + dao.Add(dtos[i]);
+                        for (int i = 0; i < dtos.Count; i++)
+                        {
+                            addCount = addCount + dao.Add(dtos[i]);
+                        }
                     }
                 }
-                // Any row whose Add reports no insert makes the save count as failed. Rows already
-                // inserted are not removed here.
+                catch
+                {
+                    dao.DeleteBill(billId);
+                    throw;
+                }
+                // Any shortfall returns false with a message, and the rows already added are
+                // removed again.
                 if (addCount != dtos.Count)
                 {
+                    dao.DeleteBill(billId);
                     errMsg = "没有全部保存！";
                     return false;
                 }
