@@ -82,7 +82,11 @@ namespace LANDANEX.SF.Tests.Bal
                 Assert.Equal("4000.00", detail.Cells[0, Col(form, 2, "AMT")].Text);
                 Assert.Equal("2000.00", detail.Cells[1, Col(form, 2, "CURBAL")].Text);
 
-                // Delete the second line, change the first and save the bill.
+                // With the sum row active nothing is deleted; then the second line is deleted, the
+                // first changed and the bill saved.
+                detail.ActiveRowIndex = 2;
+                UiDriver.Click(form, "DeleteBudget");
+                Assert.Equal(3, detail.RowCount);
                 detail.ActiveRowIndex = 1;
                 UiDriver.Click(form, "DeleteBudget");
                 Assert.Equal(2, detail.RowCount);
