@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DDTek.Oracle;
 using FarPoint.Win.Spread;
+using LANDANEX.SF.DAL.TargetPayInfo;
 using LANDANEX.SF.UI.PayInfo;
 using Raltetec.Tools.DAC;
 using Xunit;
@@ -150,10 +151,15 @@ namespace LANDANEX.SF.Tests.Bal
                 read.OpenExcel(export, FarPoint.Excel.ExcelOpenFlags.DataAndFormulasOnly);
                 Assert.Equal("运费", read.Sheets[0].Cells[1, 1].Text);
 
-                // Deleted all for the line.
+                // Deleted all for the line; another line's payment under the same CCID stays.
+                SFTargetPayInfoDAL dal = new SFTargetPayInfoDAL();
+                int otherLine = dal.GetSNO("S_SFOUTGO");
+                int otherItem = dal.Insert(otherLine, ccid, 5m, "其它", "", "", "", "", "", "2026-11-02", 1, "2026-11-02");
                 UiDriver.Click(form, "全部删除", f => DialogResult.Yes);
                 Assert.Equal(0, Count("SELECT COUNT(*) FROM T_SFREALPAYCRED WHERE OUTGOID = ?", outgoId));
                 Assert.Equal(0, detail.RowCount);
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM T_SFREALPAYCRED WHERE ITEMID = ?", otherItem));
+                dal.Delete(otherItem, ccid);
 
                 // All: every line again.
                 Named<RadioButton>(form, "optQB").Checked = true;
