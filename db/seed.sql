@@ -181,7 +181,7 @@ INSERT INTO T_PTVCHSERIALRULE (VCHKIND, TABLENAME, COLUMNNAME, RULETEXT) VALUES
 -- =============================================================================================
 
 -- =============================================================================================
--- Issue 7: the first screen opens from its menu: the list query of the revenue bills (J12)
+-- The list query of the revenue bills, opened from its menu
 -- =============================================================================================
 -- The menu element: a screen's title names its menu (DCService.GetSingleElementItem("MENU", MenuID)).
 INSERT INTO T_DICTABLE (TABLEID, TABLECODE, TABLENAME, KEYCOLUMN, CODECOLUMN, NAMECOLUMN) VALUES
@@ -237,7 +237,7 @@ INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UP
   (7003, 1, 0, 1, 1, '2026-11-03 09:30:00', '2026-11-03 09:30:00');
 
 -- =============================================================================================
--- Issue 13: the summary query (J13): the sums of the revenue, outgo and balance bills by account
+-- The summary query: the sums of the revenue, outgo and balance bills by account
 -- =============================================================================================
 -- The elements the summary groups and splits by, kept in the shared enum table: the item type of
 -- a bill (SFITEMTYPE), the in-type of a revenue bill (SFINTYPE, codes 0101..0105) and the out-type
@@ -309,7 +309,7 @@ INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWS
   (13001, 13016, 16, 0, 0, 100, 1, 0, 0),
   (13001, 13017, 17, 0, 0, 100, 1, 0, 0);
 
--- SUMQRY: the summary query (QrySumForm on the summary voucher), with the query buttons of issue 7.
+-- SUMQRY: the summary query (QrySumForm on the summary voucher), with the list query's buttons.
 INSERT INTO T_PTMENU (MENUID, MENUCODE, MENUNAME, FORMCLASS, BILLTYPEID, ACFUNCTIONID, PARA1, PARA2, PARA3, PARA4) VALUES
   (13001, 'SUMQRY', '专户收支汇总查询', 'LANDANEX.SF.UI.QRY.QrySumForm', 13001, NULL, NULL, NULL, NULL, NULL);
 INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
@@ -323,7 +323,7 @@ INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID) VALUES
   (1, 13001, 'SFACCOUNT', 1),
   (1, 13001, 'SFACCOUNT', 2);
 
--- Issue 9: outgo bills (J4) with budget-target picking (J5). Ids 9000-9999.
+-- Outgo bills with budget-target picking. Ids 9000-9999.
 -- Menus OUT (entry), OUTCHK (audit), OUTFIN (final approval), OUTQRY (query) on the outgo
 -- voucher 102 (030906) and its workflow 2 (actions 21 add .. 27 revoke final approval).
 -- =============================================================================================
@@ -438,7 +438,7 @@ INSERT INTO T_CADATARIGHT (USERID, MENUID, ELEMENTCODE, ITEMID)
   SELECT 1, m.MENUID, 'SFACCOUNT', a.ITEMID FROM T_PTMENU m, T_DICSFACCOUNTITEM a
   WHERE m.MENUID BETWEEN 9001 AND 9004 AND a.ITEMID IN (1, 2);
 
--- Issue 8: revenue bills (J1) and their import from Excel (J2)
+-- Revenue bills and their import from Excel
 -- Menus REV (entry), REVCHK (audit), REVFIN (final approval), REVQRY (query) on the revenue
 -- voucher 101 (030905) and its workflow 1 (actions 11 add .. 17 revoke final approval).
 -- =============================================================================================
@@ -562,7 +562,7 @@ INSERT INTO T_VMMERGEDEFINE (MERGEID, MERGECODE, VOUCHERID) VALUES (8001, '00', 
 INSERT INTO T_VMMERGEPOLICY (VOUCHERID, MERGEID, COLUMNID) VALUES (101, 8001, 102), (101, 8001, 8004);
 
 -- =============================================================================================
--- Issue 10: balance bills (J6) and pay info (J7). Ids 10000-10999.
+-- Balance bills and pay info. Ids 10000-10999.
 -- Menus BAL (entry), BALCHK (audit), BALFIN (final approval), BALQRY (query) on the balance
 -- voucher 103 (030907) and its workflow 3 (actions 31 add .. 37 revoke final approval);
 -- PAYINFO: the pay info of the outgo lines (voucher 106, 070204).
@@ -588,14 +588,14 @@ INSERT INTO T_VMVOUCHERDETAILCFG (VOUCHERID, COLUMNID, ORDERNO, FCOLCODE, INPUTS
   (103, 10002, 4, 'BALANCEID', 0, 0, 1),
   (103, 10001, 5, 'BILLID',    0, 0, 1);
 
--- Three more targets (737, account set as issue 9 made it) with available balances at phrase 60:
+-- Three more targets (737, account set as the outgo section made it) with available balances at phrase 60:
 -- two of the city's account set, one of the county's.
 INSERT INTO T_MABALANCE (CTRLID, CCID, PHRASECODE, ORIGINALBAL, ENDBAL, CURBAL, SFACCOUNT) VALUES
   (10001, 10001, 60, 5000.00, 1000.00, 4000.00, 1),
   (10002, 10002, 60, 2000.00, 0.00,    2000.00, 1),
   (10003, 10003, 60, 800.00,  300.00,  500.00,  2);
 
--- The outgo lines the pay info records against (070204 on T_SFOUTGO, its columns as issue 9 made
+-- The outgo lines the pay info records against (070204 on T_SFOUTGO, its columns as the outgo section made
 -- them): number, amount, account set, digest, target, line and bill ids.
 INSERT INTO T_VMVOUCHERMAINSHOW (VOUCHERID, COLUMNID, ORDERNO, INPUTSTYLE, SHOWSTYLE, SHOWWIDTH, ISREADONLY, ISMUSTINPUT, COMPUTETYPE) VALUES
   (106, 202,  3, 1, 3, 120, 1, 0, 0),
@@ -681,12 +681,12 @@ INSERT INTO T_WFDTO (BILLID, WFDESCID, STATUS, OWNERID, CALLERID, CREATEDATE, UP
   (10001, 3, 0, 1, 1, '2026-10-25 09:00:00', '2026-10-25 09:00:00');
 
 -- =============================================================================================
--- Issue 12: plan vouchers (J11, 指标转入专户单) with budget-target picking and their linked revenue
+-- Plan vouchers (指标转入专户单) with budget-target picking and their linked revenue
 -- bills, from their menus PLAN, PLANCHK, PLANFIN and PLANQRY
 -- =============================================================================================
 -- The revenue bills the plan screen makes are revenue bills (voucher 101) that carry a source
 -- (ELEMENT10 item 0202), a merge flag (ISMERGE 0/1), an item type and the CCID they post under. The
--- revenue screen's issue brings the same elements, columns and merge definition; each row below is
+-- revenue section brings the same elements, columns and merge definition; each row below is
 -- added only when no section has it already.
 INSERT INTO T_DICELEMENT (ELEMENTCODE, ELEMENTNAME, TABLEID)
   SELECT e.ELEMENTCODE, e.ELEMENTNAME, 12 FROM
@@ -829,8 +829,8 @@ INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
   (12003, NULL, 12001, 1), (12003, NULL, 12010, 2), (12003, NULL, 12011, 3), (12003, NULL, 12007, 4),
   (12004, NULL, 12012, 1), (12004, NULL, 12007, 2);
 
--- Issue 11: pay vouchers (J8) summed from finished outgo lines (J9); issue 14: their print schemes
--- (J10) and the bill screens' report templates. Ids 11000-11999.
+-- Pay vouchers summed from finished outgo lines, their print schemes
+-- and the bill screens' report templates. Ids 11000-11999.
 -- =============================================================================================
 -- Tables of the elements the screens show or pick from: budget agencies, paying banks.
 INSERT INTO T_DICTABLE (TABLEID, TABLECODE, TABLENAME, KEYCOLUMN, CODECOLUMN, NAMECOLUMN) VALUES
@@ -995,7 +995,7 @@ INSERT INTO T_CAMENUBUTTON (MENUID, ACFUNCTIONID, BUTTONID, ORDERNO) VALUES
 INSERT INTO T_MCSTEPDESC (ITEMID, FROMVOUCHERID, TOVOUCHERID, TOVOUCHERNAME) VALUES
   (11050, 11104, 101, '专户收入单');
 
--- Finished outgo bills whose lines the pay vouchers sum (the outgo screen is another issue's):
+-- Finished outgo bills whose lines the pay vouchers sum (the outgo screen is another section's):
 -- bill 11001 with two lines, bill 11002 with one, each finished in workflow 2.
 INSERT INTO T_SFOUTGO (OUTGOID, BILLID, BILLNO, BILLSEQ, SFACCOUNT, BUSSIDATE, DIGEST, PROGRAMNAME, BDGAGENCY,
                        RECINAME, RECIBANKNAME, RECIBANKNO, RECIACCOUNT, AMT, BILLGENTYPE, BDGYEAR) VALUES
@@ -1045,7 +1045,7 @@ INSERT INTO T_PTREPORT (REPORTCODE, REPORTNAME, MAINSQL, DETAILSQL) VALUES
   ('SF_BALANCE', '专户收支余单', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.AMT FROM T_SFBALANCE pm', 'SELECT pm.BILLID, pm.BILLNO, pm.DIGEST, pm.AMT FROM T_SFBALANCE pm');
 
 -- =============================================================================================
--- Issue 15: receiving the superior's data (J3) through the stand-in remoting server
+-- Receiving the superior's data through the stand-in remoting server
 -- =============================================================================================
 -- The superior's server (stubs/Verification/Host, port from its App.config) on this machine.
 INSERT INTO T_BCLOCALADDRESS (ADDRESSTYPE, SERVERADDRESS, PORT) VALUES ('SUPER', '127.0.0.1', 9015);
@@ -1086,7 +1086,7 @@ INSERT INTO T_VMVOUCHERSOURCE (VOUCHERID, COLUMNID, ORDERNO) VALUES
   (101, 8006, 2);
 UPDATE T_VMVOUCHERMAINSHOW SET INPUTSTYLE = 2 WHERE VOUCHERID = 101 AND COLUMNID IN (102, 8006);
 
--- Issue 14: preview and print from the bill screens through BasePrint. Ids 14000-14999.
+-- Preview and print from the bill screens through BasePrint. Ids 14000-14999.
 -- The revenue menus grant Preview/Print already (buttons 8011, 8012); the outgo, balance and plan
 -- menus get the same two buttons, routed by BaseForm to their action controller's Preview/Print.
 -- =============================================================================================

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace LANDANEX.SF.Tests.Bal
 {
-    /// <summary>J6: balance bills (voucher 030907) from their menus BAL, BALCHK, BALFIN and BALQRY.</summary>
+    /// <summary>Balance bills (voucher 030907) from their menus BAL, BALCHK, BALFIN and BALQRY.</summary>
     public class BalanceBillTests
     {
         private static int Col(BillBalanceForm form, int level, string code)

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace LANDANEX.SF.Tests.Bal
 {
-    /// <summary>J7: the pay info of the outgo lines (menu PAYINFO, voucher 070204) as the start opens it.</summary>
+    /// <summary>The pay info of the outgo lines (menu PAYINFO, voucher 070204) as the start opens it.</summary>
     public class PayInfoTests
     {
         internal static DataTable Sql(string sql, params object[] values)

@@ -14,7 +14,7 @@ using Xunit;
 namespace LANDANEX.SF.Tests.Bill
 {
     /// <summary>
-    /// Revenue bills (J1) and their import from Excel (J2) through the menus REV (entry), REVCHK
+    /// Revenue bills and their import from Excel through the menus REV (entry), REVCHK
     /// (audit), REVFIN (final approval) and REVQRY (query), as a user drives them.
     /// </summary>
     public class RevenueBillTests : IDisposable

@@ -79,7 +79,7 @@ namespace LANDANEX.SF.Tests.Bill
     }
 
     /// <summary>
-    /// J3: 上级补助 on the revenue entry screen (REV) opens BillRevenueDownLoadForm, which asks the
+    /// 上级补助 on the revenue entry screen (REV) opens BillRevenueDownLoadForm, which asks the
     /// superior's server for its vouchers; the ticked ones become new revenue lines.
     /// </summary>
     public class SuperDownloadTests : IClassFixture<SuperHost>, IDisposable

@@ -14,7 +14,7 @@ using Xunit;
 namespace LANDANEX.SF.Tests.Outgo
 {
     /// <summary>
-    /// Outgo bills (J4) with their budget targets picked in the select-source window (J5), through
+    /// Outgo bills with their budget targets picked in the select-source window, through
     /// the menus OUT (entry), OUTCHK (audit), OUTFIN (final approval) and OUTQRY (query).
     /// </summary>
     public class OutgoBillTests : IDisposable

@@ -11,7 +11,7 @@ using Xunit;
 namespace LANDANEX.SF.Tests.PV
 {
     /// <summary>
-    /// Pay vouchers (J8, J9) through their screen as the menus PV and PVQRY open it: summing finished
+    /// Pay vouchers through their screen as the menus PV and PVQRY open it: summing finished
     /// outgo lines, the manual type, saving, changing, paying out and querying.
     /// </summary>
     [Collection("PayVoucherScreens")]

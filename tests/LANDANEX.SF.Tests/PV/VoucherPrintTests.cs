@@ -10,7 +10,7 @@ using Xunit;
 namespace LANDANEX.SF.Tests.PV
 {
     /// <summary>
-    /// Printing pay vouchers (J10) behind the ticket service's licence check: the test's own ticket
+    /// Printing pay vouchers behind the ticket service's licence check: the test's own ticket
     /// service sits in the client cache under the key VoucherPrint reads first, and records what
     /// each page hands to the template's controls.
     /// </summary>

@@ -14,7 +14,7 @@ using Xunit;
 namespace LANDANEX.SF.Tests.Ui
 {
     /// <summary>
-    /// J11: plan vouchers (指标转入专户单) from their menus: PLAN makes, modifies and deletes them
+    /// Plan vouchers (指标转入专户单) from their menus: PLAN makes, modifies and deletes them
     /// (budget targets picked in SelectBTForm, revenue bills made alongside), PLANCHK checks,
     /// PLANFIN gives the final approval (finalising the revenue bills), PLANQRY queries.
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace LANDANEX.SF.Tests.Ui
 {
-    /// <summary>J12: the revenue bills' list query (menu REVLIST) as the start opens it.</summary>
+    /// <summary>The revenue bills' list query (menu REVLIST) as the start opens it.</summary>
     public class RevenueListQueryTests
     {
         /// <summary>The numbers of the bills in the grid (the sum row left out), sorted.</summary>

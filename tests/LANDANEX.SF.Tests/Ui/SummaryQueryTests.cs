@@ -12,7 +12,7 @@ using Xunit;
 
 namespace LANDANEX.SF.Tests.Ui
 {
-    /// <summary>J13: the summary query (menu SUMQRY) as the start opens it.</summary>
+    /// <summary>The summary query (menu SUMQRY) as the start opens it.</summary>
     public class SummaryQueryTests
     {
         private const int Marker = 13901;   // the E09 of this test's bills, and the first of their ids
