@@ -125,7 +125,7 @@ namespace LANDANEX.SF.UI.BasicUIC
                 //检索区间
                 if (queryDomain != " where 1=1 ")
                 {
-                    where.Append(System.Text.RegularExpressions.Regex.Replace(queryDomain, @"^\s*where\b", "").TrimStart(' '));
+                    where.Append(System.Text.RegularExpressions.Regex.Replace(queryDomain, @"^\s*where\b", ""));
                 }
                 //数据权限
                 if (billIds.Length > 0)

@@ -189,11 +189,7 @@ namespace LANDANEX.SF.UI.BasicUIC
                 // The data-right clause is added whenever it is not empty.
                 if (dataRight.Length > 0)
                 {
-                    if (sqlBuilder.Length > 0)
-                    {
-                        sqlBuilder.Append(" AND ");
-                    }
-                    sqlBuilder.Append("(");
+                    sqlBuilder.Append(sqlBuilder.Length > 0 ? " AND (" : "(");
                     sqlBuilder.Append(dataRight);
                     sqlBuilder.Append(")");
                 }
