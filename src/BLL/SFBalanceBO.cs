@@ -130,14 +130,22 @@ namespace LANDANEX.SF.BLL
                 }
 
 
-                //按BILLID更新时，首先删除明细表中BILLID的所有数据
-                Delete(dtos[0].BILLID, ref errMsg);
+                //按BILLID更新时，首先删除明细表中BILLID的所有数据; the delete and the inserts
+                // share one transaction, so a failure leaves the bill as it was.
+                dao.BeginTransaction();
+                if (!Delete(dtos[0].BILLID, ref errMsg))
+                {
+                    dao.RollbackTranction();
+                    return false;
+                }
                 //保存明细表数据
+                int addCount = 0, count = 0;
                 for (Int32 i = 0; i < dtos.Count; i++)
                 {
                     // Rows marked Deleted are left out, so they stay gone after the bulk delete.
                     if (dtos[i].DataState != DetailRowState.Deleted)
                     {
+                        count++;
                         // Only new rows (BALANCEID 0) get a fresh id. Existing rows are inserted
                         // again with their old ids.
                         if (dtos[i].BALANCEID == 0)
@@ -153,14 +161,22 @@ namespace LANDANEX.SF.BLL
                         dtos[i].BILLSEQ = dtos[i].BALANCEID;
                         dtos[i].BILLSEQNO = balanceId;
                         //更新明细表
-                        dao.Add(dtos[i]);
+                        addCount = addCount + dao.Add(dtos[i]);
                     }
                 }
 
+                if (addCount != count)
+                {
+                    dao.RollbackTranction();
+                    errMsg = "没有全部保存！";
+                    return false;
+                }
+                dao.CommitTranction();
                 return true;
             }
             catch (Exception e)
             {
+                dao.RollbackTranction();
                 throw e;
             }
         }

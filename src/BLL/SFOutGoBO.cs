@@ -122,16 +122,23 @@ namespace LANDANEX.SF.BLL
                     return false;
                 }
 
-                // Update works as delete then re-insert: every existing row of the bill is
-                // removed, and its failure result is not checked.
-                Delete(dtos[0].BILLID, ref errMsg);
+                // Update works as delete then re-insert, in one transaction: every existing row
+                // of the bill is removed, and any failure leaves the bill as it was.
+                dao.BeginTransaction();
+                if (!Delete(dtos[0].BILLID, ref errMsg))
+                {
+                    dao.RollbackTranction();
+                    return false;
+                }
 
+                int rows = 0, count = 0;
                 for (int i = 0; i < dtos.Count; i++)
                 {
                     // Rows marked Delete are simply not inserted again, which is how they get
                     // removed.
                     if (dtos[i].DataState != DetailRowState.Delete)
                     {
+                        count++;
                         // Rows that already have an OUTGOID keep it; only new rows, whose id is
                         // still 0, get a new one.
                         if(dtos[i].OUTGOID==0)
@@ -145,13 +152,21 @@ namespace LANDANEX.SF.BLL
                         dtos[i].BILLNO = dtos[0].BILLNO;
                         dtos[i].BILLSEQ = dtos[i].OUTGOID;
                         dtos[i].BILLSEQNO = detailSeqno;
-                        dao.Add(dtos[i]);
+                        rows += dao.Add(dtos[i]);
                     }
                 }
+                if (rows != count)
+                {
+                    dao.RollbackTranction();
+                    errMsg = "没有全部保存！";
+                    return false;
+                }
+                dao.CommitTranction();
                 return true;
             }
             catch (Exception ex)
             {
+                dao.RollbackTranction();
                 throw ex;
             }
         }

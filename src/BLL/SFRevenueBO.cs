@@ -189,10 +189,17 @@ namespace LANDANEX.SF.BLL
                     return false;
                 }
 
-                // 更新前先删除原纪录
-                this.Delete(dtos[0].BILLID, ref errMsg);
+                // 更新前先删除原纪录; the delete and the new rows share one transaction, so a
+                // failure leaves the voucher as it was.
+                this.dao.BeginTransaction();
+                if (!this.Delete(dtos[0].BILLID, ref errMsg))
+                {
+                    this.dao.RollbackTranction();
+                    return false;
+                }
 
                 // 执行新建
+                int num = 0, count = 0;
                 for (int i = 0; i < dtos.Count; i++)
                 {
                     // Rows marked deleted are only skipped; the earlier delete has already removed
@@ -201,6 +208,7 @@ namespace LANDANEX.SF.BLL
                     {
                         continue; // 如果是需删除状态，直接跳过
                     }
+                    count++;
 
                     // A REVENUEID of 0 marks a row new in this edit; existing rows keep their ID,
                     // so BILLSEQ stays stable across updates.
@@ -214,15 +222,22 @@ namespace LANDANEX.SF.BLL
                     dtos[i].BILLSEQ = dtos[i].REVENUEID;
                     dtos[i].BILLSEQNO = dtos[i].BILLSEQ.ToString();
 
-                    // Unlike Create, the Add count is not checked, so this returns true even if a
-                    // row is not written.
-                    this.dao.Add((SFRevenueModel)dtos[i]);
+                    // As in Create, any shortfall in the Add count fails the update.
+                    num = num + this.dao.Add((SFRevenueModel)dtos[i]);
                 }
 
+                if (num != count)
+                {
+                    this.dao.RollbackTranction();
+                    errMsg = "没有全部保存！";
+                    return false;
+                }
+                this.dao.CommitTranction();
                 return true;
             }
             catch (Exception ex)
             {
+                this.dao.RollbackTranction();
                 throw ex;
             }
         }

@@ -53,7 +53,15 @@ namespace LANDANEX.SF.Tests.Services
             Assert.Equal(new List<decimal> { 30m, 120m }, Amounts(service.Find(first[0].BILLID)));
             Assert.Equal(first[0].BILLSEQ, service.Select(first[0].REVENUEID).BILLSEQ);
 
+            // An update whose re-insert fails (a line already stored under the other bill) leaves the bill as it was.
+            first[0].AMT = 125m;
+            Assert.ThrowsAny<Exception>(() => service.Update(new List<SFRevenueModel> { first[0], service.Select(second.REVENUEID), first[2] }, ref err));
+            Assert.Equal(new List<decimal> { 30m, 120m }, Amounts(service.Find(first[0].BILLID)));
+
             Assert.True(service.Delete(first[0].BILLID, ref err), err);
+            Assert.Equal(0, service.Find(first[0].BILLID).Rows.Count);
+            // Updating a bill deleted meanwhile fails and makes no lines again.
+            Assert.False(service.Update(first, ref err));
             Assert.Equal(0, service.Find(first[0].BILLID).Rows.Count);
             Assert.False(service.Delete(first[0].BILLID, ref err));
             Assert.Contains("不存在或已经被删除", err);
@@ -84,7 +92,14 @@ namespace LANDANEX.SF.Tests.Services
             Assert.True(service.Update(first, ref err), err);
             Assert.Equal(new List<decimal> { 90m }, Amounts(service.Find(first[0].BILLID)));
 
+            // An update whose re-insert fails leaves the bill as it was.
+            first[0].AMT = 95m;
+            Assert.ThrowsAny<Exception>(() => service.Update(new List<SFOutgoModel> { first[0], service.SelectAll(second[0].BILLID)[0] }, ref err));
+            Assert.Equal(new List<decimal> { 90m }, Amounts(service.Find(first[0].BILLID)));
+
             Assert.True(service.Delete(first[0].BILLID, ref err), err);
+            Assert.Empty(service.SelectAll(first[0].BILLID));
+            Assert.False(service.Update(first, ref err));
             Assert.Empty(service.SelectAll(first[0].BILLID));
             Assert.True(service.Delete(second[0].BILLID, ref err), err);
         }
@@ -109,7 +124,14 @@ namespace LANDANEX.SF.Tests.Services
             Assert.True(service.Update(first, ref err), err);
             Assert.Equal(new List<decimal> { 1m, 65m }, Amounts(service.Find(first[0].BILLID)));
 
+            // An update whose re-insert fails leaves the bill as it was.
+            first[0].AMT = 70m;
+            Assert.ThrowsAny<Exception>(() => service.Update(new List<SFBalanceModel> { first[0], service.SelectAll(second[0].BILLID)[0], first[1] }, ref err));
+            Assert.Equal(new List<decimal> { 1m, 65m }, Amounts(service.Find(first[0].BILLID)));
+
             Assert.True(service.Delete(first[0].BILLID, ref err), err);
+            Assert.Equal(0, service.Find(first[0].BILLID).Rows.Count);
+            Assert.False(service.Update(first, ref err));
             Assert.Equal(0, service.Find(first[0].BILLID).Rows.Count);
             Assert.True(service.Delete(second[0].BILLID, ref err), err);
         }
