@@ -133,12 +133,12 @@ namespace LANDANEX.SF.BLL
             {
                 string Rule = "";
                 ElementItem item = DCServiceFactory.GetDCService().GetSingleElementItem("SFACCOUNT", sfaccid);
-                // Balance bills take the "余" prefix but count against T_SFOUTGO, the same table
-                // the expenditure numbers use.
+                // Balance bills take the "余" prefix and count against T_SFBALANCE.BILLSEQNO per
+                // accounting set.
                 string prefix = item.ElemnetItemName.Substring(0, 1) + "余";
                 Rule = prefix + "[年月]XXXX号";
                 string FilterString = string.Format("@SFACCOUNT ={0}", sfaccid);
-                return VchSerialRuleFactory.CreateVchSerialRuleBPO().getSerialNoByRule(Rule, "T_SFOUTGO", "BILLSEQNO", FilterString, true);
+                return VchSerialRuleFactory.CreateVchSerialRuleBPO().getSerialNoByRule(Rule, "T_SFBALANCE", "BILLSEQNO", FilterString, true);
             }
             catch (Exception ex)
             {
