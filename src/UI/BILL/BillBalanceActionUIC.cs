@@ -719,9 +719,6 @@ namespace LANDANEX.SF.UI.BILL
                     listBalance[i].DataState = DetailRowState.Added;
                 }
                 boInvokeResult.Success = SFBillService.Create(listBalance, ref errMsg);
-                // errMsg is cleared right after Create, so the ErrMsg set on failure below is
-                // always empty. Any text from the service is dropped.
-                errMsg = "";
                 if (boInvokeResult.Success)
                 {
                     currForm.ListNewVoucherDTO.Clear();
