@@ -24,12 +24,6 @@ namespace LANDANEX.SF.Model.PL
 
         private int unitaccount;
 
-        /// <summary>
-        /// This field backs the DataState declared below. That property hides SFBaseDTO.DataState,
-        /// so the record holds two separate states. Code that reads the state through an SFBaseDTO
-        /// reference gets the base value, not this one.
-        /// </summary>
-        private DetailRowState dataState;
         private decimal curBal;
         private decimal n01;
         private decimal n02;
@@ -111,10 +105,14 @@ namespace LANDANEX.SF.Model.PL
             set { unitaccount = value; }
         }
 
+        /// <summary>
+        /// The row state is SFBaseDTO's own, so code that reads it through an SFBaseDTO reference
+        /// gets the state that was set.
+        /// </summary>
         public DetailRowState DataState
         {
-            get { return dataState; }
-            set { dataState = value; }
+            get { return base.DataState; }
+            set { base.DataState = value; }
         }
 
         /// <summary>
@@ -187,13 +185,12 @@ namespace LANDANEX.SF.Model.PL
         }
 
         /// <summary>
-        /// A new plan voucher starts as Unchanged through the hiding property only. The base
-        /// DataState keeps its enum default. Callers that mark new rows as added must set the state
-        /// after construction.
+        /// A new plan voucher starts as Unchanged. Callers that mark new rows as added must set the
+        /// state after construction.
         /// </summary>
         public PlanVoucherModel()
         {
-            this.dataState = DetailRowState.Unchanged;
+            this.DataState = DetailRowState.Unchanged;
         }
     }
     
