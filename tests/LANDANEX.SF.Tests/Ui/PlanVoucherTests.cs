@@ -332,6 +332,22 @@ namespace LANDANEX.SF.Tests.Ui
                 Assert.Equal(new List<int> { bill }, RevenueBills(planNo));
                 Assert.Equal(1800m, RevenueAmt(bill));
 
+                // 修改 again: a target's line and the revenue row are deleted, a new revenue row
+                // added; the deleted lines' links go with them.
+                Assert.True(SelectPlan(form, planNo) >= 0);
+                UiDriver.Click(form, "Modi");
+                form.fpDetailVoucher.ActiveSheet.SetActiveCell(DetailRows(form)[Target2], 1);
+                UiDriver.Click(form, "tlbDelete_S");
+                form.fpIncomeVoucher.ActiveSheet.SetActiveCell(RevenueRows(form)[0], 1);
+                UiDriver.Click(form, "tlbDelete_T");
+                UiDriver.Click(form, "tlbAdd_T");
+                FillRevenue(form, RevenueRows(form).Single(), 1000m);
+                UiDriver.Click(form, "SaveVoucher");
+                Assert.Equal(new Dictionary<int, decimal> { { Target1, 1000m } }, PlanLines(planNo));
+                bill = RevenueBills(planNo).Single();
+                Assert.Equal(1000m, RevenueAmt(bill));
+                Assert.Equal(1, Int("SELECT COUNT(*) FROM T_MCSTEPDTO WHERE SOURCEBILLNO = ?", planNo));
+
                 // 删除 (confirmed): the plan, its revenue bill and their links go.
                 Assert.True(SelectPlan(form, planNo) >= 0);
                 UiDriver.Click(form, "Del");
@@ -340,6 +356,30 @@ namespace LANDANEX.SF.Tests.Ui
                 Assert.Empty(RevenueBills(planNo));
                 Assert.Equal(-1, RevenueStatus(bill));
                 Assert.Equal(-1, SelectPlan(form, planNo));
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void APlanDeletedMeanwhileIsNotDeletedAgainAndKeepsItsRevenueBill()
+        {
+            string planNo = NewPlan(300m, 200m);
+            int bill = RevenueBills(planNo).Single();
+            SFPLManaForm form = Open("PLAN");
+            try
+            {
+                UiDriver.Click(form, "Query");
+                Assert.True(SelectPlan(form, planNo) >= 0);
+                DACParameters parameters = new DACParameters();
+                parameters.Add(new OracleParameter("?", OracleDbType.VarChar) { Value = planNo });
+                DBAccess.ExecuteNonQuery(CommandType.Text, "DELETE FROM T_SFADJUSTPLVOUCHER WHERE PLANNO = ?", parameters, false);
+                UiDriver.Click(form, "Del");
+                Assert.Contains("不存在或已经被删除", UiDriver.Answered.Last());
+                Assert.Equal(new List<int> { bill }, RevenueBills(planNo));
+                Assert.Equal(500m, RevenueAmt(bill));
             }
             finally
             {

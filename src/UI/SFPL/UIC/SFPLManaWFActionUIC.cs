@@ -1236,8 +1236,14 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                 int billId = base.GetCurrentBillId(curRow, BussnessForm.NZManaUIC.SFPLDataGridStyleUIC);
                 string strErrInfo = "";
                 // The plan is deleted before the revenue bill and its links, so a failure in a
-                // later step leaves the plan gone and the revenue data in place.
+                // later step leaves the plan gone and the revenue data in place; a plan that is
+                // not deleted keeps both.
                 boInvokeResult.Success = this.BussnessForm.NZManaUIC.NZService.DeletePlan(billId, ref strErrInfo);
+                if (!boInvokeResult.Success)
+                {
+                    boInvokeResult.ErrMsg = strErrInfo;
+                    return -1;
+                }
 
                 SFRevenueCreator creator = new SFRevenueCreator(SFRevenueVoucher, BussnessForm.NZManaUIC.SFRevenueDataGridStyleUIC, SFBOFactory.GetSFBaseBO(), BussnessForm, this.WFService, this.DCService, this.VMService, this.MAService,
                                                                          BussnessForm.NZManaUIC.MSFRevenueService);
@@ -1481,7 +1487,7 @@ namespace LANDANEX.SF.UI.SFPL.UIC
                 List<McStepDTO> listMC = new List<McStepDTO>();
                 // One link is written for every pair of expense line and revenue row, so 3 plan
                 // lines and 2 revenue rows produce 6 links. Rows marked deleted in either grid are
-                // still paired here.
+                // left out.
                 string name = nzDTOs[0].PLANNO;
                 int nzSeqId = -1;
                 int nzSeqSeq = -1;
@@ -1495,12 +1501,16 @@ namespace LANDANEX.SF.UI.SFPL.UIC
 
                 for (int i = 0; i < nzDTOs.Count; i++)
                 {
+                    if (nzDTOs[i].DataState == DetailRowState.Deleted)
+                    {
+                        continue;
+                    }
                      name = nzDTOs[i].PLANNO;
                      nzSeqId = nzDTOs[i].BILLSEQ;
                      nzSeqSeq = nzDTOs[i].CCID;
                     for (int rowIndex1 = 0; rowIndex1 < SFRevenueVoucher.ActiveSheet.Rows.Count; rowIndex1++)
                     {
-                        if (!BussnessForm.NZManaUIC.SFRevenueDataGridStyleUIC.IsSumRow(SFRevenueVoucher, rowIndex1))
+                        if (!BussnessForm.NZManaUIC.SFRevenueDataGridStyleUIC.IsSumRow(SFRevenueVoucher, rowIndex1) && !Equals(SFRevenueVoucher.ActiveSheet.Rows[rowIndex1].Tag, DetailRowState.Deleted))
                         {
                             // The revenue grid's CCID column becomes the link's target CCID and
                             // its BILLID column becomes both the target bill id and the target
