@@ -1820,35 +1820,21 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
                             {
                                 if (ci2.DicColumn.CodeFormat != "####")
                                 {
-                                    selectColumns.Append("'");
-                                    // The value comes from row 0 of the main grid only, so every
-                                    // voucher gets the first listed source document's value, even
-                                    // when several documents with different values are ticked.
-                                    // Single quotes are doubled for the SQL literal.
-                                    selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Text.Replace("'", "''"));
-                                    selectColumns.Append("'as ");
+                                    // Each line takes the value of its own ticked source
+                                    // document in the main grid.
+                                    selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, false));
+                                    selectColumns.Append(" as ");
                                     selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                     selectColumns.Append("_1,");
-                                    // A missing id (null or DBNull tag) is written as -1, which
-                                    // keeps the generated SQL valid.
-                                    if (FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Tag == null ||
-                                        FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Tag == DBNull.Value)
-                                    {
-                                        selectColumns.Append("-1");
-                                    }
-                                    else
-                                    {
-                                        selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Tag);
-                                    }
+                                    selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, true));
                                     selectColumns.Append(" as ");
                                     selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                     selectColumns.Append("_2,");
                                 }
                                 else
                                 {
-                                    selectColumns.Append("'");
-                                    selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Text.Replace("'", "''"));
-                                    selectColumns.Append("'as ");
+                                    selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, false));
+                                    selectColumns.Append(" as ");
                                     selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                     selectColumns.Append(",");
                                 }
@@ -1968,16 +1954,15 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
                                     {
                                         if (BussnessMainVoucherColumnInfos[i].DicColumn.DataType == "S")
                                         {
-                                            selectColumns.Append("'");
-                                            selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Text.Replace("'", "''"));
-                                            selectColumns.Append("' as ");
+                                            selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, false));
+                                            selectColumns.Append(" as ");
                                             selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                             selectColumns.Append(",");
                                         }
                                         else if (BussnessMainVoucherColumnInfos[i].DicColumn.DataType == "N")
                                         {
                                             //选中的列为汇总要素的列，按照此列进行分组
-                                            selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Tag);
+                                            selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, true));
                                             selectColumns.Append(" as ");
                                             selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                             selectColumns.Append(",");
@@ -1992,9 +1977,8 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
                                     else
                                     {
                                         //选中的列为汇总要素的列，按照此列进行分组
-                                        selectColumns.Append("'");
-                                        selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Text.Replace("'", "''"));
-                                        selectColumns.Append("' as ");
+                                        selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, false));
+                                        selectColumns.Append(" as ");
                                         selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                         selectColumns.Append(",");
                                     }
@@ -2002,9 +1986,8 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
                                 else
                                 {
                                     //选中的列为汇总要素的列，按照此列进行分组
-                                    selectColumns.Append("'");
-                                    selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Text.Replace("'", "''"));
-                                    selectColumns.Append("' as ");
+                                    selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, false));
+                                    selectColumns.Append(" as ");
                                     selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                     selectColumns.Append(",");
                                 }
@@ -2232,29 +2215,19 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
                                 {
                                     if (ci2.DicColumn.CodeFormat != "####")
                                     {
-                                        selectColumns.Append("'");
-                                        selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Text.Replace("'", "''"));
-                                        selectColumns.Append("'as ");
+                                        selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, false));
+                                        selectColumns.Append(" as ");
                                         selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                         selectColumns.Append("_1,");
-                                        if (FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Tag == null ||
-                                            FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Tag == DBNull.Value)
-                                        {
-                                            selectColumns.Append("-1");
-                                        }
-                                        else
-                                        {
-                                            selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Tag);
-                                        }
+                                        selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, true));
                                         selectColumns.Append(" as ");
                                         selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                         selectColumns.Append("_2,");
                                     }
                                     else
                                     {
-                                        selectColumns.Append("'");
-                                        selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Text.Replace("'", "''"));
-                                        selectColumns.Append("'as ");
+                                        selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, false));
+                                        selectColumns.Append(" as ");
                                         selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                         selectColumns.Append(",");
                                     }
@@ -2363,16 +2336,15 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
                                     {
                                         if (BussnessMainVoucherColumnInfos[i].DicColumn.DataType == "S")
                                         {
-                                            selectColumns.Append("'");
-                                            selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Text.Replace("'", "''"));
-                                            selectColumns.Append("' as ");
+                                            selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, false));
+                                            selectColumns.Append(" as ");
                                             selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                             selectColumns.Append(",");
                                         }
                                         else if (BussnessMainVoucherColumnInfos[i].DicColumn.DataType == "N")
                                         {
                                             //选中的列为汇总要素的列，按照此列进行分组
-                                            selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Tag);
+                                            selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, true));
                                             selectColumns.Append(" as ");
                                             selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                             selectColumns.Append(",");
@@ -2387,9 +2359,8 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
                                     else
                                     {
                                         //选中的列为汇总要素的列，按照此列进行分组
-                                        selectColumns.Append("'");
-                                        selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Text.Replace("'", "''"));
-                                        selectColumns.Append("' as ");
+                                        selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, false));
+                                        selectColumns.Append(" as ");
                                         selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                         selectColumns.Append(",");
                                     }
@@ -2397,9 +2368,8 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
                                 else
                                 {
                                     //选中的列为汇总要素的列，按照此列进行分组
-                                    selectColumns.Append("'");
-                                    selectColumns.Append(FPMainVoucher.ActiveSheet.Cells[0, selectFieldColumnIndex2].Text.Replace("'", "''"));
-                                    selectColumns.Append("' as ");
+                                    selectColumns.Append(MainVoucherValueOfLines(selectFieldColumnIndex2, false));
+                                    selectColumns.Append(" as ");
                                     selectColumns.Append(BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                     selectColumns.Append(",");
                                 }
@@ -2489,6 +2459,39 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
             {
                 throw error;
             }
+        }
+        #endregion
+
+        #region MainVoucherValueOfLines方法
+
+        /// <summary>
+        /// The main grid's column value of each line's own source document, as an SQL expression
+        /// over the ticked documents: with rows 101 and 105 ticked, MAX(CASE s.BILLID WHEN 101 THEN
+        /// 'x' WHEN 105 THEN 'y' END). With tag the cell's id is taken, -1 where it has none;
+        /// otherwise its text, quotes doubled.
+        /// </summary>
+        private string MainVoucherValueOfLines(int columnIndex, bool tag)
+        {
+            int relationIndex = SourceVoucherGridUIC.GetFieldVColNo(1, SourceVoucherRelationField);
+            StringBuilder value = new StringBuilder("MAX(CASE ");
+            value.Append(AliaseNameOfQueryDetailDataSQL).Append(".").Append(SourceVoucherRelationField);
+            for (int i = 0; i < FPMainVoucher.ActiveSheet.RowCount; i++)
+            {
+                if (System.Convert.ToBoolean(FPMainVoucher.ActiveSheet.Cells[i, 0].Value))
+                {
+                    object id = FPMainVoucher.ActiveSheet.Cells[i, columnIndex].Tag;
+                    value.Append(" WHEN ").Append(FPMainVoucher.ActiveSheet.Cells[i, relationIndex].Tag).Append(" THEN ");
+                    if (tag)
+                    {
+                        value.Append(id == null || id == DBNull.Value ? "-1" : id.ToString());
+                    }
+                    else
+                    {
+                        value.Append("'").Append(FPMainVoucher.ActiveSheet.Cells[i, columnIndex].Text.Replace("'", "''")).Append("'");
+                    }
+                }
+            }
+            return value.Append(" END)").ToString();
         }
         #endregion
 
