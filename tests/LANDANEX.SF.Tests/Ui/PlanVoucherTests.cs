@@ -373,9 +373,7 @@ namespace LANDANEX.SF.Tests.Ui
             {
                 UiDriver.Click(form, "Query");
                 Assert.True(SelectPlan(form, planNo) >= 0);
-                DACParameters parameters = new DACParameters();
-                parameters.Add(new OracleParameter("?", OracleDbType.VarChar) { Value = planNo });
-                DBAccess.ExecuteNonQuery(CommandType.Text, "DELETE FROM T_SFADJUSTPLVOUCHER WHERE PLANNO = ?", parameters, false);
+                Query("DELETE FROM T_SFADJUSTPLVOUCHER WHERE PLANNO = ?", planNo);   // another user deleted it
                 UiDriver.Click(form, "Del");
                 Assert.Contains("不存在或已经被删除", UiDriver.Answered.Last());
                 Assert.Equal(new List<int> { bill }, RevenueBills(planNo));
