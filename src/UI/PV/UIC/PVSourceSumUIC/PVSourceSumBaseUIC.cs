@@ -2479,10 +2479,10 @@ namespace LANDANEX.SF.UI.PV.UIC.PVSourceSumUIC
             {
                 if (System.Convert.ToBoolean(FPMainVoucher.ActiveSheet.Cells[i, 0].Value))
                 {
-                    object id = FPMainVoucher.ActiveSheet.Cells[i, columnIndex].Tag;
                     value.Append(" WHEN ").Append(FPMainVoucher.ActiveSheet.Cells[i, relationIndex].Tag).Append(" THEN ");
                     if (tag)
                     {
+                        object id = FPMainVoucher.ActiveSheet.Cells[i, columnIndex].Tag;
                         value.Append(id == null || id == DBNull.Value ? "-1" : id.ToString());
                     }
                     else
